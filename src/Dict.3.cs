@@ -1,0 +1,625 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
+using System.Windows.Forms;
+using System.IO;
+
+namespace Savanna
+{
+	public partial class  Dict : System.Windows.Forms.Form
+	{
+		/// <summary>
+		/// Reports whether list box 2 to 32, picked by length, has an item starting with e.
+		/// FindString matches a prefix without regard to case, and any other length returns false.
+		/// </summary>
+		bool go(String e, int length)
+		{
+			int l = -1;
+			switch (length) 
+			{
+				case 2:
+					l = listBox02.FindString(e);
+					break;
+				case 3:
+					l = listBox03.FindString(e);
+					break;
+				case 4:
+					l = listBox04.FindString(e);
+					break;
+				case 5:
+					l = listBox05.FindString(e);
+					break;
+				case 6:
+					l = listBox06.FindString(e);
+					break;
+				case 7:
+					l = listBox07.FindString(e);
+					break;
+				case 8:
+					l = listBox08.FindString(e);
+					break;
+				case 9:
+					l = listBox09.FindString(e);
+					break;
+				case 10:
+					l = listBox10.FindString(e);
+					break;
+				case 11:
+					l = listBox11.FindString(e);
+					break;
+				case 12:
+					l = listBox12.FindString(e);
+					break;
+				case 13:
+					l = listBox13.FindString(e);
+					break;
+				case 14:
+					l = listBox14.FindString(e);
+					break;
+				case 15:
+					l = listBox15.FindString(e);
+					break;
+				case 16:
+					l = listBox16.FindString(e);
+					break;
+				case 17:
+					l = listBox17.FindString(e);
+					break;
+				case 18:
+					l = listBox18.FindString(e);
+					break;
+				case 19:
+					l = listBox19.FindString(e);
+					break;
+				case 20:
+					l = listBox20.FindString(e);
+					break;
+				case 21:
+					l = listBox21.FindString(e);
+					break;
+				case 22:
+					l = listBox22.FindString(e);
+					break;
+				case 23:
+					l = listBox23.FindString(e);
+					break;
+				case 24:
+					l = listBox24.FindString(e);
+					break;
+				case 25:
+					l = listBox25.FindString(e);
+					break;
+				case 26:
+					l = listBox26.FindString(e);
+					break;
+				case 27:
+					l = listBox27.FindString(e);
+					break;
+				case 28:
+					l = listBox28.FindString(e);
+					break;
+				case 29:
+					l = listBox29.FindString(e);
+					break;
+				case 30:
+					l = listBox30.FindString(e);
+					break;
+				case 31:
+					l = listBox31.FindString(e);
+					break;
+				case 32:
+					l = listBox32.FindString(e);
+					break;
+			}
+			if (l == -1) return false; else return true;
+		}
+
+		void openDict()
+		{
+			openDict1();
+		}
+
+
+		/// <summary>
+		/// Loads the dictionary (or imports it when ft is set) into list boxes 2 to 32. Returns 0
+		/// on success and -1 if the file cannot be opened or read, or if either header identifier
+		/// does not match.
+		/// </summary>
+		int openDict1()
+		{
+			int i;
+			int on;
+			Int64 k;
+			Int64 m;
+			Char n = 'X';
+			bool charWasTab = false;
+			string passwordString = "1";
+			string dictString;
+			byte[] fileBytes;
+
+			byte[] tempString = new byte[456];
+
+			beginUpdate();
+			if (ft) fx = importFileName; else fx = fName;
+			try
+			{
+				dictStream = File.Open(fx,FileMode.Open);
+			}
+			catch (IOException e)
+			{
+				MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
+				String message = e.Message;
+				String caption = msgText.msg0002;
+				MessageBox.Show(message, caption, messageBoxButtons, 
+					MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 
+					MessageBoxOptions.DefaultDesktopOnly);
+				return -1;
+			}
+
+			Cursor.Current = Cursors.WaitCursor;
+			mainParent.statusBar1.Text = "Loading Dictionary...";
+
+			this.fy = dictStream.Length;
+			fileBytes = new byte[this.fy+1];
+			dictReader = new BinaryReader(dictStream);
+			// Bytes 0 to 23 of the file must equal this identifier exactly.
+			passwordString = "JmMAB0193827849332922213";
+
+			try
+			{
+				dictReader.BaseStream.Read(fileBytes, 0, (int)fy-1);
+			}
+			catch (IOException e)
+			{
+				MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
+				String message = e.Message;
+				String caption = msgText.msg0002;
+				this.endUpdate();
+				dictStream.Close();
+				MessageBox.Show(message, caption, messageBoxButtons, 
+					MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 
+					MessageBoxOptions.DefaultDesktopOnly);
+				Cursor.Current = Cursors.Default;
+				return -1;
+			}
+
+			dictString = go(fileBytes, 0, 24);
+
+			if (passwordString != dictString)
+			{
+				MessageBoxButtons messageBoxButtons4 = MessageBoxButtons.OK;
+				String message4 = msgText.msg0016;
+				String caption4 = msgText.msg0002;
+				this.endUpdate();
+				dictStream.Close();
+				MessageBox.Show(message4, caption4, messageBoxButtons4, 
+					MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 
+					MessageBoxOptions.DefaultDesktopOnly);
+				Cursor.Current = Cursors.Default;
+				return -1;
+			}
+			// Bytes 24 to 37 must equal this second identifier.
+			passwordString = "LexMAB50336445";
+			dictString = go(fileBytes, 24, 38);
+
+			if (passwordString != dictString)
+			{
+				MessageBoxButtons messageBoxButtons4 = MessageBoxButtons.OK;
+				String message4 = msgText.msg0016;
+				String caption4 = msgText.msg0002;
+				this.endUpdate();
+				dictStream.Close();
+				MessageBox.Show(message4, caption4, messageBoxButtons4, 
+					MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 
+					MessageBoxOptions.DefaultDesktopOnly);
+				Cursor.Current = Cursors.Default;
+				return -1;
+			}
+			disableButtons();
+			beginUpdate();
+			this.statusBarPanelNumWords.Text = "";
+			this.wordCount = 0;
+			if (!ft)
+			{
+				this.closeAllLists();
+				this.Text = "Dictionary Management - Opening " + fName;
+				this.statusBarPanelBytesRead.Text = "Opening Dictionary...";
+			}
+			else
+			{
+				this.statusBarPanelBytesRead.Text = "Importing Dictionary...";
+				this.Text = "Dictionary Management - Importing " + importFileName;
+			}
+
+			// Right after the identifiers, 31 eight-byte offsets are read for lists 2 to 32 (bytes
+			// 38 to 285). A failed read leaves that entry of fileMarker unchanged.
+			this.dictStream.Seek(38, SeekOrigin.Begin);
+			for (k = 2; k < 33; k++)
+			{
+				try
+				{
+					fileMarker[k] = (Int64)this.dictReader.ReadUInt64();
+				}
+				catch (IOException)
+				{
+				}
+			}
+
+			// The stored word count sits at 3382 and sizes the progress bar.
+			this.dictStream.Seek(3382, SeekOrigin.Begin);
+			m = this.dictReader.ReadInt64();
+			this.progressBarWords.Visible = true;
+			this.progressBarWords.Minimum = 0;
+			this.progressBarWords.Maximum = (int) m-1;
+			this.progressBarWords.Value = 1;
+			this.progressBarWords.Step = 1;
+
+			// The count is padded to nine digits and the leading zeros and separators are
+			// stripped. For example, 1234 becomes "000,001,234" and then "1,234".
+			dictString = m.ToString("000,000,000");
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString = "Words in Dictionary: " + dictString;
+
+			this.statusBarPanelFileSize.Text = dictString;
+			
+			// This reads the eight bytes at 3390, so the list 2 words begin at 3398.
+			m = (Int64) this.dictReader.ReadUInt64();
+
+			go(tempString);
+			i = 0;
+			charWasTab = false;
+			Int32 localWordCount = 200;
+
+			// List 2 runs from 3398 up to the list 3 offset.
+			for (k = 3398; k < fileMarker[3]; k++)
+			{
+				n = (char) fileBytes[k];
+				// Forcing a tab at 450 characters keeps writes inside the 456-byte buffer. The
+				// forced tab either ends the entry or starts its second part, and the next forced
+				// tab ends it.
+				if (i>449) n = (char) 9; // Unreasonably long word
+				// An entry is text, a tab, more text and a closing tab. The first tab is kept
+				// inside the entry, and the second one sends the entry to the list.
+				if ((n == (char)9) && (charWasTab != false)) // Copy word to dictionary
+				{
+					charWasTab = false;
+					dictString = go(tempString,0,i);
+					if (!ft)
+					{
+						if(this.addWordToBox(dictString,2,true,false))
+						{
+							wordCount++;
+							// The status text is only refreshed every 200 added words, so the loop
+							// is not slowed by redrawing.
+							if (wordCount > localWordCount)
+							{
+								dictString = wordCount.ToString("000,000,000");
+								dictString = dictString.TrimStart('0');
+								dictString = dictString.TrimStart(',');
+								dictString = dictString.TrimStart('0');
+								dictString = dictString.TrimStart(',');
+								dictString = dictString.TrimStart('0');
+								dictString += " words";
+								statusBarPanelNumWords.Text = dictString;
+								localWordCount = wordCount + 200;
+							}
+							this.progressBarWords.PerformStep();
+						}
+					}
+					else
+					{
+						// When importing, list 2 entries are added with the third argument false.
+						// Every other list passes true.
+						if(this.addWordToBox(dictString,2,false,false))
+						{
+							wordCount++;
+							this.progressBarWords.PerformStep();
+						}
+					}
+					go(tempString);
+					i = 0;
+				}
+				else if ((n == (char)9) && (charWasTab == false)) 
+				{
+					charWasTab = true;
+					tempString[i] = (byte) n;
+					i++;
+				}
+				else
+				{
+					tempString[i] = (byte)n;
+					i++;
+				}
+			}
+			dictString = wordCount.ToString("000,000,000");
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString += " words";
+
+			statusBarPanelNumWords.Text = dictString;
+
+			// The threshold is raised after each refresh: by 2000 inside a list, by 100 after each
+			// list, and by 500 in list 32.
+			Int32 allWordCount = wordCount + 100;
+
+			// List i runs from fileMarker[i] up to fileMarker[i+1]. Text after the last tab in a
+			// list is never added, because the buffer starts over for the next list.
+			for (i = 3; i < 32; i++)
+			{
+				go(tempString);
+				on = 0;
+				charWasTab = false;
+				for (k = fileMarker[i]; k < fileMarker[i+1]; k++)
+				{
+					n = (char) fileBytes[k];
+					if (on>449) n = (char) 9; // Unreasonably long word
+					if ((n == (char)9) && (charWasTab != false)) // Copy word to dictionary
+					{
+						charWasTab = false;
+						dictString = go(tempString,0,on);
+						if(this.addWordToBox(dictString,i,true,false))
+						{
+							wordCount++;
+							if (wordCount > allWordCount)
+							{
+								dictString = wordCount.ToString("000,000,000");
+								dictString = dictString.TrimStart('0');
+								dictString = dictString.TrimStart(',');
+								dictString = dictString.TrimStart('0');
+								dictString = dictString.TrimStart(',');
+								dictString = dictString.TrimStart('0');
+								dictString += " words";
+								mainParent.statusBar1.Text += ".";
+								statusBarPanelNumWords.Text = dictString;
+								allWordCount = wordCount + 2000;
+							}
+							this.progressBarWords.PerformStep();
+						}
+						go(tempString);
+						on = 0;
+						charWasTab = false;
+					}
+					else if ((n == (char)9) && (charWasTab == false)) 
+					{
+						charWasTab = true;
+						tempString[on] = (byte) n;
+						on++;
+					}
+					else
+					{
+						tempString[on] = (byte)n;
+						on++;
+					}
+				}//end for (k = fileMarker[i]; k < fileMarker[i+1]; k++)
+				if (wordCount > allWordCount)
+				{
+					dictString = wordCount.ToString("000,000,000");
+					dictString = dictString.TrimStart('0');
+					dictString = dictString.TrimStart(',');
+					dictString = dictString.TrimStart('0');
+					dictString = dictString.TrimStart(',');
+					dictString = dictString.TrimStart('0');
+					dictString += " words";
+					statusBarPanelNumWords.Text = dictString;
+					allWordCount = wordCount + 100;
+				}
+			}//end for (i = 3; i < 32; i++)
+
+			go(tempString);
+			on = 0;
+			charWasTab = false;
+			// List 32 has no end offset, so it runs to the end of the file.
+			for (k = fileMarker[32]; k < fy; k++)
+			{
+				n = (char) fileBytes[k];
+				if (on>449) n = (char) 9; // Unreasonably long word
+				if ((n == (char)9) && (charWasTab != false)) // Copy word to dictionary
+				{
+					charWasTab = false;
+					dictString = go(tempString,0,on);
+					if(this.addWordToBox(dictString,32,true,false))
+					{
+						wordCount++;
+						if (wordCount > allWordCount)
+						{
+							dictString = wordCount.ToString("000,000,000");
+							dictString = dictString.TrimStart('0');
+							dictString = dictString.TrimStart(',');
+							dictString = dictString.TrimStart('0');
+							dictString = dictString.TrimStart(',');
+							dictString = dictString.TrimStart('0');
+							dictString += " words";
+							statusBarPanelNumWords.Text = dictString;
+							allWordCount = wordCount + 500;
+						}
+						this.progressBarWords.PerformStep();
+					}
+					go(tempString);
+					on = 0;
+				}
+				else if ((n == (char)9) && (charWasTab == false)) 
+				{
+					charWasTab = true;
+					tempString[on] = (byte) n;
+					on++;
+				}
+				else
+				{
+					tempString[on] = (byte)n;
+					on++;
+				}
+			}// end for (k = fileMarker[32]; k < fy; k++)
+			dictStream.Close();
+			endUpdate();
+
+			dictString = wordCount.ToString("000,000,000");
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString = dictString.TrimStart(',');
+			dictString = dictString.TrimStart('0');
+			dictString += " words";
+			// These overrides are needed because the trimming leaves "0 words" as " words" and
+			// always gives the plural.
+			if (wordCount == 1) dictString = "1 word";
+			if (wordCount == 0) dictString = "0 words";
+			progressBarWords.Value = progressBarWords.Maximum;
+			statusBarPanelNumWords.Text = dictString;
+			statusBarPanelFileSize.Text = "";
+			System.Threading.Thread.Sleep(100);
+			dictionaryUnchanged = true;
+			// An import that added words marks the dictionary as changed, so it has to be saved.
+			if (ft) 
+			{
+				if (wordCount>0) dictionaryUnchanged = false;
+				statusBarPanelBytesRead.Text = "Import Dictionary complete";
+				statusBarPanelFileSize.Text = dictString + " imported";
+			}
+			else
+				statusBarPanelBytesRead.Text = "Open Dictionary complete";
+
+			bitChar au = new bitChar();
+			justLexName = au.justFileName(fName);
+			this.Text = "Dictionary Management - " + justLexName.ToUpper() 
+				+ ".LEX";
+
+			fx = fName;
+			enableButtons();
+			endUpdate();
+			whichThread = 0;
+			mainForm.dictionaryFileName = fName;
+			progressBarWords.Visible = false;
+			mainParent.statusBar1.Text = "Ready";
+			Cursor.Current = Cursors.Default;
+			showWordCount();
+			return 0;
+		}
+
+		/// <summary>
+		/// Returns the bytes from p1 up to p2 (p2 itself is left out) as a string, with trailing
+		/// NULs removed. An empty array, or p1 equal to p2, gives "".
+		/// </summary>
+		private string go(byte[] strngArray, int p1, int p2)
+		{
+			int i;
+			int j = 0;
+			string temp;
+			byte[] downloadstring = new byte[p2+1];
+			if (strngArray.Length < 1) return "";
+			if (p1 == p2) return "";
+			
+			for (i = p1; i < p2; i++)
+			{
+				downloadstring[j] = (byte)0;
+				downloadstring[j] = (byte)strngArray[i];
+				j++;
+			}
+			downloadstring[j] = (byte)0;
+			temp = ga.getBitString(downloadstring,0,j);
+			return temp.TrimEnd('\0');
+		}
+
+		/// <summary>
+		/// Save Dictionary
+		/// </summary>
+		void saveDict()
+		{
+			// Saving is refused at once if no licence key was ever accepted.
+			if (!Form1.validLicenseKey) return;
+
+
+			bitChar tempChar = new bitChar();
+			tempChar.getBitString(fs,0,23);
+            Form1 fTempform1 = new Form1(mainParent);
+			string fTempFileName = mainForm.SavannaDirectory + "\\Affiliate.License";
+
+            // The affiliate licence file is checked first. Only if it fails is the standard
+            // licence file checked, and if both fail the key is cleared and saving stops below.
+            GetLicenseInfo g = new GetLicenseInfo();
+            if (!g.validLicenseInfo(fTempform1, fTempFileName))
+            {
+                mainForm.customerIsAffiliate = false;
+                fTempFileName = mainForm.SavannaDirectory + "\\Savanna.License";
+                if (!Form1.validLicenseKey) mainForm.licenseeKey = "";
+                if (!g.validLicenseInfo(fTempform1, fTempFileName))
+                {
+                    Form1.validLicenseKey = false;
+                    mainForm.licenseeKey = "";
+                }
+            }
+            else
+            {
+                mainForm.customerIsAffiliate = true;
+            }
+
+
+			if (!Form1.validLicenseKey)
+			{
+				mainForm.licenseeKey = "";
+				fTempform1.textBoxLicenseKey.Text = "";
+				MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
+				MsgText msgText = new MsgText();
+				String message = msgText.msg9999;
+				String caption = msgText.msg0002;
+				MessageBox.Show(message, caption, messageBoxButtons, 
+					MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+				return;
+			}
+
+
+			// A file name already known from opening or an earlier save is used directly, without
+			// asking the user.
+			if (fx != "" && fx != null) 
+			{ 	
+				// Each save gets a new thread. whichThread is set to 4 before the thread starts.
+				fSaveDict = new Thread(new ThreadStart(saveDict1));
+				Cursor.Current = Cursors.WaitCursor;
+				if ((fSaveDict.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped))==0)
+				{
+					fSaveDict.Abort();
+					fSaveDict.Join(1000);
+				}
+				whichThread = 4; 
+				fSaveDict.Start();
+			}
+			else
+			{
+				SaveFileDialog fSaveFileDialog = new SaveFileDialog();
+				fSaveFileDialog.Filter = "Dictionary 'LEX' file|*.Lex";
+				fSaveFileDialog.Title = "Save Dictionary";
+				fSaveFileDialog.FilterIndex = 1;
+				fSaveFileDialog.RestoreDirectory = true;
+				// If the dialog is cancelled, FileName stays empty, so nothing is saved and the
+				// title is left as it is.
+				fSaveFileDialog.ShowDialog();
+				fx = fSaveFileDialog.FileName;
+				if (fx != "" && fx != null) 
+				{ 	
+					fSaveDict = new Thread(new ThreadStart(saveDict1));
+					Cursor.Current = Cursors.WaitCursor;
+					if ((fSaveDict.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped))==0)
+					{
+						fSaveDict.Abort();
+						fSaveDict.Join(1000);
+					}
+					whichThread = 4;
+					fSaveDict.Start();
+					justLexName = tempChar.justFileName(fx);
+					this.Text = "Dictionary Management - "+justLexName.ToUpper();
+				}
+			}
+		}
+	}
+}
