@@ -1,0 +1,12 @@
+// SKELETON placeholder written by the lead so that src/ compiles while a helper writes the real class.
+using System;
+using System.Windows.Forms;
+
+namespace Savanna
+{
+	public class Prefs : Form
+	{
+		public void readIniFile() { }
+		public void writeIniFile() { }
+	}
+}
