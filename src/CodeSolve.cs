@@ -2122,7 +2122,7 @@ namespace Savanna {
 		/// if the code already holds the letter. For example, if code 5 shows 'E' and 'T' is typed,
 		/// then code 5 gets 'T' and the code that showed 'T' now gets 'E'.
 		/// </summary>
-		private void SyncCodeLetter(string code, char letter)
+		public void SyncCodeLetter(string code, char letter)
 		{
 			int i, j;
 			string tcode = "";
@@ -2152,7 +2152,8 @@ namespace Savanna {
 				}
 			}
 
-			// Find the code whose solution letter is the code's old letter.
+			// Find the code that holds the typed letter now. A space, or a code not in the table,
+			// takes no letter from another code.
 
 			codeFound = false;
 			for(j = 0; j < 2; j++)
@@ -2162,7 +2163,7 @@ namespace Savanna {
 
 				for(i = 0; i < 13; i++)
 				{
-					if(mainForm.letterCode[i, j].solutionLetter == tliteral)
+					if(letter != ' ' && tliteral != "" && mainForm.letterCode[i, j].solutionLetter[0] == letter)
 					{
 						tcode = mainForm.letterCode[i, j].Code;
 						codeFound = true;
@@ -2216,11 +2217,16 @@ namespace Savanna {
 		/// start, numbers them in reading order, stores each typed word at its start square, and
 		/// recounts progress, which triggers the congratulation when everything is right.
 		/// </summary>
-		private void getWord()
+		public void getWord()
 		{
 			int i, j;
 			int clueNum = 0;
 			string s = "";
+
+			// The guesses are first put into every square with the same code, so the recount
+			// below sees them.
+			if(alphabetCode != null)
+				alphabetCode.updateGrid();
 
 			// All derived data is cleared first, so starts and words from an earlier pattern are
 			// not kept.
@@ -2589,10 +2595,6 @@ namespace Savanna {
 				}
 			}
 
-
-			// The code alphabet window is refreshed after each recount.
-			if(alphabetCode != null)
-				alphabetCode.updateGrid();
 
 		}
 

@@ -1336,7 +1336,7 @@ namespace Savanna
                 this.textBoxClue.Text = "";
                 return;
             }
-            this.showSelectedWord( (string)box.SelectedItem );
+            this.showWordPair( (string)box.SelectedItem );
         }
 
         private static bool isRunning( Thread thread )
@@ -1410,6 +1410,65 @@ namespace Savanna
                     }
                 }
             }
+        }
+
+        // Shows the word and clue of item currentIndex in the list for currentLength, or clears
+        // both fields when that list has no such item.
+        private void refreshSelection()
+        {
+            ListBox box = this.wordListBoxes()[this.currentLength - 2];
+            if ( this.currentIndex < 0 || this.currentIndex >= box.Items.Count )
+            {
+                this.textBoxWord.Text = "";
+                this.textBoxClue.Text = "";
+                return;
+            }
+            this.showWordPair( (string)box.Items[this.currentIndex] );
+        }
+
+        /// <summary>
+        /// Runs as the body of rDupes. In every list an entry whose word (the text before the tab,
+        /// compared without regard to case, as FindString does) came earlier in that list is
+        /// removed, so the first entry of each word and its clue stay.
+        /// </summary>
+        private void removeDuplicates()
+        {
+            int removed = 0;
+            Cursor.Current = Cursors.WaitCursor;
+            this.disableButtons();
+            this.beginUpdate();
+            this.statusBarPanelBytesRead.Text = "Removing duplicates...";
+            foreach ( ListBox box in this.wordListBoxes() )
+            {
+                System.Collections.Generic.HashSet<string> seen = new System.Collections.Generic.HashSet<string>();
+                for ( int j = 0; j < box.Items.Count; )
+                {
+                    string entry = (string)box.Items[j];
+                    int tab = entry.IndexOf( '\t' );
+                    if ( seen.Add( ( tab < 0 ? entry : entry.Substring( 0, tab ) ).Trim().ToUpper() ) )
+                    {
+                        j++;
+                    }
+                    else
+                    {
+                        box.Items.RemoveAt( j );
+                        removed++;
+                    }
+                }
+            }
+            this.endUpdate();
+            this.whichThread = 0;
+            this.enableButtons();
+            this.showWordCount();
+            Cursor.Current = Cursors.Default;
+            if ( removed == 0 )
+            {
+                this.statusBarPanelBytesRead.Text = "";
+                MessageBox.Show( this.msgText.msg0021, this.msgText.msg0002, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly );
+                return;
+            }
+            this.dictionaryUnchanged = false;
+            this.statusBarPanelBytesRead.Text = removed.ToString() + ( removed == 1 ? " word removed" : " words removed" );
         }
 
         private void tabControlDict_SelectedIndexChanged( object sender, System.EventArgs e )
@@ -2061,7 +2120,7 @@ namespace Savanna
 
         private void textBoxWord_TextChanged( object sender, System.EventArgs e )
         {
-            int length = this.wordLength( this.textBoxWord.Text );
+            int length = this.effectiveWordLength( this.textBoxWord.Text );
             // Zero clears the panel. This panel is shared with the clue counter, so whichever box
             // changed last decides what it shows.
             if ( length == 0 )
@@ -2126,7 +2185,7 @@ namespace Savanna
         private void buttonAdd_Click( object sender, System.EventArgs e )
         {
             string entry = this.textBoxWord.Text;
-            int length = this.wordLength( entry );
+            int length = this.effectiveWordLength( entry );
             // Entries under two letters are rejected with a message, because the shortest tab
             // holds two-letter words.
             if ( length < 2 )
@@ -2198,8 +2257,8 @@ namespace Savanna
         {
             // The position is kept on the main form so Dict_Load can put the window back in the
             // same place.
-            this.mainForm.dictLeft = this.Left;
-            this.mainForm.dictTop = this.Top;
+            mainForm.dictLeft = this.Left;
+            mainForm.dictTop = this.Top;
             Cursor.Current = Cursors.WaitCursor;
             if ( this.dictionaryUnchanged )
             {
@@ -2211,7 +2270,7 @@ namespace Savanna
             // the lists.
             if ( !Form1.validLicenseKey )
             {
-                this.mainForm.licenseeKey = "";
+                mainForm.licenseeKey = "";
                 this.statusBarPanelBytesRead.Text = "Changes not saved.";
                 this.Visible = false;
                 return;
@@ -2282,12 +2341,12 @@ namespace Savanna
 
         private void buttonUpdate_Click( object sender, System.EventArgs e )
         {
-            this.updateWord();
+            this.replaceWord();
         }
 
         private void buttonZapWord_Click( object sender, System.EventArgs e )
         {
-            this.deleteSelectedWords( this.currentIndex );
+            this.removeSelectedWords( this.currentIndex );
         }
 
         private void textBoxClue_TextChanged( object sender, System.EventArgs e )
@@ -2315,38 +2374,38 @@ namespace Savanna
         private void buttonSaveAs_Click( object sender, System.EventArgs e )
         {
             bitChar bits = new bitChar();
-            bits.getBitString( this.bitSource, 0, 23 );
+            bits.getBitString( this.encodedData, 0, 23 );
             Form1 licenseForm = new Form1( this.mainParent );
-            string licensePath = this.mainForm.SavannaDirectory + "\\Affiliate.License";
+            string licensePath = mainForm.SavannaDirectory + "\\Affiliate.License";
             GetLicenseInfo licenseInfo = new GetLicenseInfo();
             // The affiliate licence is tried first. Only if it fails is Savanna.License checked,
             // and customerIsAffiliate follows whichever one passed.
             if ( !licenseInfo.validLicenseInfo( licenseForm, licensePath ) )
             {
-                this.mainForm.customerIsAffiliate = false;
-                licensePath = this.mainForm.SavannaDirectory + "\\Savanna.License";
+                mainForm.customerIsAffiliate = false;
+                licensePath = mainForm.SavannaDirectory + "\\Savanna.License";
                 if ( !Form1.validLicenseKey )
                 {
-                    this.mainForm.licenseeKey = "";
+                    mainForm.licenseeKey = "";
                 }
                 if ( !licenseInfo.validLicenseInfo( licenseForm, licensePath ) )
                 {
                     // Neither licence file is valid, so the key is cleared and the save below is
                     // refused.
                     Form1.validLicenseKey = false;
-                    this.mainForm.licenseeKey = "";
+                    mainForm.licenseeKey = "";
                     licenseForm.textBoxLicenseKey.Text = "";
                 }
             }
             else
             {
-                this.mainForm.customerIsAffiliate = true;
+                mainForm.customerIsAffiliate = true;
             }
             // Saving requires a valid licence key. Otherwise a warning is shown and nothing is
             // written.
             if ( !Form1.validLicenseKey )
             {
-                this.mainForm.licenseeKey = "";
+                mainForm.licenseeKey = "";
                 licenseForm.textBoxLicenseKey.Text = "";
                 MsgText messages = new MsgText();
                 MessageBox.Show( messages.msg9999, messages.msg0002, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1 );
@@ -2400,7 +2459,7 @@ namespace Savanna
         {
             // Closing is cancelled unless the main form is closing too, so this window is normally
             // hidden and reused.
-            if ( this.mainForm.mainFormClosed )
+            if ( mainForm.mainFormClosed )
             {
                 e.Cancel = false;
             }
@@ -2408,8 +2467,8 @@ namespace Savanna
             {
                 e.Cancel = true;
             }
-            this.mainForm.dictLeft = this.Left;
-            this.mainForm.dictTop = this.Top;
+            mainForm.dictLeft = this.Left;
+            mainForm.dictTop = this.Top;
             if ( this.dictionaryUnchanged )
             {
                 this.Visible = false;
@@ -2445,8 +2504,8 @@ namespace Savanna
 
         private void Dict_Load( object sender, System.EventArgs e )
         {
-            this.Top = this.mainForm.dictTop;
-            this.Left = this.mainForm.dictLeft;
+            this.Top = mainForm.dictTop;
+            this.Left = mainForm.dictLeft;
         }
 
         private void Dict_OnKeyUp( object sender, System.Windows.Forms.KeyEventArgs e )
@@ -2455,7 +2514,7 @@ namespace Savanna
             string question = this.msgText.msg0012;
             string caption = this.msgText.msg0002;
             // 27 is the Escape key. whichThread says which background job to stop: 1 import, 2
-            // open or LEX import, 3 duplicate removal, 4 save on fOpenDict.
+            // open or LEX import, 3 duplicate removal, 4 save on fSaveDict.
             if ( e.KeyValue == 27 )
             {
                 if ( this.whichThread == 1 )
@@ -2491,7 +2550,7 @@ namespace Savanna
                         // save it.
                         this.dictionaryUnchanged = false;
                         this.whichThread = 0;
-                        string name = this.fileUtil.justFileName( this.importFileName ).ToUpper();
+                        string name = this.bitCoder.justFileName( this.importFileName ).ToUpper();
                         this.Text = "Dictionary Management - " + name;
                         this.statusBarPanelBytesRead.Text = "Dictionary open aborted by user";
                         this.enableButtons();
@@ -2518,10 +2577,10 @@ namespace Savanna
                 }
                 else if ( this.whichThread == 4 )
                 {
-                    if ( isRunning( this.fOpenDict ) && MessageBox.Show( question, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly ) == DialogResult.Yes )
+                    if ( isRunning( this.fSaveDict ) && MessageBox.Show( question, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly ) == DialogResult.Yes )
                     {
-                        this.fOpenDict.Abort();
-                        this.fOpenDict.Join( 1000 );
+                        this.fSaveDict.Abort();
+                        this.fSaveDict.Join( 1000 );
                         this.whichThread = 0;
                         this.enableButtons();
                         this.statusBarPanelBytesRead.Text = "Save interrupted";

@@ -13,7 +13,7 @@ namespace Savanna
 		/// Reports whether list box 2 to 32, picked by length, has an item starting with e.
 		/// FindString matches a prefix without regard to case, and any other length returns false.
 		/// </summary>
-		bool go(String e, int length)
+		bool wordExists(String e, int length)
 		{
 			int l = -1;
 			switch (length) 
@@ -115,14 +115,14 @@ namespace Savanna
 			if (l == -1) return false; else return true;
 		}
 
-		void openDict()
+		void openDictionary()
 		{
 			openDict1();
 		}
 
 
 		/// <summary>
-		/// Loads the dictionary (or imports it when ft is set) into list boxes 2 to 32. Returns 0
+		/// Loads the dictionary (or imports it when importingLex is set) into list boxes 2 to 32. Returns 0
 		/// on success and -1 if the file cannot be opened or read, or if either header identifier
 		/// does not match.
 		/// </summary>
@@ -141,16 +141,17 @@ namespace Savanna
 			byte[] tempString = new byte[456];
 
 			beginUpdate();
-			if (ft) fx = importFileName; else fx = fName;
+			if (importingLex) saveFileName = importFileName; else saveFileName = fName;
 			try
 			{
-				dictStream = File.Open(fx,FileMode.Open);
+				dictStream = File.Open(saveFileName,FileMode.Open);
 			}
 			catch (IOException e)
 			{
 				MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
 				String message = e.Message;
 				String caption = msgText.msg0002;
+				this.endUpdate();
 				MessageBox.Show(message, caption, messageBoxButtons, 
 					MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 
 					MessageBoxOptions.DefaultDesktopOnly);
@@ -220,9 +221,9 @@ namespace Savanna
 			beginUpdate();
 			this.statusBarPanelNumWords.Text = "";
 			this.wordCount = 0;
-			if (!ft)
+			if (!importingLex)
 			{
-				this.closeAllLists();
+				this.clearDictionary();
 				this.Text = "Dictionary Management - Opening " + fName;
 				this.statusBarPanelBytesRead.Text = "Opening Dictionary...";
 			}
@@ -272,7 +273,7 @@ namespace Savanna
 			// This reads the eight bytes at 3390, so the list 2 words begin at 3398.
 			m = (Int64) this.dictReader.ReadUInt64();
 
-			go(tempString);
+			clearBytes(tempString);
 			i = 0;
 			charWasTab = false;
 			Int32 localWordCount = 200;
@@ -291,7 +292,7 @@ namespace Savanna
 				{
 					charWasTab = false;
 					dictString = go(tempString,0,i);
-					if (!ft)
+					if (!importingLex)
 					{
 						if(this.addWordToBox(dictString,2,true,false))
 						{
@@ -323,7 +324,7 @@ namespace Savanna
 							this.progressBarWords.PerformStep();
 						}
 					}
-					go(tempString);
+					clearBytes(tempString);
 					i = 0;
 				}
 				else if ((n == (char)9) && (charWasTab == false)) 
@@ -356,7 +357,7 @@ namespace Savanna
 			// list is never added, because the buffer starts over for the next list.
 			for (i = 3; i < 32; i++)
 			{
-				go(tempString);
+				clearBytes(tempString);
 				on = 0;
 				charWasTab = false;
 				for (k = fileMarker[i]; k < fileMarker[i+1]; k++)
@@ -385,7 +386,7 @@ namespace Savanna
 							}
 							this.progressBarWords.PerformStep();
 						}
-						go(tempString);
+						clearBytes(tempString);
 						on = 0;
 						charWasTab = false;
 					}
@@ -415,7 +416,7 @@ namespace Savanna
 				}
 			}//end for (i = 3; i < 32; i++)
 
-			go(tempString);
+			clearBytes(tempString);
 			on = 0;
 			charWasTab = false;
 			// List 32 has no end offset, so it runs to the end of the file.
@@ -444,7 +445,7 @@ namespace Savanna
 						}
 						this.progressBarWords.PerformStep();
 					}
-					go(tempString);
+					clearBytes(tempString);
 					on = 0;
 				}
 				else if ((n == (char)9) && (charWasTab == false)) 
@@ -481,7 +482,7 @@ namespace Savanna
 			System.Threading.Thread.Sleep(100);
 			dictionaryUnchanged = true;
 			// An import that added words marks the dictionary as changed, so it has to be saved.
-			if (ft) 
+			if (importingLex) 
 			{
 				if (wordCount>0) dictionaryUnchanged = false;
 				statusBarPanelBytesRead.Text = "Import Dictionary complete";
@@ -495,7 +496,7 @@ namespace Savanna
 			this.Text = "Dictionary Management - " + justLexName.ToUpper() 
 				+ ".LEX";
 
-			fx = fName;
+			saveFileName = fName;
 			enableButtons();
 			endUpdate();
 			whichThread = 0;
@@ -527,21 +528,21 @@ namespace Savanna
 				j++;
 			}
 			downloadstring[j] = (byte)0;
-			temp = ga.getBitString(downloadstring,0,j);
+			temp = bitCoder.getBitString(downloadstring,0,j);
 			return temp.TrimEnd('\0');
 		}
 
 		/// <summary>
 		/// Save Dictionary
 		/// </summary>
-		void saveDict()
+		void saveDictionary()
 		{
 			// Saving is refused at once if no licence key was ever accepted.
 			if (!Form1.validLicenseKey) return;
 
 
 			bitChar tempChar = new bitChar();
-			tempChar.getBitString(fs,0,23);
+			tempChar.getBitString(encodedData,0,23);
             Form1 fTempform1 = new Form1(mainParent);
 			string fTempFileName = mainForm.SavannaDirectory + "\\Affiliate.License";
 
@@ -581,10 +582,10 @@ namespace Savanna
 
 			// A file name already known from opening or an earlier save is used directly, without
 			// asking the user.
-			if (fx != "" && fx != null) 
+			if (saveFileName != "" && saveFileName != null) 
 			{ 	
 				// Each save gets a new thread. whichThread is set to 4 before the thread starts.
-				fSaveDict = new Thread(new ThreadStart(saveDict1));
+				fSaveDict = new Thread(new ThreadStart(writeDictionary));
 				Cursor.Current = Cursors.WaitCursor;
 				if ((fSaveDict.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped))==0)
 				{
@@ -604,10 +605,10 @@ namespace Savanna
 				// If the dialog is cancelled, FileName stays empty, so nothing is saved and the
 				// title is left as it is.
 				fSaveFileDialog.ShowDialog();
-				fx = fSaveFileDialog.FileName;
-				if (fx != "" && fx != null) 
+				saveFileName = fSaveFileDialog.FileName;
+				if (saveFileName != "" && saveFileName != null) 
 				{ 	
-					fSaveDict = new Thread(new ThreadStart(saveDict1));
+					fSaveDict = new Thread(new ThreadStart(writeDictionary));
 					Cursor.Current = Cursors.WaitCursor;
 					if ((fSaveDict.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped))==0)
 					{
@@ -616,10 +617,60 @@ namespace Savanna
 					}
 					whichThread = 4;
 					fSaveDict.Start();
-					justLexName = tempChar.justFileName(fx);
+					justLexName = tempChar.justFileName(saveFileName);
 					this.Text = "Dictionary Management - "+justLexName.ToUpper();
 				}
 			}
+		}
+
+		/// <summary>
+		/// Writes lists 2 to 32 to saveFileName in the layout openDict1 reads: the two encoded
+		/// identifiers at 0 and 24, 31 section offsets at 38, the word count at 3382, then from
+		/// 3398 each list in length order, every entry encoded and closed by a raw tab. One pad
+		/// byte ends the file, because every reader stops one byte short of the end.
+		/// </summary>
+		void writeDictionary()
+		{
+			int n;
+			byte[] entryBytes;
+			ListBox[] boxes = wordListBoxes();
+
+			disableButtons();
+			statusBarPanelBytesRead.Text = "Saving Dictionary...";
+			showWordCount();
+			dictStream = File.Open(saveFileName, FileMode.Create);
+			dictWriter = new BinaryWriter(dictStream);
+			try
+			{
+				dictWriter.Write(bitCoder.putBitString("JmMAB0193827849332922213"), 0, 24);
+				dictWriter.Write(bitCoder.putBitString("LexMAB50336445"), 0, 14);
+				// The offsets are written once the sections are in place; 3382 holds the count.
+				dictWriter.Write(new byte[3382 - 38]);
+				dictWriter.Write((Int64)wordCount);
+				dictWriter.Write((UInt64)0);
+				for (n = 2; n < 33; n++)
+				{
+					fileMarker[n] = dictStream.Position;
+					foreach (object item in boxes[n - 2].Items)
+					{
+						entryBytes = bitCoder.putBitString((string)item);
+						dictWriter.Write(entryBytes, 0, entryBytes.Length - 1);
+						dictWriter.Write((byte)9);
+					}
+				}
+				dictWriter.Write((byte)0);
+				dictStream.Seek(38, SeekOrigin.Begin);
+				for (n = 2; n < 33; n++) dictWriter.Write((UInt64)fileMarker[n]);
+			}
+			finally
+			{
+				dictWriter.Close();
+			}
+			dictionaryUnchanged = true;
+			whichThread = 0;
+			statusBarPanelBytesRead.Text = "Save Dictionary complete";
+			enableButtons();
+			Cursor.Current = Cursors.Default;
 		}
 	}
 }

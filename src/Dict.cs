@@ -104,6 +104,12 @@ namespace Savanna
 		private System.Windows.Forms.ToolTip toolTip1;
 		public System.Windows.Forms.ProgressBar progressBarWords;
 		public System.Windows.Forms.StatusBarPanel statusBarPanelProgress;
+		private System.Windows.Forms.TabPage tab02, tab03, tab04, tab05, tab06, tab07, tab08, tab09, tab10, tab11, tab12, tab13, tab14, tab15, tab16, tab17,
+			tab18, tab19, tab20, tab21, tab22, tab23, tab24, tab25, tab26, tab27, tab28, tab29, tab30, tab31, tab32;
+		private System.Windows.Forms.TextBox textBoxWord, textBoxClue;
+		private System.Windows.Forms.Label labelWords;
+		private System.Windows.Forms.Button buttonImport, buttonAdd, buttonRemoveDupes, buttonCancel, buttonOpenDict, buttonSave,
+			buttonUpdate, buttonZapWord, buttonNew, buttonSaveAs, buttonSearch;
 
 		public string listBoxFont = "Andale Mono";
 
@@ -160,6 +166,29 @@ private long bytesProcessed = 0;
 /// These are file positions kept per length slot, using the same 34-slot indexing as lengthCounts.
 /// </summary>
 private long[] fileMarker = new long[34];
+/// <summary>
+/// Length in bytes of the .Lex file being read.
+/// </summary>
+private long fy;
+
+/// <summary>
+/// The .Lex file opened or saved last; "" makes the next save ask for a name.
+/// </summary>
+private string saveFileName = "";
+/// <summary>
+/// True while openDictionary merges a .Lex file into the lists instead of replacing them.
+/// </summary>
+private bool importingLex = false;
+/// <summary>
+/// The selected item and the word length (2 to 32) of the list it is in; -1 means none.
+/// </summary>
+private int currentIndex = -1;
+private int currentLength = 2;
+/// <summary>
+/// The selection each list had when it lost focus, indexed by word length (slots 2 to 32).
+/// </summary>
+private int[] savedIndex = new int[] { -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1,
+	-1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1 };
 
 /// <summary>
 /// This starts true because nothing has been loaded or edited yet, so there is nothing to save.
@@ -194,7 +223,7 @@ public Dict(main Main)
 		//
 		// The InitializeComponent() call is required for Windows Forms designer support.
 		//
-		go();
+		InitializeComponent();
 		
 		mainParent = Main;
 		
@@ -210,7 +239,7 @@ public Dict(main Main)
 		statusBarPanelNumWords.Width = 135;
 		
 		string statusText = msgText.msg0011;
-		fp.Text = statusText;
+		labelWords.Text = statusText;
 		
 		wordCount = 0;
 		// The bound 34 must match the length of lengthCounts and fileMarker; changing one array
@@ -297,10 +326,10 @@ public Dict(main Main)
 		hpr.SetHelpString(listBox32, msgText.help0012);
 		
 		// The two text boxes get their own help texts, help0013 and help0014.
-		hpr.SetShowHelp(textBoxWords, true);
-		hpr.SetHelpString(textBoxWords, msgText.help0013);
-		hpr.SetShowHelp(textBoxLookUp, true);
-		hpr.SetHelpString(textBoxLookUp, msgText.help0014);
+		hpr.SetShowHelp(textBoxWord, true);
+		hpr.SetHelpString(textBoxWord, msgText.help0013);
+		hpr.SetShowHelp(textBoxClue, true);
+		hpr.SetHelpString(textBoxClue, msgText.help0014);
 		
 		// The first checked slot among the 50 in the pool wins. If no slot is checked, fName keeps
 		// its empty default. Both pool arrays must hold at least 50 entries or the scan throws.
@@ -316,7 +345,7 @@ public Dict(main Main)
 		if (mainForm.loadDictOnStartup) {
 		      // The load runs on its own thread so a large dictionary does not block the window
 		      // from opening. The controls still belong to the UI thread.
-		      initialOpen = new Thread (new ThreadStart (openDatabaseOnMyTerms));
+		      initialOpen = new Thread (new ThreadStart (openDictionary));
 		      
 		      initialOpen.Start();
 		  }

@@ -8,7 +8,7 @@ namespace Savanna
 
 		#region Misc
 		/// <summary>
-		/// Asks first, then removes every selected item in the list box chosen by selectedBox and
+		/// Asks first, then removes every selected item in the list box chosen by currentLength and
 		/// reports in the status bar how many went. The argument is only tested against -1.
 		/// </summary>
 		private void removeSelectedWords(int
@@ -53,13 +53,13 @@ namespace Savanna
 
 			// Only values 2 to 32 match a case, each being the number in a list box's name. Every
 			// case repeats the same steps for its own box.
-			switch (selectedBox)
+			switch (currentLength)
 			{
 				case 2:
 
 					// This is read before the loop, while the selection still exists. With several
 					// items selected it is the lowest selected index.
-					selectedWordIndex = listBox02.SelectedIndex;
+					currentIndex = listBox02.SelectedIndex;
 					// BeginUpdate holds off repainting until EndUpdate, so removing many items
 					// redraws the box once.
 					listBox02.BeginUpdate();
@@ -95,7 +95,7 @@ namespace Savanna
 
 				case 3:
 
-					selectedWordIndex = listBox03.SelectedIndex;
+					currentIndex = listBox03.SelectedIndex;
 					listBox03.BeginUpdate();
 
 					for (j = (listBox03.Items.Count - 1); j > -1; j--)
@@ -126,7 +126,7 @@ namespace Savanna
 
 				case 4:
 
-					selectedWordIndex = listBox04.SelectedIndex;
+					currentIndex = listBox04.SelectedIndex;
 					listBox04.BeginUpdate();
 
 					for (j = (listBox04.Items.Count - 1); j > -1; j--)
@@ -157,7 +157,7 @@ namespace Savanna
 
 				case 5:
 
-					selectedWordIndex = listBox05.SelectedIndex;
+					currentIndex = listBox05.SelectedIndex;
 					listBox05.BeginUpdate();
 
 					for (j = (listBox05.Items.Count - 1); j > -1; j--)
@@ -188,7 +188,7 @@ namespace Savanna
 
 				case 6:
 
-					selectedWordIndex = listBox06.SelectedIndex;
+					currentIndex = listBox06.SelectedIndex;
 					listBox06.BeginUpdate();
 
 					for (j = (listBox06.Items.Count - 1); j > -1; j--)
@@ -219,7 +219,7 @@ namespace Savanna
 
 				case 7:
 
-					selectedWordIndex = listBox07.SelectedIndex;
+					currentIndex = listBox07.SelectedIndex;
 					listBox07.BeginUpdate();
 
 					for (j = (listBox07.Items.Count - 1); j > -1; j--)
@@ -250,7 +250,7 @@ namespace Savanna
 
 				case 8:
 
-					selectedWordIndex = listBox08.SelectedIndex;
+					currentIndex = listBox08.SelectedIndex;
 					listBox08.BeginUpdate();
 
 					for (j = (listBox08.Items.Count - 1); j > -1; j--)
@@ -281,7 +281,7 @@ namespace Savanna
 
 				case 9:
 
-					selectedWordIndex = listBox09.SelectedIndex;
+					currentIndex = listBox09.SelectedIndex;
 					listBox09.BeginUpdate();
 
 					for (j = (listBox09.Items.Count - 1); j > -1; j--)
@@ -312,7 +312,7 @@ namespace Savanna
 
 				case 10:
 
-					selectedWordIndex = listBox10.SelectedIndex;
+					currentIndex = listBox10.SelectedIndex;
 					listBox10.BeginUpdate();
 
 					for (j = (listBox10.Items.Count - 1); j > -1; j--)
@@ -343,7 +343,7 @@ namespace Savanna
 
 				case 11:
 
-					selectedWordIndex = listBox11.SelectedIndex;
+					currentIndex = listBox11.SelectedIndex;
 					listBox11.BeginUpdate();
 
 					for (j = (listBox11.Items.Count - 1); j > -1; j--)
@@ -374,7 +374,7 @@ namespace Savanna
 
 				case 12:
 
-					selectedWordIndex = listBox12.SelectedIndex;
+					currentIndex = listBox12.SelectedIndex;
 					listBox12.BeginUpdate();
 
 					for (j = (listBox12.Items.Count - 1); j > -1; j--)
@@ -405,7 +405,7 @@ namespace Savanna
 
 				case 13:
 
-					selectedWordIndex = listBox13.SelectedIndex;
+					currentIndex = listBox13.SelectedIndex;
 					listBox13.BeginUpdate();
 
 					for (j = (listBox13.Items.Count - 1); j > -1; j--)
@@ -436,7 +436,7 @@ namespace Savanna
 
 				case 14:
 
-					selectedWordIndex = listBox14.SelectedIndex;
+					currentIndex = listBox14.SelectedIndex;
 					listBox14.BeginUpdate();
 
 					for (j = (listBox14.Items.Count - 1); j > -1; j--)
@@ -467,7 +467,7 @@ namespace Savanna
 
 				case 15:
 
-					selectedWordIndex = listBox15.SelectedIndex;
+					currentIndex = listBox15.SelectedIndex;
 					listBox15.BeginUpdate();
 
 					for (j = (listBox15.Items.Count - 1); j > -1; j--)
@@ -498,7 +498,7 @@ namespace Savanna
 
 				case 16:
 
-					selectedWordIndex = listBox16.SelectedIndex;
+					currentIndex = listBox16.SelectedIndex;
 					listBox16.BeginUpdate();
 
 					for (j = (listBox16.Items.Count - 1); j > -1; j--)
@@ -529,7 +529,7 @@ namespace Savanna
 
 				case 17:
 
-					selectedWordIndex = listBox17.SelectedIndex;
+					currentIndex = listBox17.SelectedIndex;
 					listBox17.BeginUpdate();
 
 					for (j = (listBox17.Items.Count - 1); j > -1; j--)
@@ -560,7 +560,7 @@ namespace Savanna
 
 				case 18:
 
-					selectedWordIndex = listBox18.SelectedIndex;
+					currentIndex = listBox18.SelectedIndex;
 					listBox18.BeginUpdate();
 
 					for (j = (listBox18.Items.Count - 1); j > -1; j--)
@@ -591,7 +591,7 @@ namespace Savanna
 
 				case 19:
 
-					selectedWordIndex = listBox19.SelectedIndex;
+					currentIndex = listBox19.SelectedIndex;
 					listBox19.BeginUpdate();
 
 					for (j = (listBox19.Items.Count - 1); j > -1; j--)
@@ -622,7 +622,7 @@ namespace Savanna
 
 				case 20:
 
-					selectedWordIndex = listBox20.SelectedIndex;
+					currentIndex = listBox20.SelectedIndex;
 					listBox20.BeginUpdate();
 
 					for (j = (listBox20.Items.Count - 1); j > -1; j--)
@@ -653,7 +653,7 @@ namespace Savanna
 
 				case 21:
 
-					selectedWordIndex = listBox21.SelectedIndex;
+					currentIndex = listBox21.SelectedIndex;
 					listBox21.BeginUpdate();
 
 					for (j = (listBox21.Items.Count - 1); j > -1; j--)
@@ -684,7 +684,7 @@ namespace Savanna
 
 				case 22:
 
-					selectedWordIndex = listBox22.SelectedIndex;
+					currentIndex = listBox22.SelectedIndex;
 					listBox22.BeginUpdate();
 
 					for (j = (listBox22.Items.Count - 1); j > -1; j--)
@@ -715,7 +715,7 @@ namespace Savanna
 
 				case 23:
 
-					selectedWordIndex = listBox23.SelectedIndex;
+					currentIndex = listBox23.SelectedIndex;
 					listBox23.BeginUpdate();
 
 					for (j = (listBox23.Items.Count - 1); j > -1; j--)
@@ -746,7 +746,7 @@ namespace Savanna
 
 				case 24:
 
-					selectedWordIndex = listBox24.SelectedIndex;
+					currentIndex = listBox24.SelectedIndex;
 					listBox24.BeginUpdate();
 
 					for (j = (listBox24.Items.Count - 1); j > -1; j--)
@@ -777,7 +777,7 @@ namespace Savanna
 
 				case 25:
 
-					selectedWordIndex = listBox25.SelectedIndex;
+					currentIndex = listBox25.SelectedIndex;
 					listBox25.BeginUpdate();
 
 					for (j = (listBox25.Items.Count - 1); j > -1; j--)
@@ -808,7 +808,7 @@ namespace Savanna
 
 				case 26:
 
-					selectedWordIndex = listBox26.SelectedIndex;
+					currentIndex = listBox26.SelectedIndex;
 					listBox26.BeginUpdate();
 
 					for (j = (listBox26.Items.Count - 1); j > -1; j--)
@@ -839,7 +839,7 @@ namespace Savanna
 
 				case 27:
 
-					selectedWordIndex = listBox27.SelectedIndex;
+					currentIndex = listBox27.SelectedIndex;
 					listBox27.BeginUpdate();
 
 					for (j = (listBox27.Items.Count - 1); j > -1; j--)
@@ -870,7 +870,7 @@ namespace Savanna
 
 				case 28:
 
-					selectedWordIndex = listBox28.SelectedIndex;
+					currentIndex = listBox28.SelectedIndex;
 					listBox28.BeginUpdate();
 
 					for (j = (listBox28.Items.Count - 1); j > -1; j--)
@@ -901,7 +901,7 @@ namespace Savanna
 
 				case 29:
 
-					selectedWordIndex = listBox29.SelectedIndex;
+					currentIndex = listBox29.SelectedIndex;
 					listBox29.BeginUpdate();
 
 					for (j = (listBox29.Items.Count - 1); j > -1; j--)
@@ -932,7 +932,7 @@ namespace Savanna
 
 				case 30:
 
-					selectedWordIndex = listBox30.SelectedIndex;
+					currentIndex = listBox30.SelectedIndex;
 					listBox30.BeginUpdate();
 
 					for (j = (listBox30.Items.Count - 1); j > -1; j--)
@@ -963,7 +963,7 @@ namespace Savanna
 
 				case 31:
 
-					selectedWordIndex = listBox31.SelectedIndex;
+					currentIndex = listBox31.SelectedIndex;
 					listBox31.BeginUpdate();
 
 					for (j = (listBox31.Items.Count - 1); j > -1; j--)
@@ -994,7 +994,7 @@ namespace Savanna
 
 				case 32:
 
-					selectedWordIndex = listBox32.SelectedIndex;
+					currentIndex = listBox32.SelectedIndex;
 					listBox32.BeginUpdate();
 
 					for (j = (listBox32.Items.Count - 1); j > -1; j--)
@@ -1112,11 +1112,11 @@ namespace Savanna
 		private void replaceWord()	// Replaces the selected word with the word and definition in the text boxes.
 		{
 			int
-				i = selectedWordIndex;		// i is the index of the word that is being replaced in its list box.
+				i = currentIndex;		// i is the index of the word that is being replaced in its list box.
 
 			string
-				k = textBox_word.Text,		// k is the word being put back.
-				s = textBox_def.Text,		// s is the full definition.
+				k = textBoxWord.Text,		// k is the word being put back.
+				s = textBoxClue.Text,		// s is the full definition.
 				u;							// u is the word without spaces.
 
 			if ((k == "") || (k == null))
@@ -1124,7 +1124,7 @@ namespace Savanna
 				return;						// If nothing in the word box then return because no word has been added.
 			}
 
-			// clearWordFields sets selectedWordIndex to -1, so a word has to be picked again
+			// clearWordFields sets currentIndex to -1, so a word has to be picked again
 			// before each replace.
 			if (i == -1)
 			{
@@ -1150,7 +1150,7 @@ namespace Savanna
 
 			// The old entry is taken out of the box it was selected in. The new entry is then
 			// added by its own letter count, which can differ from the old one.
-			switch (selectedBox)
+			switch (currentLength)
 			{
 				case 2:
 					listBox02.Items.RemoveAt(i);
@@ -1293,9 +1293,9 @@ namespace Savanna
 
 			// The fields are emptied and focus goes back to the word box so the next word can be
 			// typed at once.
-			textBox_word.Text = "";
-			textBox_def.Text = "";
-			textBox_word.Focus();
+			textBoxWord.Text = "";
+			textBoxClue.Text = "";
+			textBoxWord.Focus();
 		}
 
 		private void ignoreEvent(object sender, System.EventArgs e)
@@ -1409,10 +1409,10 @@ namespace Savanna
 
 		private void clearWordFields()
 		{
-			textBox_word.Text = "";
-			textBox_def.Text = "";
+			textBoxWord.Text = "";
+			textBoxClue.Text = "";
 			// -1 makes replaceWord refuse to run until a word is selected again.
-			selectedWordIndex = -1;
+			currentIndex = -1;
 
 			statusBarPanelFileSize.Text = "";
 		}
@@ -1511,29 +1511,29 @@ namespace Savanna
 		public void disableButtons()
 		{
 			buttonAdd.Enabled = false;
-			buttonRemove.Enabled = false;
-			buttonRestore.Enabled = false;
-			buttonSortAll.Enabled = false;
-			buttonUnsort.Enabled = false;
+			buttonRemoveDupes.Enabled = false;
+			buttonNew.Enabled = false;
+			buttonImport.Enabled = false;
+			buttonSaveAs.Enabled = false;
 			buttonSave.Enabled = false;
-			buttonDelete.Enabled = false;
-			buttonExit.Enabled = false;
-			buttonBrowseFiles.Enabled = false;
-			buttonRedo.Enabled = false;
+			buttonZapWord.Enabled = false;
+			buttonCancel.Enabled = false;
+			buttonOpenDict.Enabled = false;
+			buttonUpdate.Enabled = false;
 		}
 
 		public void enableButtons()
 		{
 			buttonAdd.Enabled = true;
-			buttonRemove.Enabled = true;
-			buttonRestore.Enabled = true;
-			buttonSortAll.Enabled = true;
-			buttonUnsort.Enabled = true;
+			buttonRemoveDupes.Enabled = true;
+			buttonNew.Enabled = true;
+			buttonImport.Enabled = true;
+			buttonSaveAs.Enabled = true;
 			buttonSave.Enabled = true;
-			buttonDelete.Enabled = true;
-			buttonExit.Enabled = true;
-			buttonBrowseFiles.Enabled = true;
-			buttonRedo.Enabled = true;
+			buttonZapWord.Enabled = true;
+			buttonCancel.Enabled = true;
+			buttonOpenDict.Enabled = true;
+			buttonUpdate.Enabled = true;
 		}
 		#endregion
 
@@ -1580,18 +1580,18 @@ namespace Savanna
 			// Trim also strips the nine padding spaces that replaceWord puts before the tab.
 			// Example: "cat" plus nine spaces, a tab and "a pet" shows as "cat" and "a pet".
 			sx = sx.Trim();		// remove the extra spaces after the word before displaying it.
-			textBox_word.Text = sx;
-			textBox_def.Text = s;
+			textBoxWord.Text = sx;
+			textBoxClue.Text = s;
 		}
 
 		/// <summary>
-		/// Only the edit fields and the lists are emptied. wordCount, selectedWordIndex and the
+		/// Only the edit fields and the lists are emptied. wordCount, currentIndex and the
 		/// status bar keep their values until they are set elsewhere.
 		/// </summary>
 		private void clearDictionary()
 		{
-			textBox_word.Text = "";
-			textBox_def.Text = "";
+			textBoxWord.Text = "";
+			textBoxClue.Text = "";
 
 			listBox02.Items.Clear();
 			listBox03.Items.Clear();

@@ -2018,8 +2018,8 @@ public class mainForm : System.Windows.Forms.Form
 			{
 				if (theGrid[currentCol,currentRow,currentPuzzleNum].IsAcross) 
 				{
-					mainWindow.xwSolve.unhighlightAll();
-					mainWindow.xwSolve.highlightWord(currentCol,currentRow,-1);
+					mainWindow.xwCode.unhighlightAll();
+					mainWindow.xwCode.highlightWord(currentCol,currentRow,-1);
 				}
 			}
 		}
@@ -2039,8 +2039,16 @@ public class mainForm : System.Windows.Forms.Form
 		{
 			if (theGrid[currentCol,currentRow,currentPuzzleNum].IsDown) 
 			{
-				mainWindow.xWord.unhighlightAll();
-				mainWindow.xWord.highlightWord(currentCol,currentRow,1);
+				if (currentMode==ModeXWord)
+				{
+					mainWindow.xWord.unhighlightAll();
+					mainWindow.xWord.highlightWord(currentCol,currentRow,1);
+				}
+				else
+				{
+					mainWindow.xwCode.unhighlightAll();
+					mainWindow.xwCode.highlightWord(currentCol,currentRow,1);
+				}
 			}
 		}
 	}

@@ -1,0 +1,153 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Savanna;
+using Xunit;
+
+public class CodeSolveTests
+{
+    // C A T      codes 1 2 3
+    // A # A          2 # 2
+    // T A C          3 2 1     with T revealed to the solver.
+    static string SavedPuzzle(string name)
+    {
+        main program = TestProgram.Start();
+        Boxes(() => {
+            foreach (Form open in new Form[] { program.xWord, program.xwSolve, program.xwCode, program.xwCodeSolve, program.xwSearch, program.xwSearchSolve })
+                if (open != null && !open.IsDisposed) open.Close();
+        });
+        string[] rows = { "CAT", "A#A", "TAC" };
+        mainForm.currentPuzzleNum = 0;
+        mainForm.currentNumCols = mainForm.currentNumRows = 3;
+        mainForm.theGrid[0, 0, 0].numCols = mainForm.theGrid[0, 0, 0].numRows = 3;
+        mainForm.theGrid[0, 0, 0].Key = "Well solved";
+        mainForm.theGrid[0, 0, 0].Password = "";
+        for (int r = 0; r < 3; r++)
+            for (int c = 0; c < 3; c++)
+            {
+                bool block = rows[r][c] == '#';
+                mainForm.theGrid[c, r, 0].IsBlock = block;
+                mainForm.theGrid[c, r, 0].IsLetter = !block;
+                mainForm.theGrid[c, r, 0].Letter = block ? ' ' : rows[r][c];
+                mainForm.theGrid[c, r, 0].Code = block ? " " : ("CAT".IndexOf(rows[r][c]) + 1).ToString();
+                mainForm.theGrid[c, r, 0].solutionLetter = ' ';
+            }
+        for (int k = 0; k < 26; k++)
+        {
+            mainForm.letterCode[k % 13, k / 13].Code = (k + 1).ToString();
+            mainForm.letterCode[k % 13, k / 13].Letter = k < 3 ? "CAT".Substring(k, 1) : " ";
+            mainForm.letterCode[k % 13, k / 13].solutionLetter = k == 2 ? "T" : " ";
+        }
+        mainForm.solveMode = false;
+        string file = Path.Combine(TestProgram.WorkDir, name + ".SavannaXwCode");
+        Assert.Equal(1, new xwdFileIO().writeXWord(0, file));
+        return file;
+    }
+
+    // The steps of main.solveWordCode once the file is chosen.
+    static CodeSolve Solve(string file)
+    {
+        main program = TestProgram.Start();
+        mainForm details = program.MdiChildren.OfType<mainForm>().First();
+        mainForm.currentMode = mainForm.ModeXwCode;
+        mainForm.solveMode = true;
+        Assert.Equal(1, new xwdFileIO().openXWord(details, 0, file));
+        CodeSolve solve = new CodeSolve(details, program, false, file, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+        solve.MdiParent = program;
+        solve.Show();
+        program.xwCodeSolve = solve;
+        TestProgram.Pump();
+        return solve;
+    }
+
+    // Runs the action while every message box is answered (or closed); returns how many showed.
+    static int Boxes(Action action, string answer = "No")
+    {
+        int shown = 0;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    shown++;
+                    Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+                    if (button != null) button.PerformClick(); else f.Close();
+                }
+        };
+        timer.Start();
+        action();
+        timer.Stop();
+        return shown;
+    }
+
+    // Raises KeyPress on the window as the keyboard does.
+    static void Type(Form window, string keys)
+    {
+        var onKeyPress = typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        foreach (char key in keys)
+            onKeyPress.Invoke(window, new object[] { new KeyPressEventArgs(key) });
+    }
+
+    static char At(int col, int row) { return CodeSolve.squareControls[col, row].solutionLetter; }
+
+    [Fact]
+    public void TypedLetterFillsEverySquareWithItsCodeAndTheCodeGrid()
+    {
+        CodeSolve solve = Solve(SavedPuzzle("Spread"));
+        Assert.Equal("TT", "" + At(2, 0) + At(0, 2));           // the revealed letter
+
+        solve.highlightActiveSquares(0, 0, CodeSolve.Across);
+        Type(solve, "ca");
+        Assert.Equal("AAAA", "" + At(1, 0) + At(0, 1) + At(2, 1) + At(1, 2));
+        Assert.Equal('A', mainForm.theGrid[1, 2, 0].solutionLetter);
+        Assert.Equal('C', At(2, 2));
+        Assert.Equal("A", solve.alphabetCode.squareControls[1, 0].Letter);
+        Boxes(() => solve.Close());
+    }
+
+    [Fact]
+    public void LetterTypedInTheCodeGridIsTakenFromTheCodeThatHeldIt()
+    {
+        CodeSolve solve = Solve(SavedPuzzle("Grid"));
+        AlphabetCodeSolve grid = solve.alphabetCode;
+        var onMouseDown = typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        onMouseDown.Invoke(grid.squareControls[0, 0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        Type(grid, "T");                                          // code 1 gets T, code 3 loses it
+        Assert.Equal("TT", "" + At(0, 0) + At(2, 2));
+        Assert.Equal("  ", "" + At(2, 0) + At(0, 2));
+        Assert.Equal(" ", grid.squareControls[2, 0].Letter);
+        Boxes(() => solve.Close());
+    }
+
+    [Fact]
+    public void OnlyACompleteCorrectFillIsRecognisedAndShowsTheKey()
+    {
+        CodeSolve solve = Solve(SavedPuzzle("Done"));
+        StatusBar status = solve.Controls.OfType<StatusBar>().Single();
+        solve.highlightActiveSquares(0, 0, CodeSolve.Across);
+        Assert.Equal(0, Boxes(() => Type(solve, "CE")));
+        Assert.Equal("4 / 8", status.Text);
+
+        solve.highlightActiveSquares(1, 0, CodeSolve.Across);
+        Assert.Equal(2, Boxes(() => Type(solve, "A"), "Yes"));   // overwrite E?  then the congratulation
+        Assert.Equal("Puzzle Key: \"Well solved\"", status.Text);
+        Boxes(() => solve.Close());
+    }
+
+    [Fact]
+    public void SavedProgressIsResumed()
+    {
+        string file = SavedPuzzle("Resume");
+        CodeSolve solve = Solve(file);
+        solve.highlightActiveSquares(0, 0, CodeSolve.Across);
+        Type(solve, "C");
+        new bitChar().savePuzzle();
+        Boxes(() => solve.Close());
+
+        solve = Solve(Path.ChangeExtension(file, ".SavannaXWCsolve"));
+        Assert.Equal("CC", "" + At(0, 0) + At(2, 2));
+        Assert.Equal("C", solve.alphabetCode.squareControls[0, 0].Letter);
+        Boxes(() => solve.Close());
+    }
+}

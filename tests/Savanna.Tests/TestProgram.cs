@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Savanna;
+using Xunit;
+
+// The program keeps its state in mainForm's static fields, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the program once, as Main does, in a fresh working directory that holds the shipped
+/// dictionaries, and hands the running main window to the tests.
+/// </summary>
+public static class TestProgram
+{
+    static main program;
+
+    public static string WorkDir;
+
+    public static main Start()
+    {
+        if (program == null)
+        {
+            WorkDir = Path.Combine(Path.GetTempPath(), "savanna-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(WorkDir);
+            string bin = Path.GetDirectoryName(typeof(TestProgram).Assembly.Location);
+            foreach (string lex in Directory.GetFiles(bin, "*.Lex"))
+                File.Copy(lex, Path.Combine(WorkDir, Path.GetFileName(lex)));
+            Environment.CurrentDirectory = WorkDir;
+            Application.EnableVisualStyles();
+            program = new main(new string[0]);
+            program.Show();
+            Pump();
+        }
+        return program;
+    }
+
+    public static void Pump()
+    {
+        for (int i = 0; i < 5; i++)
+            Application.DoEvents();
+    }
+}

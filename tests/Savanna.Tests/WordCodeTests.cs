@@ -1,0 +1,110 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Savanna;
+using Xunit;
+
+/// <summary>
+/// The Word Code edit window (WordCode) with its Code Grid, as main opens it for New and Build.
+/// </summary>
+public class WordCodeTests
+{
+    // Opens a Word Code edit window the way main's newWordCode / buildWordCode do, after closing
+    // the open puzzle windows.
+    static WordCode open(main m, bool isNew, string name, int cols, int rows)
+    {
+        foreach (Form f in new Form[] { m.xWord, m.xwSolve, m.xwCode, m.xwCodeSolve, m.xwSearch, m.xwSearchSolve })
+            if (f != null && !f.IsDisposed) f.Close();
+        TestProgram.Pump();
+        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
+        WordCode wc = new WordCode(xlib, m, isNew, name, mainForm.currentPuzzleNum, cols, rows, 0, 0);
+        wc.MdiParent = m;
+        wc.Show();
+        m.xwCode = wc;
+        TestProgram.Pump();
+        return wc;
+    }
+
+    // Code n stands for the letter 'Z' - (n - 1), as the Code Grid leaves it in mainForm.letterCode.
+    static void assignCodes()
+    {
+        for (int j = 0; j < 2; j++)
+            for (int i = 0; i < 13; i++)
+                mainForm.letterCode[i, j].Letter = ((char)('Z' - (i + 13 * j))).ToString();
+    }
+
+    static void type(WordCode wc, string keys)
+    {
+        MethodInfo onKeyPress = typeof(WordCode).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(KeyPressEventArgs) }, null);
+        foreach (char c in keys)
+            onKeyPress.Invoke(wc, new object[] { wc, new KeyPressEventArgs(c) });
+    }
+
+    static void save(WordCode wc)
+    {
+        wc.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+        TestProgram.Pump();
+    }
+
+    [Fact]
+    public void TypedAndCodedPuzzle_SavedAndBuiltAgain_KeepsLettersAndCodes()
+    {
+        main m = TestProgram.Start();
+        string path = Path.Combine(TestProgram.WorkDir, "typed.SavannaXwCode");
+        WordCode wc = open(m, true, path, 5, 5);
+        assignCodes();
+
+        wc.highlightActiveSquares(0, 0, WordCode.Across);
+        type(wc, "cat\r");
+        wc.highlightActiveSquares(0, 0, WordCode.Down);
+        type(wc, "cow\r");
+        save(wc);
+        wc.Close();
+        TestProgram.Pump();
+
+        // Build > Word Code reads the file with the crossword reader, then opens it for editing.
+        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
+        Assert.Equal(1, new xwdFileIO().openXWord(xlib, 0, path));
+        WordCode built = open(m, false, path, mainForm.currentNumCols, mainForm.currentNumRows);
+
+        string[] letters = { "C", "A", "T", "O", "W" };
+        string[] codes = { "24", "26", "7", "12", "4" };
+        int[,] cells = { { 0, 0 }, { 1, 0 }, { 2, 0 }, { 0, 1 }, { 0, 2 } };
+        for (int k = 0; k < 5; k++)
+        {
+            Assert.Equal(letters[k], WordCode.squareControls[cells[k, 0], cells[k, 1]].Letter);
+            Assert.Equal(codes[k], WordCode.squareControls[cells[k, 0], cells[k, 1]].Code);
+        }
+        Assert.Equal("CAT", mainForm.theGrid[0, 0, 0].AcrossWord);
+        Assert.Equal("COW", mainForm.theGrid[0, 0, 0].DownWord);
+        Assert.Equal("Z", mainForm.letterCode[0, 0].Letter);
+        built.Close();
+        TestProgram.Pump();
+    }
+
+    [Fact]
+    public void LookedUpWord_EnteredIntoGrid_TakesTheHighlightedSquaresWithTheirCodes()
+    {
+        main m = TestProgram.Start();
+        string path = Path.Combine(TestProgram.WorkDir, "lookup.SavannaXwCode");
+        WordCode wc = open(m, true, path, 5, 5);
+        assignCodes();
+
+        wc.highlightActiveSquares(0, 2, WordCode.Across);
+        // WordListCode.doSelect hands the chosen dictionary entry over like this.
+        wc.enterWordIntoGrid("HOUSE", "a building");
+
+        for (int col = 0; col < 5; col++)
+        {
+            string letter = "HOUSE".Substring(col, 1);
+            Assert.Equal(letter, WordCode.squareControls[col, 2].Letter);
+            Assert.Equal(letter[0], mainForm.theGrid[col, 2, 0].Letter);
+            Assert.Equal(('Z' - letter[0] + 1).ToString(), mainForm.theGrid[col, 2, 0].Code);
+        }
+        Assert.Equal("HOUSE", mainForm.theGrid[0, 2, 0].AcrossWord);
+        save(wc);
+        wc.Close();
+        TestProgram.Pump();
+    }
+}
