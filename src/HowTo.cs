@@ -59,14 +59,14 @@ namespace Savanna
 			this.textBoxBlurb.Name = "textBoxBlurb";
 			this.textBoxBlurb.ReadOnly = true;
 			this.textBoxBlurb.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.textBoxBlurb.Size = new System.Drawing.Size(464, 352);
+			this.textBoxBlurb.Size = new System.Drawing.Size(464, 232);
 			this.textBoxBlurb.TabIndex = 0;
 			this.textBoxBlurb.TabStop = false;
 			this.textBoxBlurb.Text = msgText.msg0005;
 			// 
 			// checkBoxShowAtStartup
 			// 
-			this.checkBoxShowAtStartup.Location = new System.Drawing.Point(8, 368);
+			this.checkBoxShowAtStartup.Location = new System.Drawing.Point(8, 248);
 			this.checkBoxShowAtStartup.Name = "checkBoxShowAtStartup";
 			this.checkBoxShowAtStartup.Size = new System.Drawing.Size(296, 24);
 			this.checkBoxShowAtStartup.TabIndex = 1;
@@ -75,7 +75,7 @@ namespace Savanna
 			// 
 			// statusBar1
 			// 
-			this.statusBar1.Location = new System.Drawing.Point(0, 398);
+			this.statusBar1.Location = new System.Drawing.Point(0, 278);
 			this.statusBar1.Name = "statusBar1";
 			this.statusBar1.Size = new System.Drawing.Size(480, 22);
 			this.statusBar1.TabIndex = 2;
@@ -85,7 +85,7 @@ namespace Savanna
 			// HowTo
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(480, 420);
+			this.ClientSize = new System.Drawing.Size(480, 300);
 			this.Controls.Add(this.textBoxBlurb);
 			this.Controls.Add(this.checkBoxShowAtStartup);
 			this.Controls.Add(this.statusBar1);
@@ -94,9 +94,10 @@ namespace Savanna
 			this.MinimizeBox = false;
 			this.Name = "HowTo";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-			this.Location = new System.Drawing.Point(120, 20);
+			this.Location = new System.Drawing.Point(120, 8);
 			this.Text = "Welcome to Savanna";
 			this.Load += new System.EventHandler(this.HowTo_Load);
+			this.VisibleChanged += new System.EventHandler(this.HowTo_VisibleChanged);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.HowTo_Closing);
 			this.ResumeLayout(false);
 
@@ -110,6 +111,14 @@ namespace Savanna
 		private void HowTo_Load(object sender, System.EventArgs e)
 		{
 			checkBoxShowAtStartup.Checked = mainForm.showHowTo;
+		}
+
+		/// <summary>
+		/// Help > Start-up screen only sets Visible, so the window brings itself to the front.
+		/// </summary>
+		private void HowTo_VisibleChanged(object sender, System.EventArgs e)
+		{
+			if (this.Visible) this.Activate();
 		}
 
 		private void checkBoxShowAtStartup_CheckedChanged(object sender, System.EventArgs e)

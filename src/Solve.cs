@@ -262,6 +262,7 @@ namespace Savanna
 				return;
 			}
 			this.entryType = EntryType;
+			this.wordLength = 0;
 			mainForm.currentCol = (mainForm.mainFromCol = fromCol);
 			mainForm.currentRow = (mainForm.mainFromRow = fromRow);
 			// The four corner and edge cases cover a square with no run of two in either

@@ -770,76 +770,81 @@ namespace Savanna
 			this.boardPanel.SuspendLayout();
 			this.SuspendLayout();
 
+			// Positions, sizes and texts as in the Crossword window. The block controls are
+			// anchored to the bottom, so they follow the height createPuzzle/buildPuzzle set.
 			this.boardPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.boardPanel.Location = new System.Drawing.Point(8, 58);
+			this.boardPanel.Location = new System.Drawing.Point(8, 36);
 			this.boardPanel.Controls.Add(this.squaresPanel);
 			this.squaresPanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.squaresPanel.Location = new System.Drawing.Point(8, 8);
 
-			this.buttonSave.Location = new System.Drawing.Point(8, 4);
-			this.buttonSave.Size = new System.Drawing.Size(44, 23);
+			this.buttonSave.Location = new System.Drawing.Point(4, 3);
+			this.buttonSave.Size = new System.Drawing.Size(44, 24);
 			this.buttonSave.Text = "Save";
 			this.toolTip.SetToolTip(this.buttonSave, "Save the Word Code.");
 			this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
 
-			this.button2.Location = new System.Drawing.Point(54, 4);
-			this.button2.Size = new System.Drawing.Size(44, 23);
-			this.button2.Text = "As...";
+			this.button2.Location = new System.Drawing.Point(51, 3);
+			this.button2.Size = new System.Drawing.Size(60, 24);
+			this.button2.Text = "Save As";
 			this.toolTip.SetToolTip(this.button2, "Save the Word Code under a new name.");
 			this.button2.Click += new System.EventHandler(this.button2_Click);
 
-			this.button3.Location = new System.Drawing.Point(100, 4);
-			this.button3.Size = new System.Drawing.Size(44, 23);
-			this.button3.Text = "Find";
-			this.button3.Enabled = false;
+			this.button3.Location = new System.Drawing.Point(114, 3);
+			this.button3.Size = new System.Drawing.Size(56, 24);
+			this.button3.Text = "Lookup";
 			this.toolTip.SetToolTip(this.button3, "Look up dictionary words that fit the highlighted squares and their codes.");
 			this.button3.Click += new System.EventHandler(this.button3_Click);
 
-			this.button1.Location = new System.Drawing.Point(146, 4);
-			this.button1.Size = new System.Drawing.Size(28, 23);
-			this.button1.Text = "X";
-			this.toolTip.SetToolTip(this.button1, "Erase the highlighted word.");
-			this.button1.Click += new System.EventHandler(this.button1_Click);
-
-			this.button4.Location = new System.Drawing.Point(176, 4);
-			this.button4.Size = new System.Drawing.Size(28, 23);
-			this.button4.Text = "#";
+			this.button4.Location = new System.Drawing.Point(173, 3);
+			this.button4.Size = new System.Drawing.Size(64, 24);
+			this.button4.Text = "Numbers";
 			this.toolTip.SetToolTip(this.button4, "Show or hide the clue numbers.");
 			this.button4.Click += new System.EventHandler(this.button4_Click);
 
-			this.textBoxPuzzleNum.Location = new System.Drawing.Point(208, 5);
-			this.textBoxPuzzleNum.Size = new System.Drawing.Size(24, 20);
+			this.button1.Location = new System.Drawing.Point(240, 3);
+			this.button1.Size = new System.Drawing.Size(48, 24);
+			this.button1.Text = "Erase";
+			this.toolTip.SetToolTip(this.button1, "Erase the highlighted word.");
+			this.button1.Click += new System.EventHandler(this.button1_Click);
+
+			this.textBoxPuzzleNum.Location = new System.Drawing.Point(291, 5);
+			this.textBoxPuzzleNum.Size = new System.Drawing.Size(28, 20);
 			this.textBoxPuzzleNum.ReadOnly = true;
 			this.toolTip.SetToolTip(this.textBoxPuzzleNum, "The puzzle number.");
 
-			this.radioButtonMirror.Location = new System.Drawing.Point(8, 31);
-			this.radioButtonMirror.Size = new System.Drawing.Size(60, 22);
+			this.radioButtonMirror.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.radioButtonMirror.Location = new System.Drawing.Point(8, 368);
+			this.radioButtonMirror.Size = new System.Drawing.Size(58, 24);
 			this.radioButtonMirror.Text = "Mirror";
 			this.toolTip.SetToolTip(this.radioButtonMirror, "Mirror format = blocks are automatically copied diagonally.");
 			this.radioButtonMirror.Leave += new System.EventHandler(this.radioButtonMirror_Leave);
 
-			this.radioButtonFree.Location = new System.Drawing.Point(68, 31);
-			this.radioButtonFree.Size = new System.Drawing.Size(50, 22);
+			this.radioButtonFree.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.radioButtonFree.Location = new System.Drawing.Point(68, 368);
+			this.radioButtonFree.Size = new System.Drawing.Size(48, 24);
 			this.radioButtonFree.Text = "Free";
 			this.toolTip.SetToolTip(this.radioButtonFree, "Free format = place blocks anywhere in free format.");
 			this.radioButtonFree.Leave += new System.EventHandler(this.radioButtonFree_Leave);
 
-			this.comboBoxBlockPattern.Location = new System.Drawing.Point(120, 31);
-			this.comboBoxBlockPattern.Size = new System.Drawing.Size(120, 21);
+			this.comboBoxBlockPattern.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.comboBoxBlockPattern.Location = new System.Drawing.Point(118, 370);
+			this.comboBoxBlockPattern.Size = new System.Drawing.Size(130, 21);
 			this.comboBoxBlockPattern.Sorted = true;
 			this.comboBoxBlockPattern.Text = " Select Block Pattern...";
-			this.toolTip.SetToolTip(this.comboBoxBlockPattern, "Block patterns.");
 			this.comboBoxBlockPattern.SelectedIndexChanged += new System.EventHandler(this.comboBoxBlockPattern_SelectedIndexChanged);
 
-			this.buttonSavePattern.Location = new System.Drawing.Point(242, 30);
-			this.buttonSavePattern.Size = new System.Drawing.Size(28, 23);
-			this.buttonSavePattern.Text = "P";
+			this.buttonSavePattern.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.buttonSavePattern.Location = new System.Drawing.Point(251, 368);
+			this.buttonSavePattern.Size = new System.Drawing.Size(82, 24);
+			this.buttonSavePattern.Text = "Save Pattern";
 			this.toolTip.SetToolTip(this.buttonSavePattern, "Save the blocks as a pattern.");
 			this.buttonSavePattern.Click += new System.EventHandler(this.buttonSavePattern_Click);
 
 			this.statusBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
 
 			this.AutoScale = false;
+			this.ClientSize = new System.Drawing.Size(348, 418);
 			this.Controls.Add(this.buttonSavePattern);
 			this.Controls.Add(this.comboBoxBlockPattern);
 			this.Controls.Add(this.button1);

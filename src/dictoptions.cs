@@ -415,16 +415,15 @@ namespace Savanna {
 			mainForm.numListedDicts = numItems;
 			mainForm.numActiveDicts = 0;
 			for (l = 0; l < numItems; l++) {
-				dictFile = listViewDictionaries.Items[l].ToString();
+				dictFile = listViewDictionaries.Items[l].Text;
 				if (listViewDictionaries.Items[l].Checked) {
 					mainForm.dictionaryPoolChecked[l] = 1;
 				}
 				else {
 					mainForm.dictionaryPoolChecked[l] = 0;
 				}
-				// ListViewItem.ToString() gives "ListViewItem: {path}", so the text between the
-				// braces is cut out as the path. For "ListViewItem: {C:\a.Lex}" v is 14, and the
-				// substring starts at 15 and drops the closing brace.
+				// The item's Text is the path. A text of the form "ListViewItem: {path}" has the
+				// part between the braces cut out as the path.
 				int v = dictFile.IndexOf("{", 0, dictFile.Length);
 				if (v > -1) {
 					dictFile = dictFile.Substring(v+1, dictFile.Length - v - 2);

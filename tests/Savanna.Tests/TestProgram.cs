@@ -23,7 +23,7 @@ public static class TestProgram
         {
             WorkDir = Path.Combine(Path.GetTempPath(), "savanna-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(WorkDir);
-            string bin = Path.GetDirectoryName(typeof(TestProgram).Assembly.Location);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string lex in Directory.GetFiles(bin, "*.Lex"))
                 File.Copy(lex, Path.Combine(WorkDir, Path.GetFileName(lex)));
             Environment.CurrentDirectory = WorkDir;

@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Savanna;
+using Xunit;
+
+public class CrosswordTests
+{
+    static mainForm Details(main m) => m.MdiChildren.OfType<mainForm>().First();
+
+    static void Raise(Control c, string method, EventArgs e)
+    {
+        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+    }
+
+    static void Click(SquareControl sq, MouseButtons button) => Raise(sq, "OnMouseDown", new MouseEventArgs(button, 1, 0, 0, 0));
+
+    static void Type(Form f, string keys)
+    {
+        foreach (char k in keys) Raise(f, "OnKeyPress", new KeyPressEventArgs(k));
+    }
+
+    // Runs the action and answers every message box it shows with the given button, returning
+    // the captions of the boxes seen, so no box is ever left open.
+    static List<string> Answering(string button, Action action)
+    {
+        var seen = new List<string>();
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+            {
+                seen.Add(box.Text);
+                Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
+                if (b != null) b.PerformClick(); else box.Close();
+            }
+        };
+        timer.Start();
+        try { action(); TestProgram.Pump(); }
+        finally { timer.Stop(); }
+        return seen;
+    }
+
+    // Closes the open puzzle windows, as main does before it opens another one.
+    static void CloseAll(main m)
+    {
+        Answering("No", () => {
+            foreach (Form f in new Form[] { m.xWord, m.xwSolve, m.xwCode, m.xwCodeSolve, m.xwSearch, m.xwSearchSolve })
+                if (f != null && !f.IsDisposed) f.Close();
+        });
+    }
+
+    // New > Crossword at the given size, as main.newCrossword opens it.
+    static Crossword NewCrossword(main m, string name, int cols, int rows)
+    {
+        CloseAll(m);
+        mainForm.solveMode = false;
+        string path = Path.Combine(TestProgram.WorkDir, name + ".SavannaXWord");
+        foreach (string f in new[] { path, Path.ChangeExtension(path, ".SavannaXWDsolve") })
+            if (File.Exists(f)) File.Delete(f);
+        Crossword xw = new Crossword(Details(m), m, true, path, 0, cols, rows, 0, 0);
+        xw.MdiParent = m;
+        xw.Show();
+        m.xWord = xw;
+        TestProgram.Pump();
+        return xw;
+    }
+
+    // Build > Crossword: reads the file and opens the editor, as main.buildCrossword does.
+    static Crossword Reopen(main m, string path)
+    {
+        CloseAll(m);
+        Assert.Equal(1, new xwdFileIO().openXWord(Details(m), 0, path));
+        Crossword xw = new Crossword(Details(m), m, false, path, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, 0, 0);
+        xw.MdiParent = m;
+        xw.Show();
+        m.xWord = xw;
+        TestProgram.Pump();
+        return xw;
+    }
+
+    // Types a word into the entry that starts at (col, row), left click selecting it across.
+    static void TypeAcross(Form f, SquareControl start, string word)
+    {
+        Click(start, MouseButtons.Left);
+        Type(f, word);
+    }
+
+    static string Row(int row, int cols) => new string(Enumerable.Range(0, cols).Select(c => mainForm.theGrid[c, row, 0].Letter).ToArray());
+
+    [Fact]
+    public void ATypedCrosswordSavedAndReopenedComesBackTheSame()
+    {
+        main m = TestProgram.Start();
+        mainForm xlib = Details(m);
+        mainForm.mirrorPref = true;
+        Crossword xw = NewCrossword(m, "xwd1", 5, 4);
+
+        Click(xw.squareControls[0, 1], MouseButtons.Right);       // block, mirrored to (4, 2)
+        Assert.True(mainForm.theGrid[4, 2, 0].IsBlock);
+        TypeAcross(xw, xw.squareControls[0, 0], "HELLO");
+        Assert.Equal(1, xw.squareControls[0, 0].ClueNum);
+        Assert.Equal(6, xw.squareControls[1, 1].ClueNum);          // 1-5 down the top row, then 6 across
+
+        xlib.spinClueNum.Value = 1;                                // Details: Clues tab
+        xlib.textBoxAcrossClue.Text = "Greeting";
+        Raise(xlib.textBoxAcrossClue, "OnKeyUp", new KeyEventArgs(Keys.G));
+        xlib.textBoxName.Text = "My Title";
+        Raise(xlib.textBoxName, "OnLeave", EventArgs.Empty);
+        xlib.notes.Text = "Some notes";
+        Raise(xlib.notes, "OnLeave", EventArgs.Empty);
+
+        new bitChar().savePuzzle();
+        string path = mainForm.currentPuzzleName;
+        Assert.Empty(Answering("No", () => xw.Close()));           // saved, so closing asks nothing
+
+        Reopen(m, path);
+        Assert.Equal("HELLO", Row(0, 5));
+        Assert.True(mainForm.theGrid[0, 1, 0].IsBlock);
+        Assert.True(mainForm.theGrid[4, 2, 0].IsBlock);
+        Assert.Equal("Greeting", mainForm.theGrid[0, 0, 0].AcrossClue);
+        Assert.Equal("HELLO", mainForm.theGrid[0, 0, 0].AcrossWord);
+        Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle);
+        Assert.Equal("Some notes", mainForm.XwdNotes[0]);
+        CloseAll(m);
+    }
+
+    [Fact]
+    public void ALookupOffersOnlyWordsThatFitTheEntryAndPutsTheChosenOneInTheGrid()
+    {
+        main m = TestProgram.Start();
+        mainForm.mirrorPref = true;
+        Crossword xw = NewCrossword(m, "xwd2", 5, 5);
+        Click(xw.squareControls[4, 0], MouseButtons.Right);       // entry 1 across is 4 squares
+        TypeAcross(xw, xw.squareControls[0, 0], "C");
+
+        // The Lookup button hands the highlighted pattern to the word list on a thread; the same
+        // call is made here directly.
+        mainForm.highlightedWord = xw.getHighlightedWord();
+        Assert.Equal("C   ", mainForm.highlightedWord);
+        wordList list = m.MdiChildren.OfType<wordList>().Last(l => !l.IsDisposed);
+        list.loadListFromArray(m, xw);
+        ListBox box = (ListBox)list.Controls.Find("listBoxList", true)[0];
+
+        string[] words = box.Items.Cast<string>().Select(s => s.Split('\t')[0].Trim().ToUpper()).ToArray();
+        Assert.NotEmpty(words);
+        Assert.All(words, w => Assert.Matches("^C[A-Z]{3}$", w));
+
+        mainForm.singleClickWordSelect = true;
+        Answering("No", () => box.SelectedIndex = 0);
+        Assert.Equal(words[0], Row(0, 4));
+        Assert.Equal(words[0], mainForm.theGrid[0, 0, 0].AcrossWord);
+        new bitChar().savePuzzle();
+        CloseAll(m);
+    }
+
+    [Fact]
+    public void TheSolverRecognisesACorrectFillAndShowsTheKey()
+    {
+        main m = TestProgram.Start();
+        Crossword xw = NewCrossword(m, "xwd3", 3, 3);
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT");
+        TypeAcross(xw, xw.squareControls[0, 1], "ARE");
+        TypeAcross(xw, xw.squareControls[0, 2], "TEN");
+        mainForm.theGrid[0, 0, 0].Key = "OPEN SESAME";             // as Edit > Key Management sets it
+        new bitChar().savePuzzle();
+        string path = mainForm.currentPuzzleName;
+        CloseAll(m);
+
+        // Solve > Crossword, as main.solveCrossword opens a puzzle with no progress file.
+        Assert.Equal(1, new xwdFileIO().openXWord(Details(m), 0, path));
+        Solve s = new Solve(Details(m), m, false, path, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, 0, 0);
+        s.MdiParent = m;
+        s.Show();
+        m.xwSolve = s;
+        TestProgram.Pump();
+        StatusBar status = s.Controls.OfType<StatusBar>().First();
+        Assert.Equal(' ', s.squareControls[0, 0].solutionLetter);   // the grid starts empty
+
+        TypeAcross(s, s.squareControls[0, 0], "CAT");
+        TypeAcross(s, s.squareControls[0, 1], "ARE");
+        TypeAcross(s, s.squareControls[0, 2], "TEM");
+        Assert.Empty(Answering("OK", () => Type(s, "\r")));
+        Assert.Equal("8 / 9", status.Text);
+
+        TypeAcross(s, s.squareControls[2, 2], "N");
+        Assert.Single(Answering("OK", () => Type(s, "\r")));       // the completion message
+        Assert.Equal("Puzzle Key: \"OPEN SESAME\"", status.Text);
+        CloseAll(m);
+    }
+
+    [Fact]
+    public void TheWebExportHoldsTheGridAndTheClues()
+    {
+        main m = TestProgram.Start();
+        Crossword xw = NewCrossword(m, "xwd 4", 3, 3);
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT");
+        TypeAcross(xw, xw.squareControls[0, 1], "ARE");
+        TypeAcross(xw, xw.squareControls[0, 2], "TEN");
+        mainForm.theGrid[0, 0, 0].AcrossClue = "Feline";
+        mainForm.theGrid[0, 0, 0].DownClue = "Cat's cry";
+        new bitChar().savePuzzle();
+        string html = Path.Combine(TestProgram.WorkDir, "xwd 4.html");
+        string written = Path.Combine(TestProgram.WorkDir, "xwd_4.html");
+
+        // Mono cannot shell-open the written file; the exporter writes it first.
+        Assert.Throws<Win32Exception>(() => new XwdToHtml(Details(m)).openDocXWord(html, "XWD 4"));
+        string page = File.ReadAllText(written);
+        Assert.Contains("XWD 4", page);
+        Assert.Contains("1.  Feline (3)", page);
+        Assert.Contains("1.  Cat's cry (3)", page);
+        Assert.Contains(">C</font>", page);
+        Assert.Contains(">N</font>", page);
+        CloseAll(m);
+    }
+}
