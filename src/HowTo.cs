@@ -118,7 +118,7 @@ namespace Savanna
 		/// </summary>
 		private void HowTo_VisibleChanged(object sender, System.EventArgs e)
 		{
-			if (this.Visible) this.Activate();
+			if (this.Visible) this.BringToFront();
 		}
 
 		private void checkBoxShowAtStartup_CheckedChanged(object sender, System.EventArgs e)

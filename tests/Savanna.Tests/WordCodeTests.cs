@@ -52,7 +52,7 @@ public class WordCodeTests
     {
         main m = TestProgram.Start();
         string path = Path.Combine(TestProgram.WorkDir, "typed.SavannaXwCode");
-        WordCode wc = open(m, true, path, 5, 5);
+        WordCode wc = open(m, true, path, 3, 3);
         assignCodes();
 
         wc.highlightActiveSquares(0, 0, WordCode.Across);

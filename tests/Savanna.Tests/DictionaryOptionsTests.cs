@@ -1,0 +1,70 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Savanna;
+using Xunit;
+
+public class DictionaryOptionsTests
+{
+    static T Find<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true).Single();
+    }
+
+    static string[] Anagrams(string letters)
+    {
+        Anagram anagram = new Anagram();
+        anagram.Show();
+        StatusBar status = Find<StatusBar>(anagram, "statusBar1");
+        Find<TextBox>(anagram, "textBoxUserEntry").Text = letters;
+        Find<Button>(anagram, "buttonAnagram").PerformClick();
+        for (int wait = 0; wait < 200 && !status.Text.Contains("found"); wait++)
+        {
+            TestProgram.Pump();
+            Thread.Sleep(50);
+        }
+        string[] found = Find<ListBox>(anagram, "listBoxAnagrams").Items.Cast<string>().ToArray();
+        anagram.Close();
+        return found;
+    }
+
+    [Fact]
+    public void AnagramFindsTheDictionaryAnagramsAndNoneForOtherLetters()
+    {
+        TestProgram.Start();
+
+        Assert.Equal(new[] { "ATE", "EAT", "ETA" }, Anagrams("tea").Select(w => w.ToUpper()).OrderBy(w => w));
+        Assert.Empty(Anagrams("xqz"));
+    }
+
+    [Fact]
+    public void CheckingASecondDictionaryMakesItsWordsReachALookup()
+    {
+        main program = TestProgram.Start();
+        Assert.Empty(Anagrams("hcnif"));
+
+        DictOptions options = new DictOptions(program, program.xWord);
+        options.Show();
+        ListView dictionaries = Find<ListView>(options, "listViewDictionaries");
+        Assert.Equal(2, dictionaries.Items.Count);
+        dictionaries.Items[1].Checked = true;
+        Find<Button>(options, "buttonClose").PerformClick();
+        for (int wait = 0; wait < 100 && program.statusBar1.Text != "Ready"; wait++)
+        {
+            TestProgram.Pump();
+            Thread.Sleep(50);
+        }
+
+        try
+        {
+            Assert.Equal(2, mainForm.numActiveDicts);
+            Assert.Equal(new[] { "FINCH" }, Anagrams("hcnif").Select(w => w.ToUpper()));
+        }
+        finally
+        {
+            mainForm.dictionaryPoolChecked[1] = 0;
+            mainForm.numActiveDicts = 1;
+        }
+    }
+}
