@@ -1412,13 +1412,15 @@ namespace Savanna
             }
         }
 
-        // Shows the word and clue of item currentIndex in the list for currentLength, or clears
-        // both fields when that list has no such item.
+        // Shows the word and clue of item currentIndex in the list for currentLength. When that
+        // list is not on the selected tab or has no such item, both fields are cleared and
+        // nothing counts as selected, so Update cannot replace an entry of another tab.
         private void refreshSelection()
         {
             ListBox box = this.wordListBoxes()[this.currentLength - 2];
-            if ( this.currentIndex < 0 || this.currentIndex >= box.Items.Count )
+            if ( this.tabControlDict.SelectedTab != this.wordTabs()[this.currentLength - 2] || this.currentIndex < 0 || this.currentIndex >= box.Items.Count )
             {
+                this.currentIndex = -1;
                 this.textBoxWord.Text = "";
                 this.textBoxClue.Text = "";
                 return;
@@ -2423,7 +2425,7 @@ namespace Savanna
         {
             int found = -1;
             string word = this.textBoxWord.Text;
-            int length = word.Length;
+            int length = this.effectiveWordLength( word );
             // Nothing is searched below two letters, since there is no tab for such words.
             if ( length < 2 )
             {

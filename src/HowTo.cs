@@ -114,11 +114,15 @@ namespace Savanna
 		}
 
 		/// <summary>
-		/// Help > Start-up screen only sets Visible, so the window brings itself to the front.
+		/// Help > Start-up screen only sets Visible, and under Mono the shown window stays behind
+		/// the others, so once it is shown it is moved back and then to the front.
 		/// </summary>
 		private void HowTo_VisibleChanged(object sender, System.EventArgs e)
 		{
-			if (this.Visible) this.BringToFront();
+			if (this.Visible)
+			{
+				this.BeginInvoke(new MethodInvoker(delegate { this.SendToBack(); this.BringToFront(); }));
+			}
 		}
 
 		private void checkBoxShowAtStartup_CheckedChanged(object sender, System.EventArgs e)

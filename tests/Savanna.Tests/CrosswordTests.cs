@@ -14,7 +14,7 @@ public class CrosswordTests
 
     static void Raise(Control c, string method, EventArgs e)
     {
-        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
     }
 
     static void Click(SquareControl sq, MouseButtons button) => Raise(sq, "OnMouseDown", new MouseEventArgs(button, 1, 0, 0, 0));
@@ -73,7 +73,9 @@ public class CrosswordTests
     static Crossword Reopen(main m, string path)
     {
         CloseAll(m);
+        Raise(Details(m), "OnDeactivate", EventArgs.Empty);        // the Open dialog takes the focus first
         Assert.Equal(1, new xwdFileIO().openXWord(Details(m), 0, path));
+        Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle); //DBG
         Crossword xw = new Crossword(Details(m), m, false, path, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, 0, 0);
         xw.MdiParent = m;
         xw.Show();
@@ -101,11 +103,13 @@ public class CrosswordTests
 
         Click(xw.squareControls[0, 1], MouseButtons.Right);       // block, mirrored to (4, 2)
         Assert.True(mainForm.theGrid[4, 2, 0].IsBlock);
-        TypeAcross(xw, xw.squareControls[0, 0], "HELLO");
+        TypeAcross(xw, xw.squareControls[0, 0], "HELLO\r");
         Assert.Equal(1, xw.squareControls[0, 0].ClueNum);
-        Assert.Equal(6, xw.squareControls[1, 1].ClueNum);          // 1-5 down the top row, then 6 across
+        Assert.Equal(6, xw.squareControls[1, 1].ClueNum);          // 1-5 along the top row, then 6 across
 
-        xlib.spinClueNum.Value = 1;                                // Details: Clues tab
+        xlib.Activate();                                           // Details window, Clues tab
+        TestProgram.Pump();
+        xlib.spinClueNum.Value = 1;
         xlib.textBoxAcrossClue.Text = "Greeting";
         Raise(xlib.textBoxAcrossClue, "OnKeyUp", new KeyEventArgs(Keys.G));
         xlib.textBoxName.Text = "My Title";
@@ -113,6 +117,7 @@ public class CrosswordTests
         xlib.notes.Text = "Some notes";
         Raise(xlib.notes, "OnLeave", EventArgs.Empty);
 
+        Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle); //DBG
         new bitChar().savePuzzle();
         string path = mainForm.currentPuzzleName;
         Assert.Empty(Answering("No", () => xw.Close()));           // saved, so closing asks nothing
@@ -162,9 +167,9 @@ public class CrosswordTests
     {
         main m = TestProgram.Start();
         Crossword xw = NewCrossword(m, "xwd3", 3, 3);
-        TypeAcross(xw, xw.squareControls[0, 0], "CAT");
-        TypeAcross(xw, xw.squareControls[0, 1], "ARE");
-        TypeAcross(xw, xw.squareControls[0, 2], "TEN");
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");
+        TypeAcross(xw, xw.squareControls[0, 1], "ORE\r");
+        TypeAcross(xw, xw.squareControls[0, 2], "BEE\r");
         mainForm.theGrid[0, 0, 0].Key = "OPEN SESAME";             // as Edit > Key Management sets it
         new bitChar().savePuzzle();
         string path = mainForm.currentPuzzleName;
@@ -181,12 +186,13 @@ public class CrosswordTests
         Assert.Equal(' ', s.squareControls[0, 0].solutionLetter);   // the grid starts empty
 
         TypeAcross(s, s.squareControls[0, 0], "CAT");
-        TypeAcross(s, s.squareControls[0, 1], "ARE");
-        TypeAcross(s, s.squareControls[0, 2], "TEM");
+        TypeAcross(s, s.squareControls[0, 1], "ORE");
+        TypeAcross(s, s.squareControls[0, 2], "BEN");
         Assert.Empty(Answering("OK", () => Type(s, "\r")));
         Assert.Equal("8 / 9", status.Text);
 
-        TypeAcross(s, s.squareControls[2, 2], "N");
+        Click(s.squareControls[2, 2], MouseButtons.Left);
+        Answering("Yes", () => Type(s, "E"));                      // overwrite the wrong letter
         Assert.Single(Answering("OK", () => Type(s, "\r")));       // the completion message
         Assert.Equal("Puzzle Key: \"OPEN SESAME\"", status.Text);
         CloseAll(m);
@@ -197,11 +203,11 @@ public class CrosswordTests
     {
         main m = TestProgram.Start();
         Crossword xw = NewCrossword(m, "xwd 4", 3, 3);
-        TypeAcross(xw, xw.squareControls[0, 0], "CAT");
-        TypeAcross(xw, xw.squareControls[0, 1], "ARE");
-        TypeAcross(xw, xw.squareControls[0, 2], "TEN");
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");
+        TypeAcross(xw, xw.squareControls[0, 1], "ORE\r");
+        TypeAcross(xw, xw.squareControls[0, 2], "BEE\r");
         mainForm.theGrid[0, 0, 0].AcrossClue = "Feline";
-        mainForm.theGrid[0, 0, 0].DownClue = "Cat's cry";
+        mainForm.theGrid[0, 0, 0].DownClue = "Corn core";
         new bitChar().savePuzzle();
         string html = Path.Combine(TestProgram.WorkDir, "xwd 4.html");
         string written = Path.Combine(TestProgram.WorkDir, "xwd_4.html");
@@ -211,9 +217,9 @@ public class CrosswordTests
         string page = File.ReadAllText(written);
         Assert.Contains("XWD 4", page);
         Assert.Contains("1.  Feline (3)", page);
-        Assert.Contains("1.  Cat's cry (3)", page);
+        Assert.Contains("1.  Corn core (3)", page);
         Assert.Contains(">C</font>", page);
-        Assert.Contains(">N</font>", page);
+        Assert.Contains(">B</font>", page);
         CloseAll(m);
     }
 }

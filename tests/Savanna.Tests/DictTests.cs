@@ -18,10 +18,14 @@ public class DictTests
     static string[] List(object o, string box) { return ((ListBox)Get(o, box)).Items.Cast<string>().ToArray(); }
     static string[] List(Dict d, int length) { return List(d, "listBox" + length.ToString("00")); }
 
-    // A Dictionary Management window as main creates it.
+    // A Dictionary Management window as main creates and shows it.
     static Dict NewDict()
     {
-        return new Dict(TestProgram.Start());
+        Dict d = new Dict(TestProgram.Start());
+        d.MdiParent = TestProgram.Start();
+        d.Visible = true;
+        TestProgram.Pump();
+        return d;
     }
 
     // Runs act, answering each message box with the button `answer`; returns the messages shown.

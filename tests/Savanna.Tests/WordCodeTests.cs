@@ -14,9 +14,20 @@ public class WordCodeTests
     // the open puzzle windows.
     static WordCode open(main m, bool isNew, string name, int cols, int rows)
     {
+        // Any message box of a window left open by another test is answered No, or closed.
+        Timer answerNo = new Timer { Interval = 100 };
+        answerNo.Tick += delegate {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+            {
+                Button no = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                if (no != null) no.PerformClick(); else box.Close();
+            }
+        };
+        answerNo.Start();
         foreach (Form f in new Form[] { m.xWord, m.xwSolve, m.xwCode, m.xwCodeSolve, m.xwSearch, m.xwSearchSolve })
             if (f != null && !f.IsDisposed) f.Close();
         TestProgram.Pump();
+        answerNo.Stop();
         mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
         WordCode wc = new WordCode(xlib, m, isNew, name, mainForm.currentPuzzleNum, cols, rows, 0, 0);
         wc.MdiParent = m;
@@ -91,6 +102,7 @@ public class WordCodeTests
         WordCode wc = open(m, true, path, 5, 5);
         assignCodes();
 
+        int slot = mainForm.currentPuzzleNum;
         wc.highlightActiveSquares(0, 2, WordCode.Across);
         // WordListCode.doSelect hands the chosen dictionary entry over like this.
         wc.enterWordIntoGrid("HOUSE", "a building");
@@ -99,10 +111,10 @@ public class WordCodeTests
         {
             string letter = "HOUSE".Substring(col, 1);
             Assert.Equal(letter, WordCode.squareControls[col, 2].Letter);
-            Assert.Equal(letter[0], mainForm.theGrid[col, 2, 0].Letter);
-            Assert.Equal(('Z' - letter[0] + 1).ToString(), mainForm.theGrid[col, 2, 0].Code);
+            Assert.Equal(letter[0], mainForm.theGrid[col, 2, slot].Letter);
+            Assert.Equal(('Z' - letter[0] + 1).ToString(), mainForm.theGrid[col, 2, slot].Code);
         }
-        Assert.Equal("HOUSE", mainForm.theGrid[0, 2, 0].AcrossWord);
+        Assert.Equal("HOUSE", mainForm.theGrid[0, 2, slot].AcrossWord);
         save(wc);
         wc.Close();
         TestProgram.Pump();
