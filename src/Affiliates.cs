@@ -63,7 +63,7 @@ namespace Savanna
          this.textBoxAffiliate.ReadOnly = true;
          this.textBoxAffiliate.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
          this.textBoxAffiliate.Size = new System.Drawing.Size(528, 280);
-         this.textBoxAffiliate.TabIndex = 0;
+         this.textBoxAffiliate.TabIndex = 1;
          this.textBoxAffiliate.Text = "";
          // 
          // labelDistributor
@@ -71,14 +71,14 @@ namespace Savanna
          this.labelDistributor.Location = new System.Drawing.Point(16, 304);
          this.labelDistributor.Name = "labelDistributor";
          this.labelDistributor.Size = new System.Drawing.Size(424, 64);
-         this.labelDistributor.TabIndex = 1;
+         this.labelDistributor.TabIndex = 2;
          // 
          // buttonClose
          // 
          this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
          this.buttonClose.Location = new System.Drawing.Point(472, 344);
          this.buttonClose.Name = "buttonClose";
-         this.buttonClose.TabIndex = 2;
+         this.buttonClose.TabIndex = 0;
          this.buttonClose.Text = "Close";
          // 
          // Affiliates

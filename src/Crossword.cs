@@ -157,7 +157,6 @@ namespace Savanna
 
 			// The word list window is created hidden. The dictionary lookups show it.
 			wordListForm = new wordList(mainparent, this);
-			wordListForm.MdiParent = mainparent;
 			wordListForm.Visible = false;
 
 			this.Text = "[***Untitled] - Crossword";
@@ -206,6 +205,9 @@ namespace Savanna
 			else
 				buildPuzzle();
 
+			// Added only now: adding an MDI child deactivates the Details window, which writes its
+			// boxes back to theGrid, and they hold this puzzle's title fields only after the load.
+			wordListForm.MdiParent = mainparent;
 			this.Activate();
 		}
 		
@@ -3148,14 +3150,14 @@ namespace Savanna
 			if (entryType == Across)
 			{
 				squareControls[mainForm.mainFromCol, mainForm.mainFromRow].AcrossWord = word;
-                mainForm.theGrid[mainForm.currentCol, mainForm.currentRow, mainForm.currentPuzzleNum].AcrossWord = word;
+                mainForm.theGrid[mainForm.mainFromCol, mainForm.mainFromRow, mainForm.currentPuzzleNum].AcrossWord = word;
 				xwdCompiler.textBoxAcrossWord.Text = word;
 				xwdCompiler.textBoxAcrossWord.Refresh();
 
 				if (mainForm.insertDefinitionsAsClues)
 				{
 			        squareControls[mainForm.mainFromCol, mainForm.mainFromRow].AcrossClue = clue;
-                    mainForm.theGrid[mainForm.currentCol, mainForm.currentRow, mainForm.currentPuzzleNum].AcrossClue = clue;
+                    mainForm.theGrid[mainForm.mainFromCol, mainForm.mainFromRow, mainForm.currentPuzzleNum].AcrossClue = clue;
 					xwdCompiler.textBoxAcrossClue.Text = clue;
 					xwdCompiler.textBoxAcrossClue.Refresh();
 				}
@@ -3163,14 +3165,14 @@ namespace Savanna
 			else
 			{
 				squareControls[mainForm.mainFromCol, mainForm.mainFromRow].DownWord = word;
-                mainForm.theGrid[mainForm.currentCol, mainForm.currentRow, mainForm.currentPuzzleNum].DownWord = word;
+                mainForm.theGrid[mainForm.mainFromCol, mainForm.mainFromRow, mainForm.currentPuzzleNum].DownWord = word;
 				xwdCompiler.textBoxDownWord.Text = word;
 				xwdCompiler.textBoxDownWord.Refresh();
 
 				if (mainForm.insertDefinitionsAsClues)
 				{
 					squareControls[mainForm.mainFromCol, mainForm.mainFromRow].DownClue = clue;
-                    mainForm.theGrid[mainForm.currentCol, mainForm.currentRow, mainForm.currentPuzzleNum].DownClue = clue;
+                    mainForm.theGrid[mainForm.mainFromCol, mainForm.mainFromRow, mainForm.currentPuzzleNum].DownClue = clue;
 					xwdCompiler.textBoxDownClue.Text = clue;
 					xwdCompiler.textBoxDownClue.Refresh();
 				}

@@ -537,9 +537,6 @@ namespace Savanna
 		/// </summary>
 		void saveDictionary()
 		{
-			// Saving is refused at once if no licence key was ever accepted.
-			if (!Form1.validLicenseKey) return;
-
 
 			bitChar tempChar = new bitChar();
 			tempChar.getBitString(encodedData,0,23);

@@ -62,7 +62,6 @@ namespace Savanna
 			this.xwordForm = parent;
 			this.mainParent = mainparent;
 			this.wordList = new wordListSolve(mainparent, this);
-			this.wordList.MdiParent = mainparent;
 			this.wordList.Visible = false;
 			this.Text = "[***Untitled] - Solve XW";
 			this.numCols = NumCols;
@@ -86,6 +85,9 @@ namespace Savanna
 			mainForm.theGrid[0, 0, puzzleNum].numRows = NumRows;
 			Board.showClueNumbers = false;
 			this.buildPuzzle();
+			// Added only after the load, as in Crossword: adding it deactivates the Details window,
+			// which writes its boxes back to theGrid.
+			this.wordList.MdiParent = mainparent;
 			this.Activate();
 		}
 		/// <summary>

@@ -449,7 +449,6 @@ namespace Savanna
 		/// </summary>
 		private void buttonSave_Click(object sender, EventArgs e)
 		{
-			this.WordSearchSolve_Enter(sender, e);
 			bitChar saver = new bitChar();
 			saver.savePuzzle();
 			this.statusBar1.Text = "Saved";
@@ -461,7 +460,6 @@ namespace Savanna
 		private void WordSearchSolve_Enter(object sender, EventArgs e)
 		{
 			this.mainParent.buttonPuzzleType.Text = "Puzzle Type: Word Search";
-			mainForm.solveMode = true;
 			mainForm.currentMode = mainForm.ModeXwSearch;
 			mainForm.currentPuzzleNum = this.currentPuzzleNum;
 			mainForm.currentPuzzleName = this.currentPuzzleName;

@@ -2031,8 +2031,16 @@ public class mainForm : System.Windows.Forms.Form
 		{
 			if (theGrid[currentCol,currentRow,currentPuzzleNum].IsDown)
 			{
-				mainWindow.xwSolve.unhighlightAll();
-				mainWindow.xwSolve.highlightWord(currentCol,currentRow,1);
+				if (currentMode==ModeXWord)
+				{
+					mainWindow.xwSolve.unhighlightAll();
+					mainWindow.xwSolve.highlightWord(currentCol,currentRow,1);
+				}
+				else
+				{
+					mainWindow.xwCodeSolve.unhighlightAll();
+					mainWindow.xwCodeSolve.highlightWord(currentCol,currentRow,1);
+				}
 			}
 		}
 		else

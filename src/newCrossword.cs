@@ -134,7 +134,7 @@ namespace Savanna
 			this.MinimizeBox = false;
 			this.Name = "newCrossword";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Select Crossword Size";
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownCols)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRows)).EndInit();

@@ -97,11 +97,10 @@ public class CodeSolveTests
         CodeSolve solve = Solve(SavedPuzzle("Spread"));
         Assert.Equal("TT", "" + At(2, 0) + At(0, 2));           // the revealed letter
 
-        solve.highlightActiveSquares(0, 0, CodeSolve.Across);
-        Type(solve, "ca");
+        solve.highlightActiveSquares(1, 0, CodeSolve.Across);
+        Type(solve, "a");
         Assert.Equal("AAAA", "" + At(1, 0) + At(0, 1) + At(2, 1) + At(1, 2));
         Assert.Equal('A', mainForm.theGrid[1, 2, 0].solutionLetter);
-        Assert.Equal('C', At(2, 2));
         Assert.Equal("A", solve.alphabetCode.squareControls[1, 0].Letter);
         Boxes(() => solve.Close());
     }

@@ -53,6 +53,16 @@ public class CrosswordTests
         });
     }
 
+    // Leaves the program as it starts: a blank untitled crossword open.
+    static void Done(main m)
+    {
+        CloseAll(m);
+        m.xWord = new Crossword(Details(m), m, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, 0, 0);
+        m.xWord.MdiParent = m;
+        m.xWord.Show();
+        TestProgram.Pump();
+    }
+
     // New > Crossword at the given size, as main.newCrossword opens it.
     static Crossword NewCrossword(main m, string name, int cols, int rows)
     {
@@ -69,19 +79,29 @@ public class CrosswordTests
         return xw;
     }
 
-    // Build > Crossword: reads the file and opens the editor, as main.buildCrossword does.
-    static Crossword Reopen(main m, string path)
+    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+
+    // Clicks a menu item of the main window and picks the file in the Open dialog it shows
+    // (cancelling the dialog if the file is not taken, so the test cannot hang).
+    static void ChooseFile(main m, string menuItem, string path)
     {
-        CloseAll(m);
-        Raise(Details(m), "OnDeactivate", EventArgs.Empty);        // the Open dialog takes the focus first
-        Assert.Equal(1, new xwdFileIO().openXWord(Details(m), 0, path));
-        Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle); //DBG
-        Crossword xw = new Crossword(Details(m), m, false, path, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, 0, 0);
-        xw.MdiParent = m;
-        xw.Show();
-        m.xWord = xw;
+        int tries = 0;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+            {
+                Button open = All(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+                ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                if (open == null || name == null) continue;
+                if (++tries > 20) { All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Cancel").PerformClick(); continue; }
+                name.Text = path;
+                open.PerformClick();
+            }
+        };
+        timer.Start();
+        ((MenuItem)typeof(main).GetField(menuItem, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m)).PerformClick();
+        timer.Stop();
         TestProgram.Pump();
-        return xw;
     }
 
     // Types a word into the entry that starts at (col, row), left click selecting it across.
@@ -117,12 +137,12 @@ public class CrosswordTests
         xlib.notes.Text = "Some notes";
         Raise(xlib.notes, "OnLeave", EventArgs.Empty);
 
-        Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle); //DBG
         new bitChar().savePuzzle();
         string path = mainForm.currentPuzzleName;
         Assert.Empty(Answering("No", () => xw.Close()));           // saved, so closing asks nothing
 
-        Reopen(m, path);
+        ChooseFile(m, "menuItemBuildCrossword", path);            // Build > Crossword
+        Assert.Equal(path, mainForm.currentPuzzleName);
         Assert.Equal("HELLO", Row(0, 5));
         Assert.True(mainForm.theGrid[0, 1, 0].IsBlock);
         Assert.True(mainForm.theGrid[4, 2, 0].IsBlock);
@@ -130,7 +150,7 @@ public class CrosswordTests
         Assert.Equal("HELLO", mainForm.theGrid[0, 0, 0].AcrossWord);
         Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle);
         Assert.Equal("Some notes", mainForm.XwdNotes[0]);
-        CloseAll(m);
+        Done(m);
     }
 
     [Fact]
@@ -155,11 +175,19 @@ public class CrosswordTests
         Assert.All(words, w => Assert.Matches("^C[A-Z]{3}$", w));
 
         mainForm.singleClickWordSelect = true;
+        mainForm.insertDefinitionsAsClues = true;
         Answering("No", () => box.SelectedIndex = 0);
         Assert.Equal(words[0], Row(0, 4));
         Assert.Equal(words[0], mainForm.theGrid[0, 0, 0].AcrossWord);
+
+        // A chosen line with a definition: the list hands both on, and the definition becomes
+        // the clue of the entry, not of the square the caret has moved to.
+        TypeAcross(xw, xw.squareControls[0, 1], "C");
+        xw.enterWordIntoGrid("CRANE", "Lifting machine");
+        Assert.Equal("CRANE", Row(1, 5));
+        Assert.Equal("Lifting machine", mainForm.theGrid[0, 1, 0].AcrossClue);
         new bitChar().savePuzzle();
-        CloseAll(m);
+        Done(m);
     }
 
     [Fact]
@@ -195,7 +223,7 @@ public class CrosswordTests
         Answering("Yes", () => Type(s, "E"));                      // overwrite the wrong letter
         Assert.Single(Answering("OK", () => Type(s, "\r")));       // the completion message
         Assert.Equal("Puzzle Key: \"OPEN SESAME\"", status.Text);
-        CloseAll(m);
+        Done(m);
     }
 
     [Fact]
@@ -220,6 +248,33 @@ public class CrosswordTests
         Assert.Contains("1.  Corn core (3)", page);
         Assert.Contains(">C</font>", page);
         Assert.Contains(">B</font>", page);
-        CloseAll(m);
+        Done(m);
+    }
+
+    [Fact]
+    public void TheWordExportWritesTheHtmAndHandsItToWord()
+    {
+        main m = TestProgram.Start();
+        Crossword xw = NewCrossword(m, "xwd5", 3, 3);
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");
+        TypeAcross(xw, xw.squareControls[0, 1], "ORE\r");
+        TypeAcross(xw, xw.squareControls[0, 2], "BEE\r");
+        mainForm.theGrid[0, 0, 0].AcrossClue = "Feline";
+        new bitChar().savePuzzle();
+        string htm = Path.Combine(TestProgram.WorkDir, "xwd5.htm");
+        string stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(TestProgram).Assembly.Location), "../../../../../stubs"));
+        string path = Environment.GetEnvironmentVariable("PATH");
+        string opened = Path.Combine(Environment.GetEnvironmentVariable("TMPDIR") ?? "/tmp", "savanna-opened.log");
+        Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);   // WinWord.Exe stand-in
+
+        // What Print to Microsoft Word runs once the licence check has passed.
+        try { Assert.Empty(Answering("OK", () => new XwdToWord(Details(m)).openDocXWord(htm, "XWD5"))); }
+        finally { Environment.SetEnvironmentVariable("PATH", path); }
+        string page = File.ReadAllText(htm);
+        Assert.Contains("XWD5", page);
+        Assert.Contains("1.  Feline (3)", page);
+        System.Threading.Thread.Sleep(500);
+        Assert.Contains(htm, File.ReadAllText(opened));
+        Done(m);
     }
 }

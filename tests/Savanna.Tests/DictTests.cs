@@ -212,7 +212,7 @@ public class DictTests
         Assert.False(Form1.validLicenseKey);
         Assert.Equal(new[] { new MsgText().msg9999 }, Answering("OK", () => Click(d, "buttonSaveAs")));
         Set(d, "saveFileName", Path.Combine(TestProgram.WorkDir, "Unlicensed.Lex"));
-        Click(d, "buttonSave");
+        Assert.Equal(new[] { new MsgText().msg9999 }, Answering("OK", () => Click(d, "buttonSave")));
         Assert.Null(d.fSaveDict);
         Assert.False(File.Exists(Path.Combine(TestProgram.WorkDir, "Unlicensed.Lex")));
     }

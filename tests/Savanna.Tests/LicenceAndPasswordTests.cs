@@ -32,7 +32,7 @@ public class LicenceAndPasswordTests
         });
     }
 
-    static mainForm SaveAndReopen(string name)
+    static void SaveAndReopen(string name)
     {
         mainForm details = TestProgram.Start().MdiChildren.OfType<mainForm>().First();
         mainForm.currentMode = mainForm.ModeXWord;
@@ -42,7 +42,6 @@ public class LicenceAndPasswordTests
         mainForm.theGrid[0, 0, mainForm.currentPuzzleNum].Key = "";
         mainForm.theGrid[0, 0, mainForm.currentPuzzleNum].Password = "";
         Assert.Equal(1, new xwdFileIO().openXWord(details, mainForm.currentPuzzleNum, mainForm.currentPuzzleName));
-        return details;
     }
 
     [Fact]

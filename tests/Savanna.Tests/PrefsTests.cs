@@ -29,6 +29,20 @@ public class PrefsTests
         ((NumericUpDown)dialog.Controls.Find(name, true)[0]).Value = value;
     }
 
+    // Runs the action and closes the message boxes it opens; returns how many there were.
+    static int MessageBoxes(Action action)
+    {
+        int count = 0;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray()) { count++; f.Close(); }
+        };
+        timer.Start();
+        action();
+        timer.Stop();
+        return count;
+    }
+
     static SquareControl[] Squares(Control c)
     {
         return c.Controls.OfType<SquareControl>().Concat(c.Controls.Cast<Control>().SelectMany(Squares)).ToArray();
@@ -67,11 +81,23 @@ public class PrefsTests
         TestProgram.Start();
         File.Delete(Path.Combine(TestProgram.WorkDir, "Savanna.ini"));
 
-        new Prefs().readIniFile();
+        Assert.Equal(0, MessageBoxes(() => new Prefs().readIniFile()));
 
         Assert.Equal(12, mainForm.numColsPref);
         Assert.True(mainForm.showHowTo);
         Assert.Equal(".\\miniDict.Lex", mainForm.dictionaryPool[0]);
+    }
+
+    [Fact]
+    public void UnreadableIniFileIsReportedAndKeepsTheValue()
+    {
+        TestProgram.Start();
+        string ini = Path.Combine(TestProgram.WorkDir, "Savanna.ini");
+        File.WriteAllText(ini, "numColsPref=twelve\n");
+
+        Assert.Equal(1, MessageBoxes(() => new Prefs().readIniFile()));   // msg0029
+        Assert.Equal(12, mainForm.numColsPref);
+        File.Delete(ini);
     }
 
     [Fact]

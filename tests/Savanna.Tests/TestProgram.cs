@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Savanna;
 using Xunit;
@@ -14,6 +15,7 @@ using Xunit;
 public static class TestProgram
 {
     static main program;
+    static readonly System.Collections.Generic.List<Form> unanswered = new System.Collections.Generic.List<Form>();
 
     public static string WorkDir;
 
@@ -31,6 +33,17 @@ public static class TestProgram
             program = new main(new string[0]);
             program.Show();
             Pump();
+            // A message box that no test answers would block the run for ever: after ten seconds
+            // it is closed, and the test waiting on it goes on (and fails, if it did not expect it).
+            Timer watchdog = new Timer { Interval = 10000 };
+            watchdog.Tick += delegate {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    if (unanswered.Contains(box)) { Console.WriteLine("Unanswered message box closed: " + box.Text); box.Close(); }
+                    else unanswered.Add(box);
+                }
+            };
+            watchdog.Start();
         }
         return program;
     }

@@ -16,6 +16,10 @@ public class WordSearchSolveTests
         string path = Path.Combine(TestProgram.WorkDir, name + ".SavannaXwSearch");
         foreach (string f in new[] { path, Path.ChangeExtension(path, ".SavannaXWSsolve") })
             if (File.Exists(f)) File.Delete(f);
+        // As main does before opening a puzzle: close the open puzzle windows.
+        foreach (Form w in new Form[] { m.xWord, m.xwSolve, m.xwCode, m.xwCodeSolve, m.xwSearch, m.xwSearchSolve })
+            if (w != null) w.Close();
+        TestProgram.Pump();
         WordSearch ws = new WordSearch(xlib, m, true, path, 0, 10, 10, 0, 0);
         ws.MdiParent = m;
         ws.Show();
