@@ -33,7 +33,7 @@ public class CrosswordTests
         timer.Tick += delegate {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
             {
-                seen.Add(box.Text);
+                seen.Add(box.Text + " :: " + string.Join(" ; ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => f.Name + "=" + f.GetValue(box)))); //DBG
                 Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
                 if (b != null) b.PerformClick(); else box.Close();
             }
@@ -266,6 +266,7 @@ public class CrosswordTests
         string path = Environment.GetEnvironmentVariable("PATH");
         string opened = Path.Combine(Environment.GetEnvironmentVariable("TMPDIR") ?? "/tmp", "savanna-opened.log");
         Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);   // WinWord.Exe stand-in
+        Assert.Equal("DBG", stubs + " " + Environment.GetEnvironmentVariable("PATH")); //DBG
 
         // What Print to Microsoft Word runs once the licence check has passed.
         try { Assert.Empty(Answering("OK", () => new XwdToWord(Details(m)).openDocXWord(htm, "XWD5"))); }
