@@ -109,8 +109,10 @@ public class AlphabetCodeSolve : Form
         this.Closing += new CancelEventHandler(this.AlphabetCodeSolve_Closing);
 
         updateSquareControl();
-        // Revealed letters and saved guesses reach the puzzle grid only through updateGrid.
+        // Revealed letters and saved guesses reach the puzzle grid only through updateGrid; the
+        // progress count is then taken again with them.
         updateGrid();
+        csObject.getWord();
     }
 
     /// <summary>

@@ -1243,7 +1243,7 @@ namespace Savanna
 			this.toolTip.SetToolTip(this.radioButtonMirror, resources.GetString("radioButtonMirror.ToolTip"));
 			this.radioButtonMirror.Visible = ((bool)(resources.GetObject("radioButtonMirror.Visible")));
 			this.radioButtonMirror.MouseHover += new System.EventHandler(this.radioButtonMirror_MouseHover);
-			this.radioButtonMirror.Leave += new System.EventHandler(this.radioButtonMirror_Leave);
+			this.radioButtonMirror.CheckedChanged += new System.EventHandler(this.radioButtonMirror_Leave);
 			// 
 			// radioButtonFree
 			// 
@@ -1271,7 +1271,7 @@ namespace Savanna
 			this.toolTip.SetToolTip(this.radioButtonFree, resources.GetString("radioButtonFree.ToolTip"));
 			this.radioButtonFree.Visible = ((bool)(resources.GetObject("radioButtonFree.Visible")));
 			this.radioButtonFree.MouseHover += new System.EventHandler(this.radioButtonFree_MouseHover);
-			this.radioButtonFree.Leave += new System.EventHandler(this.radioButtonFree_Leave);
+			this.radioButtonFree.CheckedChanged += new System.EventHandler(this.radioButtonFree_Leave);
 			// 
 			// button1
 			// 
@@ -2919,8 +2919,7 @@ namespace Savanna
 
 		private void radioButtonMirror_Leave(object sender, System.EventArgs e)
 		{
-            // Mirror follows this button only when it loses focus, not at the moment it is
-            // checked. The choice is also stored in the slot header.
+            // Mirror follows the checked button; the choice is also stored in the slot header.
             if (radioButtonMirror.Checked)
             {
                 Mirror = true;

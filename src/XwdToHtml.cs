@@ -266,7 +266,7 @@ namespace Savanna
 			// open it.
 			w.Close();
 			// The shell opens the file with whatever program is registered for its extension.
-			System.Diagnostics.Process.Start(htmlName);						
+			openInBrowser(htmlName);						
 			return 0;
 		}
 		
@@ -523,7 +523,7 @@ namespace Savanna
 			buffer= stringToByte(buf);
 			w.Write(buffer,0,buf.Length);
 			w.Close();
-			System.Diagnostics.Process.Start(htmlName);						
+			openInBrowser(htmlName);						
 			return 0;
 		}
 		
@@ -815,9 +815,26 @@ namespace Savanna
 			buffer= stringToByte(buf);
 			w.Write(buffer,0,buf.Length);
 			w.Close();
-			System.Diagnostics.Process.Start(htmlName);						
+			openInBrowser(htmlName);						
 			return 0;
 		}
+		/// <summary>
+		/// Hands a page or an address to the shell, which opens it in the browser. When nothing
+		/// can open it (Mono cannot shell-open a document), the reason is shown, as XwdToWord does
+		/// when Word cannot be started.
+		/// </summary>
+		public static void openInBrowser(string name)
+		{
+			try
+			{
+				System.Diagnostics.Process.Start(name);
+			}
+			catch (System.ComponentModel.Win32Exception e)
+			{
+				MessageBox.Show(e.Message, "Unable to open " + name, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+
 		// convert everything to byte[]
 		
 		private

@@ -1903,7 +1903,7 @@ namespace Savanna
          if (  savannaUri != null
              && savannaUri.StartsWith("www")
             )
-            System.Diagnostics.Process.Start(savannaUri);
+            XwdToHtml.openInBrowser(savannaUri);
       }
 
       /// <summary>

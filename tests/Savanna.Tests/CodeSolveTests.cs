@@ -61,6 +61,17 @@ public class CodeSolveTests
         return solve;
     }
 
+    // Closes the solve window and leaves the program as it starts: a blank untitled crossword open.
+    static void Done(CodeSolve solve)
+    {
+        main program = TestProgram.Start();
+        Boxes(() => solve.Close());
+        program.xWord = new Crossword(program.MdiChildren.OfType<mainForm>().First(), program, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, 0, 0);
+        program.xWord.MdiParent = program;
+        program.xWord.Show();
+        TestProgram.Pump();
+    }
+
     // Runs the action while every message box is answered (or closed); returns how many showed.
     static int Boxes(Action action, string answer = "No")
     {
@@ -102,7 +113,7 @@ public class CodeSolveTests
         Assert.Equal("AAAA", "" + At(1, 0) + At(0, 1) + At(2, 1) + At(1, 2));
         Assert.Equal('A', mainForm.theGrid[1, 2, 0].solutionLetter);
         Assert.Equal("A", solve.alphabetCode.squareControls[1, 0].Letter);
-        Boxes(() => solve.Close());
+        Done(solve);
     }
 
     [Fact]
@@ -116,7 +127,7 @@ public class CodeSolveTests
         Assert.Equal("TT", "" + At(0, 0) + At(2, 2));
         Assert.Equal("  ", "" + At(2, 0) + At(0, 2));
         Assert.Equal(" ", grid.squareControls[2, 0].Letter);
-        Boxes(() => solve.Close());
+        Done(solve);
     }
 
     [Fact]
@@ -131,7 +142,7 @@ public class CodeSolveTests
         solve.highlightActiveSquares(1, 0, CodeSolve.Across);
         Assert.Equal(2, Boxes(() => Type(solve, "A"), "Yes"));   // overwrite E?  then the congratulation
         Assert.Equal("Puzzle Key: \"Well solved\"", status.Text);
-        Boxes(() => solve.Close());
+        Done(solve);
     }
 
     [Fact]
@@ -147,6 +158,6 @@ public class CodeSolveTests
         solve = Solve(Path.ChangeExtension(file, ".SavannaXWCsolve"));
         Assert.Equal("CC", "" + At(0, 0) + At(2, 2));
         Assert.Equal("C", solve.alphabetCode.squareControls[0, 0].Letter);
-        Boxes(() => solve.Close());
+        Done(solve);
     }
 }

@@ -33,7 +33,7 @@ public class CrosswordTests
         timer.Tick += delegate {
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
             {
-                seen.Add(box.Text + " :: " + string.Join(" ; ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => f.Name + "=" + f.GetValue(box)))); //DBG
+                seen.Add(box.Text);
                 Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
                 if (b != null) b.PerformClick(); else box.Close();
             }
@@ -123,6 +123,9 @@ public class CrosswordTests
 
         Click(xw.squareControls[0, 1], MouseButtons.Right);       // block, mirrored to (4, 2)
         Assert.True(mainForm.theGrid[4, 2, 0].IsBlock);
+        ((RadioButton)xw.Controls.Find("radioButtonFree", true)[0]).PerformClick();
+        Click(xw.squareControls[1, 3], MouseButtons.Right);       // Free: no mirror at (3, 0)
+        Assert.False(mainForm.theGrid[3, 0, 0].IsBlock);
         TypeAcross(xw, xw.squareControls[0, 0], "HELLO\r");
         Assert.Equal(1, xw.squareControls[0, 0].ClueNum);
         Assert.Equal(6, xw.squareControls[1, 1].ClueNum);          // 1-5 along the top row, then 6 across
@@ -146,6 +149,7 @@ public class CrosswordTests
         Assert.Equal("HELLO", Row(0, 5));
         Assert.True(mainForm.theGrid[0, 1, 0].IsBlock);
         Assert.True(mainForm.theGrid[4, 2, 0].IsBlock);
+        Assert.True(mainForm.theGrid[1, 3, 0].IsBlock);
         Assert.Equal("Greeting", mainForm.theGrid[0, 0, 0].AcrossClue);
         Assert.Equal("HELLO", mainForm.theGrid[0, 0, 0].AcrossWord);
         Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle);
@@ -230,20 +234,21 @@ public class CrosswordTests
     public void TheWebExportHoldsTheGridAndTheClues()
     {
         main m = TestProgram.Start();
-        Crossword xw = NewCrossword(m, "xwd 4", 3, 3);
+        Crossword xw = NewCrossword(m, "xwd4", 3, 3);
         TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");
         TypeAcross(xw, xw.squareControls[0, 1], "ORE\r");
         TypeAcross(xw, xw.squareControls[0, 2], "BEE\r");
         mainForm.theGrid[0, 0, 0].AcrossClue = "Feline";
         mainForm.theGrid[0, 0, 0].DownClue = "Corn core";
-        new bitChar().savePuzzle();
-        string html = Path.Combine(TestProgram.WorkDir, "xwd 4.html");
-        string written = Path.Combine(TestProgram.WorkDir, "xwd_4.html");
+        xw.Activate();
+        TestProgram.Pump();
 
-        // Mono cannot shell-open the written file; the exporter writes it first.
-        Assert.Throws<Win32Exception>(() => new XwdToHtml(Details(m)).openDocXWord(html, "XWD 4"));
-        string page = File.ReadAllText(written);
-        Assert.Contains("XWD 4", page);
+        // File > Print to Web Browser saves, writes the page and hands it to the shell, which
+        // Mono cannot do for a document: it says so once the page is written.
+        MenuItem print = (MenuItem)typeof(main).GetField("menuItemPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m);
+        Assert.Contains(Answering("OK", () => print.PerformClick()), c => c.StartsWith("Unable to open "));
+        string page = File.ReadAllText(Path.Combine(TestProgram.WorkDir, "xwd4.Savanna.html"));
+        Assert.Contains("XWD4", page);
         Assert.Contains("1.  Feline (3)", page);
         Assert.Contains("1.  Corn core (3)", page);
         Assert.Contains(">C</font>", page);
@@ -262,11 +267,10 @@ public class CrosswordTests
         mainForm.theGrid[0, 0, 0].AcrossClue = "Feline";
         new bitChar().savePuzzle();
         string htm = Path.Combine(TestProgram.WorkDir, "xwd5.htm");
-        string stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(TestProgram).Assembly.Location), "../../../../../stubs"));
+        string stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(TestProgram).Assembly.CodeBase).LocalPath), "../../../../../stubs"));
         string path = Environment.GetEnvironmentVariable("PATH");
         string opened = Path.Combine(Environment.GetEnvironmentVariable("TMPDIR") ?? "/tmp", "savanna-opened.log");
         Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);   // WinWord.Exe stand-in
-        Assert.Equal("DBG", stubs + " " + Environment.GetEnvironmentVariable("PATH")); //DBG
 
         // What Print to Microsoft Word runs once the licence check has passed.
         try { Assert.Empty(Answering("OK", () => new XwdToWord(Details(m)).openDocXWord(htm, "XWD5"))); }

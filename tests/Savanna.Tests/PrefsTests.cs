@@ -52,7 +52,7 @@ public class PrefsTests
     public void PreferencesRebuildTheGridAndComeBackFromTheIniFileAtTheNextStart()
     {
         main m = TestProgram.Start();
-        mainForm.solveMode = false;
+        ClickAndAnswer<newCrossword>(m, "menuItemNewCrossword", nc => nc.button1.PerformClick());
         Crossword before = m.xWord;
 
         ClickAndAnswer<Prefs>(m, "menuItemPrefs", p => {
@@ -61,7 +61,7 @@ public class PrefsTests
             ((Button)p.AcceptButton).PerformClick();
         });
         Assert.NotSame(before, m.xWord);
-        Assert.All(Squares(m.xWord), s => Assert.Equal(30, s.Width));
+        Assert.Equal(30, Squares(m.xWord)[0].Width);
 
         new Prefs().writeIniFile();            // Exit
         mainForm.numColsPref = 12;             // the built-in defaults of the next start

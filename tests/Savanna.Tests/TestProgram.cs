@@ -48,6 +48,28 @@ public static class TestProgram
         return program;
     }
 
+    /// <summary>
+    /// Runs the action and answers every message box it shows with the given button, returning
+    /// the captions and texts of the boxes seen, so that no box is left open.
+    /// </summary>
+    public static System.Collections.Generic.List<string> Answering(string button, Action action)
+    {
+        var seen = new System.Collections.Generic.List<string>();
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+            {
+                seen.Add(box.Text);
+                Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
+                if (b != null) b.PerformClick(); else box.Close();
+            }
+        };
+        timer.Start();
+        try { action(); Pump(); }
+        finally { timer.Stop(); }
+        return seen;
+    }
+
     public static void Pump()
     {
         for (int i = 0; i < 5; i++)

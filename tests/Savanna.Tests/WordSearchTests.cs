@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -58,8 +57,8 @@ public class WordSearchTests
         WordSearch ws = BuildFillAndSave(m, xlib, path);
         string html = path.Substring(0, path.Length - 5) + ".html";
 
-        // The file is written first; Mono then cannot hand it to a browser (see README).
-        Assert.Throws<Win32Exception>(() => new XwdToHtml(xlib).openDocXwSearch(html, "EXPORT"));
+        // Mono cannot hand the written page to a browser, and says so (see README).
+        Assert.Equal(new[] { "Unable to open " + html }, TestProgram.Answering("OK", () => new XwdToHtml(xlib).openDocXwSearch(html, "EXPORT")));
         ws.Close();
 
         string text = File.ReadAllText(html, Encoding.GetEncoding("iso-8859-1"));
