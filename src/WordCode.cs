@@ -52,7 +52,6 @@ namespace Savanna
 		/// </summary>
 		private int showClueNums = 2;
 		private int p;
-		private string s;
 		/// <summary>
 		/// Holds the first digit of a code typed into the grid. Codes are entered two keystrokes at
 		/// a time, for example '0' then '7' for code 7.
@@ -128,21 +127,7 @@ namespace Savanna
 
 			// Load Patterns into the comboBox, as Crossword does.
 			string s2;
-			string[] filePaths = Directory.GetFiles(mainForm.SavannaDirectory);
-			comboBoxBlockPattern.Items.Add(" Select Block Pattern...");
-			comboBoxBlockPattern.Items.Add(" Blank...");
-			foreach(string sTemp in filePaths)
-			{
-				if (sTemp.Length > 8) 
-				{
-					s2 = sTemp.ToLower();
-					if (s2.Substring(sTemp.Length - 8) == ".pattern")
-					{
-						s2 = bitUtil.justFileName(sTemp) + ".pattern";
-						comboBoxBlockPattern.Items.Add(s2);
-					}
-				}
-			}
+			loadBlockPatterns();
 
 			// The word list window is created hidden. The dictionary lookups show it.
 			wordListForm = new WordListCode(mainparent, this, 0, 0);
@@ -245,11 +230,7 @@ namespace Savanna
 			{
 				for (int row = 0; row < numRows; row++)
 				{
-					squareControls[col, row] = new SquareControlCode(col, row);
-					squareControls[col, row].Left = col * squareControls[col, row].Width;
-					squareControls[col, row].Top = row * squareControls[col, row].Height;
-					squaresPanel.Controls.Add(squareControls[col,row]);
-					squareControls[col,row].MouseDown += new System.Windows.Forms.MouseEventHandler(this.SquareControlOnMouseDown);
+					addSquare(col, row);
 				}
 			}
 
@@ -290,11 +271,7 @@ namespace Savanna
 			{
 				for (int row = 0; row < numRows; row++)
 				{
-					squareControls[col, row] = new SquareControlCode(col, row);
-					squareControls[col, row].Left = col * squareControls[col, row].Width;
-					squareControls[col, row].Top = row * squareControls[col, row].Height;
-					squaresPanel.Controls.Add(squareControls[col,row]);
-					squareControls[col,row].MouseDown += new System.Windows.Forms.MouseEventHandler(this.SquareControlOnMouseDown);
+					addSquare(col, row);
 
 					// Initialize all the piece values.
 					squareControls[col,row].ClueNum = mainForm.theGrid[col, row, mainForm.currentPuzzleNum].ClueNum;
@@ -332,6 +309,16 @@ namespace Savanna
 			squaresPanel.Width = (numCols * mainForm.boxSize) + 4;
 			squaresPanel.Height = (numRows * mainForm.boxSize) + 4;
 		}
+
+		// Create the square at (col, row) and put it in its place on the squares panel.
+		private void addSquare(int col, int row)
+		{
+			squareControls[col, row] = new SquareControlCode(col, row);
+			squareControls[col, row].Left = col * squareControls[col, row].Width;
+			squareControls[col, row].Top = row * squareControls[col, row].Height;
+			squaresPanel.Controls.Add(squareControls[col,row]);
+			squareControls[col,row].MouseDown += new System.Windows.Forms.MouseEventHandler(this.SquareControlOnMouseDown);
+		}
 		
 		// Highlight all squares of a Word from (fromCol. fromRow) to the right or down
 		// depending upon EntryType.
@@ -340,8 +327,6 @@ namespace Savanna
 			// Highlights the entry at (fromCol, fromRow) and records it in
 			// mainForm.highlightedWord and the status bar. Unlike highlightActiveSquares, it
 			// leaves the details window alone.
-			int col = fromCol;
-			int row = fromRow;
 			string sWordLength = "";
 			string s = "";
 			mainForm.highlightedWord = "";
@@ -362,65 +347,15 @@ namespace Savanna
 			if (isSingleSquare(fromCol, fromRow))
 				return;
 
-			wordLength = 0;
+			s = activateEntry(fromCol, fromRow, EntryType);
+			// A one-letter entry switches to the other direction from the same square.
+			if (s == null)
+			{
+				highlightWord(fromCol, fromRow, EntryType == Across ? Down : Across);
+				return;
+			}
 			if (EntryType == Across)
-			{
-				mainForm.currentEntryType = true;
-				//Across entry(s)
-				for (col = fromCol; col < numCols; col++)
-				{
-					if (squareControls[col, row].IsBlock)
-						break;
-
-					// A one-letter across entry switches to down from the same square.
-					if (s == "")
-					{
-						if (col+1 == numCols || squareControls[col+1, row].IsBlock)
-						{
-							currentEntry++;
-							highlightWord(fromCol, fromRow, Down);
-							return;
-						}
-					}
-
-					if (col == fromCol)
-						squareControls[col,row].IsChar = true;
-					squareControls[col,row].IsActive = true;
-					squareControls[col,row].Refresh();
-
-					// An empty square adds its space, so s has one character per square.
-					s = s + squareControls[col,row].Letter;
-					wordLength++;
-				}
 				mainForm.theGrid[fromCol, fromRow, currentPuzzleNum].AcrossWord = s;
-			}
-			else
-			{
-				mainForm.currentEntryType = false;
-				// Down entry(s)
-				for (row = fromRow; row < numRows; row++)
-				{
-					if (squareControls[col, row].IsBlock)
-						break;
-
-					if (s == "")
-					{
-						if (row+1 == numRows || squareControls[col, row+1].IsBlock)
-						{
-							currentEntry++;
-							highlightWord(fromCol, fromRow, Across);
-							return;
-						}
-					}
-
-					if (row == fromRow)
-						squareControls[col,row].IsChar = true;
-					squareControls[col,row].IsActive = true;
-					squareControls[col,row].Refresh ();
-					s = s + squareControls[col,row].Letter;
-					wordLength++;
-				}
-			}
 
 			sWordLength = mainForm.theGrid[fromCol, fromRow, mainForm.currentPuzzleNum].ClueNum.ToString();
 			statusBar1.Text = entryStatus(sWordLength, EntryType);
@@ -465,14 +400,79 @@ namespace Savanna
 			return sClueNum + " down (" + wordLength.ToString() + ")";
 		}
 
+		// The walk of highlightWord and highlightActiveSquares: marks the squares of the entry
+		// from (fromCol, fromRow) across or down, depending upon EntryType, and returns its
+		// letters, an empty square adding its space, so one character per square. Returns null,
+		// having marked nothing, when the entry would be one letter long in that direction.
+		private string activateEntry(int fromCol, int fromRow, int EntryType)
+		{
+			int col = fromCol;
+			int row = fromRow;
+			string s = "";
+
+			wordLength = 0;
+			if (EntryType == Across)
+			{
+				mainForm.currentEntryType = true;
+				//Across entry(s)
+				for (col = fromCol; col < numCols; col++)
+				{
+					if (squareControls[col, row].IsBlock)
+						break;
+
+					if (s == "")
+					{
+						if (col+1 == numCols || squareControls[col+1, row].IsBlock)
+						{
+							currentEntry++;
+							return null;
+						}
+					}
+
+					if (col == fromCol)
+						squareControls[col,row].IsChar = true;
+					squareControls[col,row].IsActive = true;
+					squareControls[col,row].Refresh();
+
+					s = s + squareControls[col,row].Letter;
+					wordLength++;
+				}
+			}
+			else
+			{
+				mainForm.currentEntryType = false;
+				// Down entry(s)
+				for (row = fromRow; row < numRows; row++)
+				{
+					if (squareControls[col, row].IsBlock)
+						break;
+
+					if (s == "")
+					{
+						if (row+1 == numRows || squareControls[col, row+1].IsBlock)
+						{
+							currentEntry++;
+							return null;
+						}
+					}
+
+					if (row == fromRow)
+						squareControls[col,row].IsChar = true;
+					squareControls[col,row].IsActive = true;
+					squareControls[col,row].Refresh ();
+					s = s + squareControls[col,row].Letter;
+					wordLength++;
+				}
+			}
+			return s;
+		}
+
 		// Highlight the word starting at (fromCol, fromRow) and show it in the details window.
 		public void highlightActiveSquares(int fromCol, int fromRow, int EntryType)
 		{
-			// Does the same walk as highlightWord, and also fills the details window and sets
+			// Does the same walk as highlightWord (activateEntry), and also fills the details window and sets
 			// which clue boxes can be edited. It also records currentFromCol and currentFromRow,
 			// which IdentifyWord uses to recognise the current entry.
-			int col = fromCol;
-			int row = fromRow;
 			string sWordLength = "";
 			string s = "";
 			mainForm.highlightedWord = "";
@@ -497,34 +497,14 @@ namespace Savanna
 			if (isSingleSquare(fromCol, fromRow))
 				return;
 
+			s = activateEntry(fromCol, fromRow, EntryType);
+			if (s == null)
+			{
+				highlightActiveSquares(fromCol, fromRow, EntryType == Across ? Down : Across);
+				return;
+			}
 			if (EntryType == Across)
 			{
-				mainForm.currentEntryType = true;
-				//Across entry(s)
-				for (col = fromCol; col < numCols; col++)
-				{
-					if (squareControls[col, row].IsBlock)
-						break;
-
-					if (s == "")
-					{
-						if (col+1 == numCols || squareControls[col+1, row].IsBlock)
-						{
-							currentEntry++;
-							highlightActiveSquares(fromCol, fromRow, Down);
-							return;
-						}
-					}
-
-					if (col == fromCol)
-						squareControls[col,row].IsChar = true;
-					squareControls[col,row].IsActive = true;
-					squareControls[col,row].Refresh();
-
-					s = s + squareControls[col,row].Letter;
-					wordLength++;
-				}
-
 				if (squareControls[fromCol, fromRow].IsAcross)
 				{
 					xwdCompiler.textBoxAcrossWord.Text = s;
@@ -539,31 +519,6 @@ namespace Savanna
 			}
 			else
 			{
-				mainForm.currentEntryType = false;
-				// Down entry(s)
-				for (row = fromRow; row < numRows; row++)
-				{
-					if (squareControls[col, row].IsBlock)
-						break;
-
-					if (s == "")
-					{
-						if (row+1 == numRows || squareControls[col, row+1].IsBlock)
-						{
-							currentEntry++;
-							highlightActiveSquares(fromCol, fromRow, Across);
-							return;
-						}
-					}
-
-					if (row == fromRow)
-						squareControls[col,row].IsChar = true;
-					squareControls[col,row].IsActive = true;
-					squareControls[col,row].Refresh ();
-					s = s + squareControls[col,row].Letter;
-					wordLength++;
-				}
-
 				if (squareControls[fromCol, fromRow].IsDown)
 				{
 					xwdCompiler.textBoxDownWord.Text = s;
@@ -2287,6 +2242,14 @@ namespace Savanna
 			bitChar ec = new bitChar();
 			ec.savePattern();
 			comboBoxBlockPattern.Items.Clear();
+			loadBlockPatterns();
+		}
+
+		// Adds the two prompt items and every .pattern file of the Savanna directory to the
+		// pattern list; the constructor fills it, and buttonSavePattern_Click fills it again.
+		private void loadBlockPatterns()
+		{
+			string s;
 			string[] filePaths = Directory.GetFiles(mainForm.SavannaDirectory);
 			comboBoxBlockPattern.Items.Add(" Select Block Pattern...");
 			comboBoxBlockPattern.Items.Add(" Blank...");
@@ -2297,7 +2260,7 @@ namespace Savanna
 					s = sTemp.ToLower();
 					if (s.Substring(sTemp.Length - 8) == ".pattern")
 					{
-						s = ec.justFileName(sTemp) + ".pattern";
+						s = bitUtil.justFileName(sTemp) + ".pattern";
 						comboBoxBlockPattern.Items.Add(s);
 					}
 				}

@@ -1289,6 +1289,9 @@ namespace Savanna
          // 
          // main
          // 
+         // Not scaled to the font: the MDI children keep the positions and sizes that their own
+         // code and the ini file give them.
+         this.AutoScale = false;
          this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
          this.ClientSize = new System.Drawing.Size(704, 327);
          this.Controls.Add(this.label9);
