@@ -14,6 +14,9 @@ public class ResourceTests
         "mainForm", "Crossword", "Solve", "CodeSolve", "WordSearch", "WordCode", "Dict", "DictOptions",
         "Form1", "wordList", "InitialDictionaryLoad", "Eula" };
 
+    // The puzzle windows are built in the last puzzle slot, so the open puzzle's slot is left as it is.
+    const int Slot = 8;
+
     [Theory, MemberData(nameof(Forms))]
     public void FormIsBuiltFromItsResources(string name)
     {
@@ -30,12 +33,12 @@ public class ResourceTests
             switch (name)
             {
                 case "mainForm": form = details; break;
-                case "Crossword": form = new Crossword(details, program, true, "", slot, 12, 12, 490, 25); break;
-                case "Solve": form = new Solve(details, program, false, "", slot, 12, 12, 490, 25); break;
-                case "CodeSolve": form = new CodeSolve(details, program, false, "", slot, 12, 12, 490, 25); break;
-                case "WordSearch": form = new WordSearch(details, program, true, "", slot, 12, 12, 490, 25); break;
+                case "Crossword": form = new Crossword(details, program, true, "", Slot, 12, 12, 490, 25); break;
+                case "Solve": form = new Solve(details, program, false, "", Slot, 12, 12, 490, 25); break;
+                case "CodeSolve": form = new CodeSolve(details, program, false, "", Slot, 12, 12, 490, 25); break;
+                case "WordSearch": form = new WordSearch(details, program, true, "", Slot, 12, 12, 490, 25); break;
                 // also builds its AlphabetCode (Code Grid) and WordListCode windows
-                case "WordCode": form = new WordCode(details, program, true, "", slot, 12, 12, 490, 25); break;
+                case "WordCode": form = new WordCode(details, program, true, "", Slot, 12, 12, 490, 25); break;
                 case "Dict": form = new Dict(program); break;
                 case "DictOptions": form = new DictOptions(program, program.xWord); break;
                 case "Form1": form = new Form1(program); break;
@@ -53,6 +56,7 @@ public class ResourceTests
             mainForm.solveMode = solveMode;
             mainForm.currentMode = mode;
             mainForm.currentPuzzleNum = slot;
+            mainForm.theGrid[0, 0, Slot].PuzzleOpen = false;
         }
     }
 }
