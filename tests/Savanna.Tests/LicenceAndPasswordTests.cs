@@ -34,7 +34,7 @@ public class LicenceAndPasswordTests
 
     static void SaveAndReopen(string name)
     {
-        mainForm details = TestProgram.Start().MdiChildren.OfType<mainForm>().First();
+        mainForm details = Application.OpenForms.OfType<mainForm>().First();
         mainForm.currentMode = mainForm.ModeXWord;
         mainForm.solveMode = false;
         mainForm.currentPuzzleName = Path.Combine(TestProgram.WorkDir, name);

@@ -34,7 +34,8 @@ public class ResourceTests
             {
                 case "mainForm": form = details; break;
                 case "Crossword": form = new Crossword(details, program, true, "", Slot, 12, 12, 490, 25); break;
-                case "Solve": form = new Solve(details, program, false, "", Slot, 12, 12, 490, 25); break;
+                // a message the solver shows as it is built is answered
+                case "Solve": TestProgram.Answering("OK", () => form = new Solve(details, program, false, "", Slot, 12, 12, 490, 25)); break;
                 case "CodeSolve": form = new CodeSolve(details, program, false, "", Slot, 12, 12, 490, 25); break;
                 case "WordSearch": form = new WordSearch(details, program, true, "", Slot, 12, 12, 490, 25); break;
                 // also builds its AlphabetCode (Code Grid) and WordListCode windows

@@ -45,7 +45,37 @@ public static class TestProgram
             };
             watchdog.Start();
         }
+        else
+        {
+            Restart();
+        }
         return program;
+    }
+
+    /// <summary>
+    /// Leaves the running program as it starts, whatever the test before left: the puzzle windows
+    /// closed (their questions answered No), a blank untitled crossword open, the start-up modes
+    /// and no licence.
+    /// </summary>
+    static void Restart()
+    {
+        // A dialog that a test ends from inside its own Shown event can leave Mono's windows
+        // disabled after it, which no user can do; they are enabled again first.
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            f.Enabled = true;
+        Answering("No", () => {
+            foreach (Form f in new Form[] { program.xWord, program.xwSolve, program.xwCode, program.xwCodeSolve, program.xwSearch, program.xwSearchSolve })
+                if (f != null && !f.IsDisposed) f.Close();
+        });
+        mainForm.solveMode = false;
+        mainForm.saveAs = false;
+        mainForm.currentMode = mainForm.ModeXWord;
+        mainForm.currentPuzzleNum = 0;
+        Form1.validLicenseKey = false;
+        program.xWord = new Crossword(program.MdiChildren.OfType<mainForm>().First(), program, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, mainForm.puzzleLeft, mainForm.puzzleTop);
+        program.xWord.MdiParent = program;
+        program.xWord.Show();
+        Pump();
     }
 
     /// <summary>
