@@ -13,10 +13,7 @@ public class CodeSolveTests
     static string SavedPuzzle(string name)
     {
         main program = TestProgram.Start();
-        Boxes(() => {
-            foreach (Form open in new Form[] { program.xWord, program.xwSolve, program.xwCode, program.xwCodeSolve, program.xwSearch, program.xwSearchSolve })
-                if (open != null && !open.IsDisposed) open.Close();
-        });
+        TestProgram.CloseAll();
         string[] rows = { "CAT", "A#A", "TAC" };
         mainForm.currentPuzzleNum = 0;
         mainForm.currentNumCols = mainForm.currentNumRows = 3;
@@ -61,37 +58,6 @@ public class CodeSolveTests
         return solve;
     }
 
-    // Closes the solve window and leaves the program as it starts: a blank untitled crossword open.
-    static void Done(CodeSolve solve)
-    {
-        main program = TestProgram.Start();
-        Boxes(() => solve.Close());
-        program.xWord = new Crossword(program.MdiChildren.OfType<mainForm>().First(), program, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, 0, 0);
-        program.xWord.MdiParent = program;
-        program.xWord.Show();
-        TestProgram.Pump();
-    }
-
-    // Runs the action while every message box is answered (or closed); returns how many showed.
-    static int Boxes(Action action, string answer = "No")
-    {
-        int shown = 0;
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += delegate {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    shown++;
-                    Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
-                    if (button != null) button.PerformClick(); else f.Close();
-                }
-        };
-        timer.Start();
-        action();
-        timer.Stop();
-        return shown;
-    }
-
     // Raises KeyPress on the window as the keyboard does.
     static void Type(Form window, string keys)
     {
@@ -113,7 +79,6 @@ public class CodeSolveTests
         Assert.Equal("AAAA", "" + At(1, 0) + At(0, 1) + At(2, 1) + At(1, 2));
         Assert.Equal('A', mainForm.theGrid[1, 2, 0].solutionLetter);
         Assert.Equal("A", solve.alphabetCode.squareControls[1, 0].Letter);
-        Done(solve);
     }
 
     [Fact]
@@ -127,7 +92,6 @@ public class CodeSolveTests
         Assert.Equal("TT", "" + At(0, 0) + At(2, 2));
         Assert.Equal("  ", "" + At(2, 0) + At(0, 2));
         Assert.Equal(" ", grid.squareControls[2, 0].Letter);
-        Done(solve);
     }
 
     [Fact]
@@ -136,13 +100,12 @@ public class CodeSolveTests
         CodeSolve solve = Solve(SavedPuzzle("Done"));
         StatusBar status = solve.Controls.OfType<StatusBar>().Single();
         solve.highlightActiveSquares(0, 0, CodeSolve.Across);
-        Assert.Equal(0, Boxes(() => Type(solve, "CE")));
+        Assert.Empty(TestProgram.Answering("No", () => Type(solve, "CE")));
         Assert.Equal("4 / 8", status.Text);
 
         solve.highlightActiveSquares(1, 0, CodeSolve.Across);
-        Assert.Equal(2, Boxes(() => Type(solve, "A"), "Yes"));   // overwrite E?  then the congratulation
+        Assert.Equal(2, TestProgram.Answering("Yes", () => Type(solve, "A")).Count);   // overwrite E?  then the congratulation
         Assert.Equal("Puzzle Key: \"Well solved\"", status.Text);
-        Done(solve);
     }
 
     [Fact]
@@ -153,11 +116,10 @@ public class CodeSolveTests
         solve.highlightActiveSquares(0, 0, CodeSolve.Across);
         Type(solve, "C");
         new bitChar().savePuzzle();
-        Boxes(() => solve.Close());
+        TestProgram.Answering("No", () => solve.Close());
 
         solve = Solve(Path.ChangeExtension(file, ".SavannaXWCsolve"));
         Assert.Equal("CC", "" + At(0, 0) + At(2, 2));
         Assert.Equal("C", solve.alphabetCode.squareControls[0, 0].Letter);
-        Done(solve);
     }
 }

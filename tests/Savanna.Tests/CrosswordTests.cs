@@ -24,49 +24,10 @@ public class CrosswordTests
         foreach (char k in keys) Raise(f, "OnKeyPress", new KeyPressEventArgs(k));
     }
 
-    // Runs the action and answers every message box it shows with the given button, returning
-    // the captions of the boxes seen, so no box is ever left open.
-    static List<string> Answering(string button, Action action)
-    {
-        var seen = new List<string>();
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += delegate {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-            {
-                seen.Add(box.Text);
-                Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
-                if (b != null) b.PerformClick(); else box.Close();
-            }
-        };
-        timer.Start();
-        try { action(); TestProgram.Pump(); }
-        finally { timer.Stop(); }
-        return seen;
-    }
-
-    // Closes the open puzzle windows, as main does before it opens another one.
-    static void CloseAll(main m)
-    {
-        Answering("No", () => {
-            foreach (Form f in new Form[] { m.xWord, m.xwSolve, m.xwCode, m.xwCodeSolve, m.xwSearch, m.xwSearchSolve })
-                if (f != null && !f.IsDisposed) f.Close();
-        });
-    }
-
-    // Leaves the program as it starts: a blank untitled crossword open.
-    static void Done(main m)
-    {
-        CloseAll(m);
-        m.xWord = new Crossword(Details(m), m, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, 0, 0);
-        m.xWord.MdiParent = m;
-        m.xWord.Show();
-        TestProgram.Pump();
-    }
-
     // New > Crossword at the given size, as main.newCrossword opens it.
     static Crossword NewCrossword(main m, string name, int cols, int rows)
     {
-        CloseAll(m);
+        TestProgram.CloseAll();
         mainForm.solveMode = false;
         string path = Path.Combine(TestProgram.WorkDir, name + ".SavannaXWord");
         foreach (string f in new[] { path, Path.ChangeExtension(path, ".SavannaXWDsolve") })
@@ -142,7 +103,7 @@ public class CrosswordTests
 
         new bitChar().savePuzzle();
         string path = mainForm.currentPuzzleName;
-        Assert.Empty(Answering("No", () => xw.Close()));           // saved, so closing asks nothing
+        Assert.Empty(TestProgram.Answering("No", () => xw.Close()));           // saved, so closing asks nothing
 
         ChooseFile(m, "menuItemBuildCrossword", path);            // Build > Crossword
         Assert.Equal(path, mainForm.currentPuzzleName);
@@ -154,7 +115,6 @@ public class CrosswordTests
         Assert.Equal("HELLO", mainForm.theGrid[0, 0, 0].AcrossWord);
         Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle);
         Assert.Equal("Some notes", mainForm.XwdNotes[0]);
-        Done(m);
     }
 
     [Fact]
@@ -180,7 +140,7 @@ public class CrosswordTests
 
         mainForm.singleClickWordSelect = true;
         mainForm.insertDefinitionsAsClues = true;
-        Answering("No", () => box.SelectedIndex = 0);
+        TestProgram.Answering("No", () => box.SelectedIndex = 0);
         Assert.Equal(words[0], Row(0, 4));
         Assert.Equal(words[0], mainForm.theGrid[0, 0, 0].AcrossWord);
 
@@ -191,7 +151,6 @@ public class CrosswordTests
         Assert.Equal("CRANE", Row(1, 5));
         Assert.Equal("Lifting machine", mainForm.theGrid[0, 1, 0].AcrossClue);
         new bitChar().savePuzzle();
-        Done(m);
     }
 
     [Fact]
@@ -205,7 +164,7 @@ public class CrosswordTests
         mainForm.theGrid[0, 0, 0].Key = "OPEN SESAME";             // as Edit > Key Management sets it
         new bitChar().savePuzzle();
         string path = mainForm.currentPuzzleName;
-        CloseAll(m);
+        TestProgram.CloseAll();
 
         // Solve > Crossword, as main.solveCrossword opens a puzzle with no progress file.
         Assert.Equal(1, new xwdFileIO().openXWord(Details(m), 0, path));
@@ -220,14 +179,13 @@ public class CrosswordTests
         TypeAcross(s, s.squareControls[0, 0], "CAT");
         TypeAcross(s, s.squareControls[0, 1], "ORE");
         TypeAcross(s, s.squareControls[0, 2], "BEN");
-        Assert.Empty(Answering("OK", () => Type(s, "\r")));
+        Assert.Empty(TestProgram.Answering("OK", () => Type(s, "\r")));
         Assert.Equal("8 / 9", status.Text);
 
         Click(s.squareControls[2, 2], MouseButtons.Left);
-        Answering("Yes", () => Type(s, "E"));                      // overwrite the wrong letter
-        Assert.Single(Answering("OK", () => Type(s, "\r")));       // the completion message
+        TestProgram.Answering("Yes", () => Type(s, "E"));                      // overwrite the wrong letter
+        Assert.Single(TestProgram.Answering("OK", () => Type(s, "\r")));       // the completion message
         Assert.Equal("Puzzle Key: \"OPEN SESAME\"", status.Text);
-        Done(m);
     }
 
     [Fact]
@@ -246,14 +204,13 @@ public class CrosswordTests
         // File > Print to Web Browser saves, writes the page and hands it to the shell, which
         // Mono cannot do for a document: it says so once the page is written.
         MenuItem print = (MenuItem)typeof(main).GetField("menuItemPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m);
-        Assert.Contains(Answering("OK", () => print.PerformClick()), c => c.StartsWith("Unable to open "));
+        Assert.Contains(TestProgram.Answering("OK", () => print.PerformClick()), c => c.StartsWith("Unable to open "));
         string page = File.ReadAllText(Path.Combine(TestProgram.WorkDir, "xwd4.Savanna.html"));
         Assert.Contains("XWD4", page);
         Assert.Contains("1.  Feline (3)", page);
         Assert.Contains("1.  Corn core (3)", page);
         Assert.Contains(">C</font>", page);
         Assert.Contains(">B</font>", page);
-        Done(m);
     }
 
     [Fact]
@@ -273,13 +230,12 @@ public class CrosswordTests
         Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);   // WinWord.Exe stand-in
 
         // What Print to Microsoft Word runs once the licence check has passed.
-        try { Assert.Empty(Answering("OK", () => new XwdToWord(Details(m)).openDocXWord(htm, "XWD5"))); }
+        try { Assert.Empty(TestProgram.Answering("OK", () => new XwdToWord(Details(m)).openDocXWord(htm, "XWD5"))); }
         finally { Environment.SetEnvironmentVariable("PATH", path); }
         string page = File.ReadAllText(htm);
         Assert.Contains("XWD5", page);
         Assert.Contains("1.  Feline (3)", page);
         System.Threading.Thread.Sleep(500);
         Assert.Contains(htm, File.ReadAllText(opened));
-        Done(m);
     }
 }

@@ -13,7 +13,7 @@ public class PrefsTests
     {
         var timer = new Timer { Interval = 100 };
         timer.Tick += delegate {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
             if (dialog == null) return;
             timer.Stop();
             inDialog(dialog);
@@ -27,20 +27,6 @@ public class PrefsTests
     static void Set(Form dialog, string name, decimal value)
     {
         ((NumericUpDown)dialog.Controls.Find(name, true)[0]).Value = value;
-    }
-
-    // Runs the action and closes the message boxes it opens; returns how many there were.
-    static int MessageBoxes(Action action)
-    {
-        int count = 0;
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += delegate {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray()) { count++; f.Close(); }
-        };
-        timer.Start();
-        action();
-        timer.Stop();
-        return count;
     }
 
     static SquareControl[] Squares(Control c)
@@ -81,7 +67,7 @@ public class PrefsTests
         TestProgram.Start();
         File.Delete(Path.Combine(TestProgram.WorkDir, "Savanna.ini"));
 
-        Assert.Equal(0, MessageBoxes(() => new Prefs().readIniFile()));
+        Assert.Equal(0, TestProgram.Answering("OK", () => new Prefs().readIniFile()).Count);
 
         Assert.Equal(12, mainForm.numColsPref);
         Assert.True(mainForm.showHowTo);
@@ -95,7 +81,7 @@ public class PrefsTests
         string ini = Path.Combine(TestProgram.WorkDir, "Savanna.ini");
         File.WriteAllText(ini, "numColsPref=twelve\n");
 
-        Assert.Equal(1, MessageBoxes(() => new Prefs().readIniFile()));   // msg0029
+        Assert.Equal(1, TestProgram.Answering("OK", () => new Prefs().readIniFile()).Count);   // msg0029
         Assert.Equal(12, mainForm.numColsPref);
         File.Delete(ini);
     }

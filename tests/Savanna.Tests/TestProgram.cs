@@ -63,10 +63,7 @@ public static class TestProgram
         // disabled after it, which no user can do; they are enabled again first.
         foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             f.Enabled = true;
-        Answering("No", () => {
-            foreach (Form f in new Form[] { program.xWord, program.xwSolve, program.xwCode, program.xwCodeSolve, program.xwSearch, program.xwSearchSolve })
-                if (f != null && !f.IsDisposed) f.Close();
-        });
+        CloseAll();
         mainForm.solveMode = false;
         mainForm.saveAs = false;
         mainForm.currentMode = mainForm.ModeXWord;
@@ -76,6 +73,18 @@ public static class TestProgram
         program.xWord.MdiParent = program;
         program.xWord.Show();
         Pump();
+    }
+
+    /// <summary>
+    /// Closes the open puzzle windows, as main does before it opens another one; their questions
+    /// are answered No.
+    /// </summary>
+    public static void CloseAll()
+    {
+        Answering("No", () => {
+            foreach (Form f in new Form[] { program.xWord, program.xwSolve, program.xwCode, program.xwCodeSolve, program.xwSearch, program.xwSearchSolve })
+                if (f != null && !f.IsDisposed) f.Close();
+        });
     }
 
     /// <summary>
