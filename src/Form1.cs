@@ -259,7 +259,7 @@ namespace Savanna
       //------------------------------------------------------------------------------
       private void buttonClose_Click(object sender, System.EventArgs e)
       {
-         this.Hide();
+         this.Close();
       }
 
 
@@ -428,8 +428,13 @@ namespace Savanna
       //------------------------------------------------------------------------------
       private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
       {
-         e.Cancel = true;
-         this.Hide();
+         // Closing a dialog shown with ShowDialog only hides it, and it ends the modal run, so the
+         // other windows are enabled again (hiding it instead leaves them disabled under Mono).
+         if (!this.Modal)
+         {
+            e.Cancel = true;
+            this.Hide();
+         }
       }
 
 

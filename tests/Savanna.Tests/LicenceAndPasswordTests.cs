@@ -115,4 +115,26 @@ public class LicenceAndPasswordTests
         Assert.False(File.Exists("Savanna.License"));
         Assert.StartsWith("Savanna Crossword Compiler - Trial: ", program.Text);
     }
+
+    [Fact]
+    public void ClosingTheLicenceDialogEnablesTheProgramAgain()
+    {
+        main program = TestProgram.Start();
+        MenuItem licence = (MenuItem)typeof(main).GetField("menuItemLicense", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(program);
+        for (int i = 0; i < 2; i++)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate {
+                Form1 dialog = Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Close").PerformClick();
+            };
+            timer.Start();
+            licence.PerformClick();
+            TestProgram.Pump();
+        }
+        Assert.True(program.Enabled);
+        Assert.True(program.xWord.Enabled);
+    }
 }
