@@ -611,6 +611,9 @@ namespace Savanna
          do
          {
             statusBar1.Text += ".";
+            // One dot a tenth of a second: a tight loop here and in waitForDicts painted the
+            // status bar from two threads at once without pause.
+            System.Threading.Thread.Sleep(100);
          } while (t1.IsAlive);
 
          if (mainForm.currentMode == mainForm.ModeXWord)
@@ -640,6 +643,7 @@ namespace Savanna
          do
          {
             statusBar1.Text += ".";
+            System.Threading.Thread.Sleep(100);
          } while (t1.IsAlive);
 
          wordz = new Dict(this);

@@ -19,11 +19,10 @@ public class DictionaryOptionsTests
         StatusBar status = Find<StatusBar>(anagram, "statusBar1");
         Find<TextBox>(anagram, "textBoxUserEntry").Text = letters;
         Find<Button>(anagram, "buttonAnagram").PerformClick();
+        // The search runs on its own thread and paints as it goes: the test waits without
+        // painting at the same time.
         for (int wait = 0; wait < 200 && !status.Text.Contains("found"); wait++)
-        {
-            TestProgram.Pump();
             Thread.Sleep(50);
-        }
         string[] found = Find<ListBox>(anagram, "listBoxAnagrams").Items.Cast<string>().ToArray();
         anagram.Close();
         return found;
@@ -51,10 +50,7 @@ public class DictionaryOptionsTests
         dictionaries.Items[1].Checked = true;
         Find<Button>(options, "buttonClose").PerformClick();
         for (int wait = 0; wait < 100 && program.statusBar1.Text != "Ready"; wait++)
-        {
-            TestProgram.Pump();
             Thread.Sleep(50);
-        }
 
         try
         {
