@@ -1490,7 +1490,9 @@ namespace Savanna
 				mainForm.showClueNums = true;
 				Board.showClueNumbers = false;
 			}
-			this.Refresh();
+			for (int col = 0; col < numCols; col++)
+				for (int row = 0; row < numRows; row++)
+					squareControls[col, row].Refresh();
 		}
 
 		private void WordCode_Leave(object sender, System.EventArgs e)

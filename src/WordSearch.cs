@@ -1745,7 +1745,9 @@ namespace Savanna
             {
                 Board.showClueNumbers = true;
             }
-            base.Refresh();
+            for (int i = 0; i < this.numCols; i++)
+                for (int j = 0; j < this.numRows; j++)
+                    squareControls[i, j].Refresh();
         }
 
         /// <summary>

@@ -238,4 +238,14 @@ public class CrosswordTests
         System.Threading.Thread.Sleep(500);
         Assert.Contains(htm, File.ReadAllText(opened));
     }
+
+    [Fact]
+    public void NumbersRepaintsTheSquaresAtOnce()
+    {
+        Crossword xw = NewCrossword(TestProgram.Start(), "numbers", 3, 3);
+        bool repainted = false;
+        xw.squareControls[2, 2].Invalidated += delegate { repainted = true; };
+        xw.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
+        Assert.True(repainted);
+    }
 }

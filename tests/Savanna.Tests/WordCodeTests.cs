@@ -119,4 +119,14 @@ public class WordCodeTests
         wc.Close();
         TestProgram.Pump();
     }
+
+    [Fact]
+    public void NumbersRepaintsTheSquaresAtOnce()
+    {
+        WordCode wc = open(TestProgram.Start(), true, Path.Combine(TestProgram.WorkDir, "numbers.SavannaXwCode"), 3, 3);
+        bool repainted = false;
+        WordCode.squareControls[2, 2].Invalidated += delegate { repainted = true; };
+        wc.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
+        Assert.True(repainted);
+    }
 }

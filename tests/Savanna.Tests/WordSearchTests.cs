@@ -66,4 +66,15 @@ public class WordSearchTests
         Assert.Contains("DOG<br>", text);
         Assert.Contains("EXPORT", text);
     }
+
+    [Fact]
+    public void NumbersRepaintsTheSquaresAtOnce()
+    {
+        main m = TestProgram.Start();
+        WordSearch ws = BuildFillAndSave(m, m.MdiChildren.OfType<mainForm>().First(), Path.Combine(TestProgram.WorkDir, "numbers.SavannaXwSearch"));
+        bool repainted = false;
+        WordSearch.squareControls[9, 9].Invalidated += delegate { repainted = true; };
+        ws.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
+        Assert.True(repainted);
+    }
 }
