@@ -3141,7 +3141,7 @@ namespace Savanna {
 
 			// Page Up (33) and Page Down (34) move between clue numbers. Page Up tries Down first
 			// and Page Down tries Across first.
-			if(e.KeyValue == 33)
+			if(e.KeyCode == Keys.PageUp)
 			{
 				if(mainForm.currentClueNum > 1)
 				{
@@ -3169,7 +3169,7 @@ namespace Savanna {
 			}
 			else
 			{
-				if(e.KeyValue == 34)
+				if(e.KeyCode == Keys.PageDown)
 				{
 					if(mainForm.currentClueNum < mainForm.currentNumClues)
 					{

@@ -2775,12 +2775,12 @@ namespace Savanna
 
             // Ctrl+Shift+Delete advances the clue number display and then falls through to the
             // plain Delete handling, so the erase prompt follows.
-            if (e.KeyValue == 46 && e.Control && e.Shift)
+            if (e.KeyCode == Keys.Delete && e.Control && e.Shift)
 			{
 				button4_Click(this, new EventArgs());
 			}
 		
-			if (e.KeyValue == 46)
+			if (e.KeyCode == Keys.Delete)
 			{
 				if (!gridIsActive)
 					return;
@@ -2799,7 +2799,7 @@ namespace Savanna
 			}		
 
 			// Page up to go to the previous entry.
-			if (e.KeyValue == 33)
+			if (e.KeyCode == Keys.PageUp)
 			{
 				// PageUp steps the clue spinner back by one, or moves to the other direction at
 				// the same square when that square starts an entry in it.
@@ -2844,7 +2844,7 @@ namespace Savanna
 			}
 
 			// Page down to go to the next entry.
-			if (e.KeyValue == 34)
+			if (e.KeyCode == Keys.PageDown)
 			{
 				// PageDown steps the spinner forward, or switches direction at the caret square.
 				// The highlight uses mainForm.currentCol and currentRow as they stand after the

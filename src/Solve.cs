@@ -1750,7 +1750,7 @@ namespace Savanna
 			}
 			else
 			{
-				if (e.KeyValue == 33)
+				if (e.KeyCode == Keys.PageUp)
 				{
 					if (mainForm.currentClueNum > 1)
 					{
@@ -1783,7 +1783,7 @@ namespace Savanna
 						return;
 					}
 				}
-				else if (e.KeyValue == 34 && mainForm.currentClueNum < mainForm.currentNumClues)
+				else if (e.KeyCode == Keys.PageDown && mainForm.currentClueNum < mainForm.currentNumClues)
 				{
 					mainForm.currentClueNum++;
 					int i = 0;

@@ -1884,19 +1884,19 @@ namespace Savanna
 			}
 
 			// Ctrl+Shift+Delete advances the clue number display, then the erase prompt follows.
-			if (e.KeyValue == 46 && e.Control && e.Shift)
+			if (e.KeyCode == Keys.Delete && e.Control && e.Shift)
 			{
 				button4_Click(this, new EventArgs());
 			}
 		
-			if (e.KeyValue == 46)
+			if (e.KeyCode == Keys.Delete)
 			{
 				askEraseWord();
 				return;
 			}		
 
 			// Page up to go to the previous entry.
-			if (e.KeyValue == 33)
+			if (e.KeyCode == Keys.PageUp)
 			{
 				if (mainForm.currentClueNum < 1)
 					return;
@@ -1939,7 +1939,7 @@ namespace Savanna
 			}
 
 			// Page down to go to the next entry.
-			if (e.KeyValue == 34)
+			if (e.KeyCode == Keys.PageDown)
 			{
 				if (mainForm.currentClueNum > mainForm.currentNumClues)
 					return;

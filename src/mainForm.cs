@@ -2063,9 +2063,9 @@ public class mainForm : System.Windows.Forms.Form
 
 	private void mainForm_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 	{
-		// 33 and 34 are Keys.PageUp and Keys.PageDown. With Ctrl they step through the clues,
+		// With Ctrl, Page Up and Page Down step through the clues,
 		// visiting the across and down entries of one number before changing the number.
-		if (e.KeyValue==33 && e.Modifiers==Keys.Control)
+		if (e.KeyCode==Keys.PageUp && e.Modifiers==Keys.Control)
 		{
 			// prev clue
 			if (currentClueNum>=1)
@@ -2106,7 +2106,7 @@ public class mainForm : System.Windows.Forms.Form
 			}
 			
 		}
-		else if (e.KeyValue==34 && e.Modifiers==Keys.Control)
+		else if (e.KeyCode==Keys.PageDown && e.Modifiers==Keys.Control)
 		{
 			// next clue
 			if (currentClueNum<currentNumClues)

@@ -248,4 +248,17 @@ public class CrosswordTests
         xw.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
         Assert.True(repainted);
     }
+
+    [Fact]
+    public void CtrlPageDownOnTheDetailsWindowMovesToTheNextClue()
+    {
+        main m = TestProgram.Start();
+        mainForm xlib = Details(m);
+        Crossword xw = NewCrossword(m, "xwd6", 3, 3);
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");          // 1 across and down, 2 and 3 down
+        xlib.spinClueNum.Value = 2;
+        mainForm.currentEntryType = false;
+        Raise(xlib, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.PageDown));
+        Assert.Equal(3, mainForm.currentClueNum);
+    }
 }
