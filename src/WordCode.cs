@@ -110,11 +110,6 @@ namespace Savanna
 
 			mainForm.solveMode = false;
 			mainForm.currentMode = mainForm.ModeXwCode;
-			// The help window is an MDI child even when hidden, so Help > Show Word Code Help
-			// shows it inside the main window.
-			wordCodeHelp.MdiParent = mainparent;
-			if (mainForm.showWordCodeHelp)
-				wordCodeHelp.Show();
 
 			this.Left = leftPos;
 			this.Top = topPos;
@@ -131,7 +126,6 @@ namespace Savanna
 
 			// The word list window is created hidden. The dictionary lookups show it.
 			wordListForm = new WordListCode(mainparent, this, 0, 0);
-			wordListForm.MdiParent = mainparent;
 			wordListForm.Visible = false;
 
 			this.Text = "[***Untitled] - Word Code";
@@ -169,6 +163,15 @@ namespace Savanna
 				createPuzzle();
 			else
 				buildPuzzle();
+
+			// Added only now: adding an MDI child deactivates the Details window, which writes its
+			// boxes back to theGrid, and they hold this puzzle's title fields only after the load.
+			// The help window is an MDI child even when hidden, so Help > Show Word Code Help
+			// shows it inside the main window.
+			wordCodeHelp.MdiParent = mainparent;
+			if (mainForm.showWordCodeHelp)
+				wordCodeHelp.Show();
+			wordListForm.MdiParent = mainparent;
 
 			// The Code Grid updates the squares from a worker thread that walks
 			// mainForm.currentNumCols by currentNumRows, so these must describe this grid.

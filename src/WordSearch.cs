@@ -137,11 +137,6 @@ namespace Savanna
             InitializeComponent();
             mainForm.solveMode = false;
             mainForm.currentMode = mainForm.ModeXwSearch;
-            if (mainForm.showWordSearchHelp)
-            {
-                wordSearchHelp.MdiParent = mainparent;
-                wordSearchHelp.Show();
-            }
             base.Left = leftPos;
             base.Top = topPos;
 
@@ -154,7 +149,6 @@ namespace Savanna
             // The dictionary list window and the scan window are created hidden as MDI children
             // and are shown on demand.
             this.myWordListSearch = new WordListSearch(mainparent, this);
-            this.myWordListSearch.MdiParent = mainparent;
             this.myWordListSearch.Visible = false;
             this.Text = "[***Untitled] - Word Search";
             this.numCols = NumCols;
@@ -170,7 +164,6 @@ namespace Savanna
             this.myParent.textBoxAcrossClue.ReadOnly = false;
             this.myParent.textBoxDownClue.ReadOnly = false;
             this.listReader = new ScanWordList(this);
-            this.listReader.MdiParent = mainParent;
             this.listReader.Visible = false;
             // Settings for the whole puzzle are kept in the [0, 0] cell of the puzzle's slot.
             // These include the number, open flag, size, clue count, title, password and key.
@@ -215,6 +208,15 @@ namespace Savanna
             {
                 buildPuzzle();
             }
+            // Added only now: adding an MDI child deactivates the Details window, which writes its
+            // boxes back to theGrid, and they hold this puzzle's title fields only after the load.
+            if (mainForm.showWordSearchHelp)
+            {
+                wordSearchHelp.MdiParent = mainparent;
+                wordSearchHelp.Show();
+            }
+            this.myWordListSearch.MdiParent = mainparent;
+            this.listReader.MdiParent = mainParent;
             base.Activate();
         }
 

@@ -44,7 +44,7 @@ public class CrosswordTests
 
     // Clicks a menu item of the main window and picks the file in the Open dialog it shows
     // (cancelling the dialog if the file is not taken, so the test cannot hang).
-    static void ChooseFile(main m, string menuItem, string path)
+    internal static void ChooseFile(main m, string menuItem, string path)
     {
         int tries = 0;
         var timer = new Timer { Interval = 100 };

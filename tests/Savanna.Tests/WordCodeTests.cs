@@ -70,12 +70,16 @@ public class WordCodeTests
         type(wc, "cat\r");
         wc.highlightActiveSquares(0, 0, WordCode.Down);
         type(wc, "cow\r");
+        mainForm.theGrid[0, 0, 0].PuzzleTitle = "Code Title";    // as the Details window's Title tab leaves them
+        mainForm.theGrid[0, 0, 0].PuzzleAuthor = "Tester";
         save(wc);
         wc.Close();
         TestProgram.Pump();
 
         // Build > Word Code reads the file with the crossword reader, then opens it for editing.
         mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
+        xlib.Activate();                                           // the Details window, as Close leaves it
+        TestProgram.Pump();
         Assert.Equal(1, new xwdFileIO().openXWord(xlib, 0, path));
         WordCode built = open(m, false, path, mainForm.currentNumCols, mainForm.currentNumRows);
 
@@ -90,6 +94,8 @@ public class WordCodeTests
         Assert.Equal("CAT", mainForm.theGrid[0, 0, 0].AcrossWord);
         Assert.Equal("COW", mainForm.theGrid[0, 0, 0].DownWord);
         Assert.Equal("Z", mainForm.letterCode[0, 0].Letter);
+        Assert.Equal("Code Title", mainForm.theGrid[0, 0, 0].PuzzleTitle);
+        Assert.Equal("Tester", mainForm.theGrid[0, 0, 0].PuzzleAuthor);
         built.Close();
         TestProgram.Pump();
     }

@@ -22,6 +22,8 @@ public class WordSearchTests
         ws.highlightActiveSquares(9, 5, WordSearch.Backward, 3);
         ws.enterWordIntoGrid("DOG", "");
         ((Button)ws.Controls.Find("buttonFill", true).Single()).PerformClick();
+        mainForm.theGrid[0, 0, 0].PuzzleTitle = "Safari Search";  // as the Details window's Title tab leaves them
+        mainForm.theGrid[0, 0, 0].PuzzleAuthor = "Tester";
         new bitChar().savePuzzle();
         return ws;
     }
@@ -41,11 +43,15 @@ public class WordSearchTests
         string[] filled = Enumerable.Range(0, 10).Select(Row).ToArray();
         ws.Close();
 
-        Assert.Equal(1, new xwsFileIO().openXwSearch(xlib, 0, path));
+        xlib.Activate();                                                  // the Details window, as Close leaves it
+        TestProgram.Pump();
+        CrosswordTests.ChooseFile(m, "menuItemBuildWordSearch", path);    // Build > Word Search
 
         Assert.Equal(filled, Enumerable.Range(0, 10).Select(Row).ToArray());
         Assert.Equal("CAT", mainForm.theGrid[0, 0, 0].WordForwardEast);
         Assert.Equal("DOG", mainForm.theGrid[9, 5, 0].WordBackwardWest);
+        Assert.Equal("Safari Search", mainForm.theGrid[0, 0, 0].PuzzleTitle);
+        Assert.Equal("Tester", mainForm.theGrid[0, 0, 0].PuzzleAuthor);
     }
 
     [Fact]
