@@ -244,6 +244,7 @@ namespace Savanna {
 
                         mainForm.currentCol = col;
                         mainForm.currentRow = row;
+                        ctrl.Focus();   // Mono gives no focus back after a message box
 
 
                         if (e.Button == MouseButtons.Right)

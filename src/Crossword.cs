@@ -2509,6 +2509,7 @@ namespace Savanna
 			// The caret moves to the clicked square before either button is handled.
 			mainForm.currentCol = col;
 			mainForm.currentRow = row;
+			((SquareControl)sender).Focus();	// Mono gives no focus back after a message box
 
 			// Right-click toggles a block or looks up the highlighted word.
 			if (e.Button == MouseButtons.Right)

@@ -153,6 +153,7 @@ namespace Savanna
 						int row = squareControl.Row;
 						mainForm.currentCol = col;
 						mainForm.currentRow = row;
+						squareControl.Focus();	// Mono gives no focus back after a message box
 						if (e.Button == MouseButtons.Right)
 						{
 							if (mainForm.rightMouseWordSearch)

@@ -1730,6 +1730,7 @@ namespace Savanna
 			// The caret moves to the clicked square before either button is handled.
 			mainForm.currentCol = col;
 			mainForm.currentRow = row;
+			((SquareControlCode)sender).Focus();	// Mono gives no focus back after a message box
 			theWord = "";
 
 			// Right-click toggles a block or looks up the highlighted word.

@@ -184,7 +184,9 @@ public class CrosswordTests
 
         Click(s.squareControls[2, 2], MouseButtons.Left);
         TestProgram.Answering("Yes", () => Type(s, "E"));                      // overwrite the wrong letter
-        Assert.Single(TestProgram.Answering("OK", () => Type(s, "\r")));       // the completion message
+        Click(s.squareControls[2, 2], MouseButtons.Left);
+        Assert.True(s.ContainsFocus);                   // Mono hands typed keys to the focused window only
+        Assert.Single(TestProgram.Answering("OK", () => Type(s, "E\r")));      // the completion message
         Assert.Equal("Puzzle Key: \"OPEN SESAME\"", status.Text);
     }
 
