@@ -1511,6 +1511,10 @@ namespace Savanna
          xwdFileIO sxf = new xwdFileIO();
          Prefs prefsForm = new Prefs();
          prefsForm.ShowDialog();
+         // Disposed here, not by the finalizer: under Mono a message box shown from the dialog stays
+         // owned by it, and unlinking the two on the finalizer thread lays out controls whose fonts
+         // may already be finalized (GDI+ InvalidParameter at Exit).
+         prefsForm.Dispose();
 
          if (mainForm.restartChange == true)
          {
