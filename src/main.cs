@@ -1463,9 +1463,7 @@ namespace Savanna
 
       private void menuItemSaveAs_Click(object sender, System.EventArgs e)
       {
-         SaveFileDialog saveAsDialog = new SaveFileDialog();
-         saveAsDialog.Filter = "Savanna XWord file|*.SavannaXWord";
-         saveAsDialog.ShowDialog();
+         buttonSaveAs_Click(sender, e);
       }
 
       private void menuItemPrint_Click(object sender, System.EventArgs e)

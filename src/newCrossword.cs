@@ -145,6 +145,11 @@ namespace Savanna
 
 		private void button1_Click(object sender, System.EventArgs e)
 		{
+			// Under Mono a box that has just put a typed value back in range does not take the next
+			// retyped value into Value, so the size shown is handed to the boxes here.
+			decimal typed;
+			if (decimal.TryParse(numericUpDownCols.Text, out typed)) numericUpDownCols.Value = Math.Max(numericUpDownCols.Minimum, Math.Min(numericUpDownCols.Maximum, typed));
+			if (decimal.TryParse(numericUpDownRows.Text, out typed)) numericUpDownRows.Value = Math.Max(numericUpDownRows.Minimum, Math.Min(numericUpDownRows.Maximum, typed));
 			mainForm.currentNumCols = (int) numericUpDownCols.Value;
 			mainForm.currentNumRows = (int) numericUpDownRows.Value;
 			mainForm.currentPuzzleNum = mainForm.getNextPuzzleNum();

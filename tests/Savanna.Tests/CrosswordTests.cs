@@ -42,16 +42,16 @@ public class CrosswordTests
 
     static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
 
-    // Clicks a menu item of the main window and picks the file in the Open dialog it shows
+    // Clicks a menu item of the main window and picks the file in the Open (or Save) dialog it shows
     // (cancelling the dialog if the file is not taken, so the test cannot hang).
-    internal static void ChooseFile(main m, string menuItem, string path)
+    internal static void ChooseFile(main m, string menuItem, string path, string button = "Open")
     {
         int tries = 0;
         var timer = new Timer { Interval = 100 };
         timer.Tick += delegate {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
             {
-                Button open = All(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+                Button open = All(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
                 ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
                 if (open == null || name == null) continue;
                 if (++tries > 20) { All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Cancel").PerformClick(); continue; }
@@ -115,6 +115,19 @@ public class CrosswordTests
         Assert.Equal("HELLO", mainForm.theGrid[0, 0, 0].AcrossWord);
         Assert.Equal("My Title", mainForm.theGrid[0, 0, 0].PuzzleTitle);
         Assert.Equal("Some notes", mainForm.XwdNotes[0]);
+    }
+
+    [Fact]
+    public void SaveAsFromTheFileMenuWritesThePuzzleUnderTheChosenName()
+    {
+        main m = TestProgram.Start();
+        Crossword xw = NewCrossword(m, "xwd6", 3, 3);
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");
+        string chosen = Path.Combine(TestProgram.WorkDir, "chosen.SavannaXWord");
+
+        ChooseFile(m, "menuItemSaveAs", chosen, "Save");           // File > Save as...
+        Assert.Equal(chosen, mainForm.currentPuzzleName);
+        Assert.True(File.Exists(chosen));
     }
 
     [Fact]
