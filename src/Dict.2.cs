@@ -2442,9 +2442,11 @@ namespace Savanna
                 if ( found != -1 )
                 {
                     // The tab is switched before selecting, because the tab change clears the
-                    // list's selection.
+                    // list's selection. On the tab already shown it does not, so the list is
+                    // cleared here and the found word is selected alone.
                     this.tabControlDict.SelectedIndex = length - 2;
                     box.Show();
+                    box.ClearSelected();
                     box.SetSelected( found, true );
                     // Scrolls the found item to the top of the visible list.
                     box.TopIndex = box.SelectedIndex;

@@ -152,7 +152,6 @@ namespace Savanna
 			// 
 			// buttonOk
 			// 
-			this.buttonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOk.Location = new System.Drawing.Point(384, 272);
 			this.buttonOk.Name = "buttonOk";
 			this.buttonOk.TabIndex = 2;
@@ -184,7 +183,7 @@ namespace Savanna
 					Parent.delimiter = ch;
 				}
 
-				this.Close();
+				this.DialogResult = DialogResult.OK;
 			};
 			// 
 			// buttonCancel

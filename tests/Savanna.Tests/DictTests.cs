@@ -216,4 +216,50 @@ public class DictTests
         Assert.Null(d.fSaveDict);
         Assert.False(File.Exists(Path.Combine(TestProgram.WorkDir, "Unlicensed.Lex")));
     }
+
+    [Fact]
+    public void SearchSelectsTheFoundWordAloneAndShowsIt()
+    {
+        Dict d = NewDict();
+        d.addWordToBox("kitten         \ta young cat", 6, true, false);
+        d.addWordToBox("lammed         \t ", 6, true, false);
+        ((TabControl)Get(d, "tabControlDict")).SelectedIndex = 4;
+        ListBox six = (ListBox)Get(d, "listBox06");
+        six.SetSelected(0, true);                               // kitten, as a click selects it
+        Enter(d, "lammed", "");
+        Click(d, "buttonSearch");
+        Assert.Equal(new[] { 1 }, six.SelectedIndices.Cast<int>().ToArray());
+        Assert.Equal("lammed", ((TextBox)Get(d, "textBoxWord")).Text);
+    }
+
+    [Fact]
+    public void ImportOkWithAnEmptyNameKeepsTheSettingsOpenAndImportsNothing()
+    {
+        Dict d = NewDict();
+        d.importFileName = Path.Combine(TestProgram.WorkDir, "import.txt");       // the previous import
+        File.WriteAllText(d.importFileName, "zebra\r\n");
+        List<string> refusal = null;
+        bool openAfterRefusal = false;
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate {
+            ImportSettings settings = Application.OpenForms.OfType<ImportSettings>().FirstOrDefault(f => f.Visible);
+            if (settings == null) return;
+            if (refusal == null)
+            {
+                ((TextBox)Get(settings, "textBoxFileName")).Text = "";
+                refusal = Answering("OK", () => ((Button)Get(settings, "buttonOk")).PerformClick());
+                return;                                         // the dialog's own loop runs before the next look
+            }
+            timer.Stop();
+            openAfterRefusal = true;
+            ((Button)Get(settings, "buttonCancel")).PerformClick();
+        };
+        timer.Start();
+        Click(d, "buttonImport");
+        timer.Stop();
+        Assert.Equal(new[] { new MsgText().msg0017 }, refusal);
+        Assert.True(openAfterRefusal);
+        Assert.Null(d.fImport);
+        Assert.Equal(0, d.wordCount);
+    }
 }
