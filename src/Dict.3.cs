@@ -461,9 +461,9 @@ namespace Savanna
 				}
 			}// end for (k = fileMarker[32]; k < fy; k++)
 			dictStream.Close();
-			// The lists are laid out on the window's own thread: under Mono, a layout that scrolls
-			// a shown list from this thread can hang on the display.
-			this.Invoke(new MethodInvoker(endUpdate));
+			// The lists are laid out on the window's own thread once it has one: under Mono, a
+			// layout that scrolls a shown list from this thread can hang on the display.
+			if (this.InvokeRequired) this.Invoke(new MethodInvoker(endUpdate)); else endUpdate();
 
 			dictString = wordCount.ToString("000,000,000");
 			dictString = dictString.TrimStart('0');
