@@ -7,8 +7,6 @@ using System.ComponentModel;
 
 using System.Drawing;
 
-using System.Threading;
-
 using System.Windows.Forms;
 
 /// <summary>
@@ -660,7 +658,6 @@ public class AlphabetCode : Form
 
     bool closeStatus = false;
 
-    private Thread threadSolve = null;
     private SaveFileDialog saveFileDialog1;
 
     /// <summary>
@@ -703,8 +700,8 @@ public class AlphabetCode : Form
     }
 
     /// <summary>
-    /// Copies the shared letters into the code grid. The same letters are also written onto the
-    /// letter squares.
+    /// Copies the shared letters into the code grid. The letter squares keep their fixed letters
+    /// A..Z.
     /// </summary>
     public void updateSquareControl()
     {
@@ -713,7 +710,7 @@ public class AlphabetCode : Form
             for (int i = 0; i < 13; i++)
             {
                 this.squareControls[i, j].Letter = mainForm.letterCode[i, j].Letter;
-                this.letterSquares[i, j].Letter = mainForm.letterCode[i, j].Letter;
+                this.letterSquares[i, j].Letter = ((char)('A' + j * 13 + i)).ToString();
             }
         }
     }
@@ -754,12 +751,8 @@ public class AlphabetCode : Form
             this.gridIsActive = true;
 
             this.replaceCode = sc.Code;
-            // A blank letter is not remembered. replaceLetter keeps its previous value, which may
-            // be "" after a completed swap.
-            if (sc.Letter != " ")
-            {
-                this.replaceLetter = sc.Letter;
-            }
+            // A blank letter is remembered too, so no earlier letter is left in replaceLetter.
+            this.replaceLetter = sc.Letter;
 
             this.updateMyGrid();
             return;
@@ -1287,6 +1280,7 @@ public class AlphabetCode : Form
             for (j = 0; j < 13; j++)
             {
                 mainForm.letterCode[j, n].solutionLetter = " ";
+                this.squareControls[j, n].solutionLetter = ' ';
             }
         }
         this.textBoxReveals.Text = "";
@@ -1317,13 +1311,12 @@ public class AlphabetCode : Form
     }
 
     /// <summary>
-    /// Starts a new worker thread for each update. threadSolve only holds the latest one, and the
-    /// call does not wait for it.
+    /// Runs each update on the calling thread, so updates never overlap and the controls are
+    /// touched only from the thread that owns them.
     /// </summary>
     public void updateGrid()
     {
-        threadSolve = new Thread(new ThreadStart(updateGridThread));
-        threadSolve.Start();
+        updateGridThread();
     }
 
     /// <summary>
@@ -1574,8 +1567,11 @@ public class AlphabetCode : Form
             mainForm.letterCode[currentCol, currentRow].solutionLetter = "";
             mainForm.letterCode[currentCol, currentRow].solutionLetter += squareControls[currentCol, currentRow].solutionLetter;
             // Setting Checked raises CheckStateChanged, which acts only while a code square is
-            // selected (clickItem).
+            // selected (clickItem), so clickItem is held false while it is set.
+            bool wasSelected = clickItem;
+            clickItem = false;
             checkBoxReveal.Checked = true;
+            clickItem = wasSelected;
         }
         else
         {
