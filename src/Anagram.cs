@@ -201,15 +201,17 @@ namespace Savanna{
 				look *= look;
 				sumSquares += look;
 			}
-			listBoxAnagrams.Items.Clear();
-			statusBar1.Text = "Loading words ...";
+			onWindowThread(delegate(){
+				listBoxAnagrams.Items.Clear();
+				statusBar1.Text = "Loading words ...";
+			});
 			// At most nine dictionaries are scanned, whatever the count says.
 			if(mainForm.numActiveDicts > 9)
 				mainForm.numActiveDicts = 9;
 			letterLoop = -1;
 			// letterLoop numbers only the checked pool entries, so the third checked dictionary
 			// uses row 2 of fileBuffer and fileMarker.
-			for(int dictPos = 0; dictPos < 50; dictPos++){
+			for(int dictPos = 0; dictPos < 50 && cnt <= 32; dictPos++){
 				if (mainForm.dictionaryPoolChecked[dictPos] == 0)
 					continue;
 				letterLoop++;
@@ -256,10 +258,18 @@ namespace Savanna{
 			temp = temp.TrimStart('0');
 			temp = temp.TrimStart(',');
 			temp = temp.TrimStart('0');
-			if(found == 0)
-				statusBar1.Text = "No anagrams found";
-			else
-				statusBar1.Text = found.ToString() + " match(es) found";
+			onWindowThread(delegate(){
+				if(found == 0)
+					statusBar1.Text = "No anagrams found";
+				else
+					statusBar1.Text = found.ToString() + " match(es) found";
+			});
+		}
+
+		// Controls are updated on the window's own thread while it has a handle; once the window
+		// is closed there is none (Mono's InvokeRequired stays true), and the update runs here.
+		private void onWindowThread(MethodInvoker update){
+			if(InvokeRequired && IsHandleCreated) Invoke(update); else update();
 		}
 
 		private void cleanArray(byte[] buffer){
@@ -334,12 +344,15 @@ namespace Savanna{
 				word = texOut.ToUpper();
 			// FindString matches by prefix, ignoring case, so a word that begins an already listed
 			// word counts as present and is not added.
-			j = listBoxAnagrams.FindString(texOut);
-			if(j == -1){
-				listBoxAnagrams.Items.Add(texOut);
-				return true;
-			}
-			return false;
+			bool added = false;
+			onWindowThread(delegate(){
+				j = listBoxAnagrams.FindString(texOut);
+				if(j == -1){
+					listBoxAnagrams.Items.Add(texOut);
+					added = true;
+				}
+			});
+			return added;
 		}
 
 		/// <summary>

@@ -19,10 +19,13 @@ public class DictionaryOptionsTests
         StatusBar status = Find<StatusBar>(anagram, "statusBar1");
         Find<TextBox>(anagram, "textBoxUserEntry").Text = letters;
         Find<Button>(anagram, "buttonAnagram").PerformClick();
-        // The search runs on its own thread and paints as it goes: the test waits without
-        // painting at the same time.
+        // The search runs on its own thread and hands its results to the window's thread: the
+        // test lets that thread take them while it waits.
         for (int wait = 0; wait < 200 && !status.Text.Contains("found"); wait++)
+        {
+            Application.DoEvents();
             Thread.Sleep(50);
+        }
         string[] found = Find<ListBox>(anagram, "listBoxAnagrams").Items.Cast<string>().ToArray();
         anagram.Close();
         return found;
