@@ -252,7 +252,7 @@ namespace Savanna
 			m = this.dictReader.ReadInt64();
 			this.progressBarWords.Visible = true;
 			this.progressBarWords.Minimum = 0;
-			this.progressBarWords.Maximum = (int) m-1;
+			this.progressBarWords.Maximum = (int) Math.Max(m-1, 1);
 			this.progressBarWords.Value = 1;
 			this.progressBarWords.Step = 1;
 
