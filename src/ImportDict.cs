@@ -68,7 +68,16 @@ namespace Savanna {
       Cursor.Current = Cursors.WaitCursor;
       fileLength = (int)docStream.Length;
       if(fileLength < 1)
-        { docStream.Close(); return -1; }
+        {
+        parent.statusBarPanelBytesRead.Text = "";
+        parent.Text = parent.oldText;
+        docStream.Close();
+        parent.endUpdate();
+        parent.enableButtons();
+        parent.whichThread = 0;
+        Cursor.Current = Cursors.Default;
+        return -1;
+        }
 
       // Warn user for big files
       if(fileLength > 40000000)
@@ -569,6 +578,8 @@ namespace Savanna {
                     outputString = outputString.Remove(j, outputString.Length - j);
                   }
                 } // end big sequence case
+              if(outputString.IndexOf('\t') == -1)
+                count = trimSpaces(outputString).Length;
   // Compose the outputString, which is the new word list entry
               if(addWordToBox(parent, outputString, count, false, false))
                 {
@@ -880,6 +891,8 @@ namespace Savanna {
                   }
                 } // end big sequence case
 
+              if(outputString.IndexOf('\t') == -1)
+                count = trimSpaces(outputString).Length;
 // Compose the outputString, which is the new word list entry
               
               if(addWordToBox(parent, outputString, count, false, false))
