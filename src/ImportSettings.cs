@@ -63,9 +63,8 @@ namespace Savanna
 			this.textBoxFileName.Text = Parent.importFileName;
 
 			char ch = Parent.delimiter;
-			// Valid only for codes 0 to 255. A higher delimiter code is outside the item range and
-			// makes SelectedIndex throw.
-			this.comboBoxASCII.SelectedIndex = (int)ch;
+			// Codes 0 to 255 select their item; a higher delimiter code selects none.
+			this.comboBoxASCII.SelectedIndex = ch < 256 ? (int)ch : -1;
 			// This fires the delimiter TextChanged handler, which sets the same combo index again.
 			this.textBoxDelimiter.Text = ch.ToString();
 			textBoxDelimiter.Update();
@@ -138,7 +137,7 @@ namespace Savanna
 				{
 					ch = s1[0];
 				}
-				comboBoxASCII.SelectedIndex = (int)ch;
+				comboBoxASCII.SelectedIndex = ch < 256 ? (int)ch : -1;
 			};
 			this.textBoxDelimiter.TextChanged+=delegate {
 				char ch = '\t';
@@ -147,7 +146,7 @@ namespace Savanna
 				{
 					ch = s1[0];
 				}
-				comboBoxASCII.SelectedIndex = (int)ch;
+				comboBoxASCII.SelectedIndex = ch < 256 ? (int)ch : -1;
 			};
 			// 
 			// buttonOk
@@ -231,9 +230,9 @@ namespace Savanna
 				// Open the input file, get its size
 				try
 				{
-					aFile = File.Open(this.textBoxFileName.Text, FileMode.Open);
+					aFile = File.Open(this.textBoxFileName.Text, FileMode.Open, FileAccess.Read);
 				}
-				catch (IOException ioe)
+				catch (Exception ioe)
 				{
 					MessageBox.Show(ioe.Message, msgText.msg0002, MessageBoxButtons.OK, MessageBoxIcon.Question,
 						MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
