@@ -364,6 +364,7 @@ namespace Savanna
 				string localMsg1 = localMsg.msg0016;
 				string localMsg2 = localMsg.msg0002;
 				dStream.Close();
+				streamStatus = false;
 				MessageBox.Show(localMsg1, localMsg2, localButton,
 					MessageBoxIcon.Question,MessageBoxDefaultButton.Button1, 
 					MessageBoxOptions.DefaultDesktopOnly);
@@ -378,6 +379,7 @@ namespace Savanna
 				string localMsg1 = localMsg.msg0016;
 				string localMsg2 = localMsg.msg0002;
 				dStream.Close();
+				streamStatus = false;
 				MessageBox.Show(localMsg1, localMsg2, localButton,
 					MessageBoxIcon.Question,MessageBoxDefaultButton.Button1, 
 					MessageBoxOptions.DefaultDesktopOnly);
@@ -414,6 +416,8 @@ namespace Savanna
 			for(i=fMarker; i < nextMarker; i++)
 			{
 				currentChar = (char) searchBuffer[i];
+				if(characterCount > 449)   // to prevent a malformed word from overrunning the array
+					currentChar = (char) 0x09;  // so just chop the word at 450 chars
 				if(currentChar == (char) 0x09 && tabFlag != false)
 				{
 					tabFlag = false;
@@ -533,6 +537,14 @@ namespace Savanna
 			   word[i] = 0;
 		}
 
+		// Leaves a buffer slot empty so list scans of that slot find no words.
+		private void clearDictionarySlot(int slot)
+		{
+			mainForm.fileBuffer[slot] = new byte[0];
+			for(int j = 0; j < mainForm.fileMarker.GetLength(1); j++)
+				mainForm.fileMarker[slot, j] = 0;
+		}
+
 		// decodes the packed bit string into full bytes
 		private string wordListGetBitString(byte[] array, int start, int length)
 		{
@@ -570,7 +582,7 @@ namespace Savanna
 			{
 				string selectedWord1 = selectedWord.Substring(where + 1, selectedWord.Length - where - 1);
 			}
-			s = selectedWord.Substring(0,where-1);
+			s = selectedWord.Substring(0,where);
 			string temp = s;
 			char[] trimWhite = {' '};
 			s = temp.TrimEnd(trimWhite);
@@ -601,8 +613,8 @@ namespace Savanna
 					   MessageBoxOptions.DefaultDesktopOnly);
 				return;
 			}
-			// Starts at -1 so the first successful dictionary lands in slot 0.
-			dictionary = -1;  // keeps count of dictionaries successfully loaded into memory
+			// Starts at -1 so the first checked dictionary lands in slot 0.
+			dictionary = -1;  // keeps count of buffer slots used
 			for( i=0; i < 50; i++)
 			{
 				// Pauses 10 ms for each of the 50 pool slots, so the loop takes at least half a
@@ -630,6 +642,7 @@ namespace Savanna
 						MessageBox.Show(localMsg1, localMsg2, localButton,
 							MessageBoxIcon.Error,MessageBoxDefaultButton.Button1,
 							MessageBoxOptions.DefaultDesktopOnly);
+						clearDictionarySlot(dictionary);
 						continue;
 					}
 					mainForm.dictFileSize = dStream.Length;
@@ -653,7 +666,7 @@ namespace Savanna
 						MessageBox.Show(localMsg1, localMsg2, localButton,
 							MessageBoxIcon.Error,MessageBoxDefaultButton.Button1,
 							MessageBoxOptions.DefaultDesktopOnly);
-						dictionary--;
+						clearDictionarySlot(dictionary);
 						continue;
 					}
 					nextString = wordListGetBitString(mainForm.fileBuffer[dictionary], 0, 24);
@@ -667,7 +680,7 @@ namespace Savanna
 						MessageBox.Show(localMsg1, localMsg2, localButton,
 							MessageBoxIcon.Question,MessageBoxDefaultButton.Button1, 
 							MessageBoxOptions.DefaultDesktopOnly);
-						dictionary--;
+						clearDictionarySlot(dictionary);
 						continue;
 					}
 					dictionaryString = "LexMAB50336445";
@@ -682,7 +695,7 @@ namespace Savanna
 						MessageBox.Show(localMsg1, localMsg2, localButton,
 							MessageBoxIcon.Question,MessageBoxDefaultButton.Button1, 
 							MessageBoxOptions.DefaultDesktopOnly);
-						dictionary--;
+						clearDictionarySlot(dictionary);
 						continue;
 					}
 
@@ -706,8 +719,8 @@ namespace Savanna
 							MessageBox.Show(localMsg1, localMsg2, localButton,
 								MessageBoxIcon.Error,MessageBoxDefaultButton.Button1,
 								MessageBoxOptions.DefaultDesktopOnly);
-							dictionary--;
-							continue;
+							clearDictionarySlot(dictionary);
+							break;
 						}
 					}
 					dStream.Close();
