@@ -644,7 +644,7 @@ namespace Savanna
 										ilocal = row;
 										i = col;
 										for (i = col; i < mainForm.currentNumCols; i++) {
-											if ((col) < (mainForm.currentNumCols-minWordLength)) {
+											if ((col) <= (mainForm.currentNumCols-minWordLength)) {
 												temp += mainForm.theGrid[i,ilocal,mainForm.currentPuzzleNum].Letter;
 											
 												if (i-col > j-1) {
@@ -711,9 +711,9 @@ namespace Savanna
 												break;
 											}
 											temp += mainForm.theGrid[ilocal,i,mainForm.currentPuzzleNum].Letter;
-											if (i-col > j-1) {
+											if (i-row > j-1) {
 												j++;
-											} else if (i-col == j-1) {
+											} else if (i-row == j-1) {
 												mainForm.highlightedWord = temp;
 												if (temp.Length >= (minWordLength)) {
 													findLongWord(col, row, "S ");
@@ -726,7 +726,7 @@ namespace Savanna
 											}
 										}
 										temp = mainForm.highlightedWord = "";
-									} while (j < mainForm.currentNumRows - col);
+									} while (j < mainForm.currentNumRows - row);
 									j = minWordLength;
 									#endregion
 									#region SouthWest
@@ -743,7 +743,7 @@ namespace Savanna
 											}
 											temp += mainForm.theGrid[ilocal,i,mainForm.currentPuzzleNum].Letter;
 											ilocal--;
-											if (i-col > j-1) {
+											if (i-row > j-1) {
 												j++;
 												if (ilocal < 0) {
 													break;
@@ -764,7 +764,7 @@ namespace Savanna
 											}
 										}
 										temp = mainForm.highlightedWord = "";
-									} while (j < mainForm.currentNumRows - col);
+									} while (j < mainForm.currentNumRows - row);
 									j = minWordLength;
 									#endregion
 									#region West
@@ -808,7 +808,7 @@ namespace Savanna
 											}
 											temp += mainForm.theGrid[ilocal,i,mainForm.currentPuzzleNum].Letter;
 											ilocal--;
-											if (col-i > j-1) {
+											if (row-i > j-1) {
 												j++;
 											} else {
 												if (temp.Length == j) {
@@ -841,7 +841,7 @@ namespace Savanna
 												break;
 											}
 											temp += mainForm.theGrid[ilocal,i,mainForm.currentPuzzleNum].Letter;
-											if (col-i > j-1) {
+											if (row-i > j-1) {
 												j++;
 											} else if (temp.Length == j) {
 												mainForm.highlightedWord = temp;
@@ -874,7 +874,7 @@ namespace Savanna
 												j++;
 												break;
 											}
-											if (col-i > j-1) {
+											if (row-i > j-1) {
 												j++;
 											} else {
 												if (temp.Length == j) {
@@ -1122,7 +1122,7 @@ namespace Savanna
 				}
 			}
 			// Delete (46) or Backspace (8) removes the selected typed word.
-			if ((e.KeyValue == 46) || (e.KeyValue == 8)) {
+			if (((e.KeyValue == 46) || (e.KeyValue == 8)) && listBoxSearchList.Focused) {
 				int index = listBoxSearchList.SelectedIndex;
 				if (index != -1) {
 					listBoxSearchList.Items.RemoveAt(listBoxSearchList.SelectedIndex);
@@ -1161,8 +1161,8 @@ namespace Savanna
 		private void ListBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			string selectedWord = (string)listBoxScanList.SelectedItem;
-			// An empty item clears all highlighting instead of being parsed.
-			if (selectedWord == "") {
+			// An empty item, or no selection, clears all highlighting instead of being parsed.
+			if ((selectedWord == null) || (selectedWord == "")) {
 				ws.unhighlightAll();
 				return;
 			}
