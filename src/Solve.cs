@@ -1517,7 +1517,9 @@ namespace Savanna
 			this.xwordForm.textBoxAuthor.Text = "";
 			this.xwordForm.List.Text = "";
 			this.wordList.Close();
+			mainForm.currentPuzzleNum = this.currentPuzzleNum;
 			this.clearPuzzle();
+			mainForm.currentPuzzleNum = 0;
 			this.wordList.Close();
 		}
 		private void squareControls_RightMouseDown(int Col, int Row, SquareControl s)
