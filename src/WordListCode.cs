@@ -298,6 +298,7 @@ namespace Savanna
 								if (numwords >= mainForm.wordListLimit)
 								{
 									statusBarPanel1.Text=numwords.ToString()+" match(es) found...";
+									mainForm.fillingList=false;
 									return;
 								}
 								capture = false;
@@ -358,8 +359,13 @@ namespace Savanna
 			listBoxList.Items.Clear();
 
 
+			if(fileOpen && dName!=mainForm.dictionaryFileName)
+			{
+				dStream.Close();
+				fileOpen=false;
+			}
 			dName=mainForm.dictionaryFileName;
-			// The stream stays open between calls and is only rewound. Opening it again would fail
+			// The stream stays open between calls for the same file and is only rewound. Opening it again would fail
 			// on the handle that is still held.
 			if(!fileOpen)
 			{
@@ -389,6 +395,8 @@ namespace Savanna
 				string ctitle=lx.msg0002;
 
 				dStream.Close();
+				fileOpen=false;
+				mainForm.fillingList=false;
 				MessageBox.Show(message,ctitle,buttons,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly);
 				return;
 			}
@@ -405,6 +413,8 @@ namespace Savanna
 				string ctitle=lx.msg0002;
 
 				dStream.Close();
+				fileOpen=false;
+				mainForm.fillingList=false;
 				MessageBox.Show(message,ctitle,buttons,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly);
 				return;
 			}
@@ -432,6 +442,7 @@ namespace Savanna
 			for (j=tmpaddr;j<eofaddr;j++)
 			{
 				xtmp=(char) buf[j];
+				if ( marker > 449) {xtmp = (char) 9;}
 				if (xtmp==9 & capture ==true) 
 				{
 					capture = false;
@@ -771,8 +782,10 @@ namespace Savanna
 					{
 						dStream= System.IO.File.Open(dName,System.IO.FileMode.Open);
 					}
-					catch(System.IO.IOException)
+					catch(System.IO.IOException ex)
 					{
+						MessageBox.Show(ex.Message,new MsgText().msg0002,MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly);
+						xwdParent.button3.Enabled=true;
 						return;
 					}
 					mainForm.dictFileSize=dStream.Length;
@@ -802,6 +815,7 @@ namespace Savanna
 						string ctitle=lx.msg0002;
 
 						dStream.Close();
+						xwdParent.button3.Enabled=true;
 						MessageBox.Show(message,ctitle,buttons,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly);
 						return;
 					}
@@ -816,6 +830,7 @@ namespace Savanna
 						string ctitle=lx.msg0002;
 
 						dStream.Close();
+						xwdParent.button3.Enabled=true;
 						MessageBox.Show(message,ctitle,buttons,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly);
 						return;
 					}
