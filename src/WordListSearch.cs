@@ -684,9 +684,14 @@ namespace Savanna
 					MessageBox.Show(text1, text2, boxB, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 					return;
 				}
-			// button3 stays disabled while dictionaries load and is enabled again only after the
-			// loop ends.
+			// button3 stays disabled while dictionaries load and is enabled again when loading
+			// ends.
 			xwdParent.button3.Enabled = false;
+			if (dStreamReady)
+				{
+					dStream.Close();
+					dStreamReady = false;
+				}
 
 			// See if there are more than 9 dictionaries
 			// This should never happen, but it's a good idea to make sure
@@ -705,7 +710,12 @@ namespace Savanna
 						{
 							dictFile = mainForm.dictionaryPool[dictIndex];
 							try { dStream = File.Open(dictFile, FileMode.Open); }
-							catch (IOException aaf) { return; }
+							catch (IOException aaf)
+								{
+									xwdParent.button3.Enabled = true;
+									MessageBox.Show(aaf.Message, new MsgText().msg0002, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+									return;
+								}
 							// fileNo moves forward only after a file opens, so it stays in step
 							// with di in loadListFromArray.
 							++fileNo;
@@ -735,6 +745,7 @@ namespace Savanna
 									string s = msg9.msg0016;
 									string s2 = msg9.msg0002;
 									dStream.Close();
+									xwdParent.button3.Enabled = true;
 									MessageBox.Show(s, s2, b, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 									return;
 								}
@@ -748,6 +759,7 @@ namespace Savanna
 									string s = msg9.msg0016;
 									string s2 = msg9.msg0002;
 									dStream.Close();
+									xwdParent.button3.Enabled = true;
 									MessageBox.Show(s, s2, b, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 									return;
 								}
