@@ -358,10 +358,14 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 		dictionaryFileName = mainForm.dictionaryFileName;
 
 		// open the dictionary file for read
-		if(dictionaryOpened == false) // prevent multiple opens
+		if(dictionaryOpened == false || dStream.Name != Path.GetFullPath(dictionaryFileName)) // prevent multiple opens
 		{
-			// The stream stays open between calls, so later calls only rewind it instead of
-			// opening the file again.
+			if(dictionaryOpened)
+			{
+				dStream.Close();
+			}
+			// The stream stays open between calls, so later calls for the same file only rewind
+			// it instead of opening the file again.
 			dStream = new FileStream(dictionaryFileName,FileMode.Open);
 			dictionaryOpened = true;
 		}
@@ -397,6 +401,7 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 			message = msgText.msg0016; 
 			caption = msgText.msg0002;
 			dStream.Close();
+			dictionaryOpened = false;
 			MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 			return;
 		}
@@ -411,6 +416,7 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 			message = msgText.msg0016; 
 			caption = msgText.msg0002;
 			dStream.Close();
+			dictionaryOpened = false;
 			MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 			return;
 		}
@@ -452,6 +458,10 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 		for(pos=dbOffset; pos<dbOffsetEnd; pos++)
 		{
 			ch = (char)db[pos];
+			if(j > 449)
+			{
+				ch = '\t';
+			}
 			if(ch == '\t' && tabFound != false) 
 			// add the word to the buffer (first <TAB> found) on this pass
 			{
