@@ -2065,7 +2065,9 @@ namespace Savanna
             }
             this.myWordListSearch.Close();
             this.mainParent.menuItem44.Enabled = false;
+            mainForm.currentPuzzleNum = this.currentPuzzleNum;
             this.loadCommonFunction();
+            mainForm.currentPuzzleNum = 0;
         }
 
         /// <summary>
@@ -3090,8 +3092,8 @@ namespace Savanna
             if (this.wordChosen)
             {
                 this.wordChosen = false;
-                this.enterWordIntoGrid(mainForm.highlightedWord, "");
                 this.highlightActiveSquares(mainForm.currentFromCol, mainForm.currentFromRow, this.entryType, letters.Length);
+                this.enterWordIntoGrid(mainForm.highlightedWord, "");
                 return;
             }
             this.highlightActiveSquares(mainForm.currentFromCol, mainForm.currentFromRow, this.entryType, mainForm.highlightedWord.Length);
