@@ -40,7 +40,7 @@ namespace Savanna
 				// FileMode.Create truncates any existing file with this name.
 				docStream = File.Open(htmlName, FileMode.Create);
 			}
-			catch(IOException e)
+			catch(System.Exception e)
 			{
 				MessageBoxButtons mStyle = new MessageBoxButtons();
 				string msg1 = e.Message;
@@ -320,7 +320,7 @@ namespace Savanna
 			{
 				docStream = File.Open(htmlName, FileMode.Create);
 			}
-			catch(IOException e)
+			catch(System.Exception e)
 			{
 				MessageBoxButtons mStyle = new MessageBoxButtons();
 				string msg1 = e.Message;
@@ -543,7 +543,7 @@ namespace Savanna
 			{
 				docStream = File.Open(htmlName, FileMode.Create);
 			}
-			catch(IOException e)
+			catch(System.Exception e)
 			{
 				MessageBoxButtons mStyle = new MessageBoxButtons();
 				string msg1 = e.Message;
