@@ -78,7 +78,7 @@ namespace Savanna {
 				}
 				if (mainForm.dictionaryPool[l] != "") {
 					try {
-						dStream = File.Open(mainForm.dictionaryPool[l], FileMode.Open);
+						dStream = File.Open(mainForm.dictionaryPool[l], FileMode.Open, FileAccess.Read, FileShare.Read);
 					}
 					catch (IOException except) {
 						mainParent.statusBar1.Text = except.Message;
@@ -209,7 +209,7 @@ namespace Savanna {
 			this.listViewDictionaries.Location = new System.Drawing.Point(16, 80);
 			this.listViewDictionaries.Name = "listViewDictionaries";
 			this.listViewDictionaries.Size = new System.Drawing.Size(480, 176);
-			this.listViewDictionaries.Sorting = System.Windows.Forms.SortOrder.Ascending;
+			this.listViewDictionaries.Sorting = System.Windows.Forms.SortOrder.None;
 			this.listViewDictionaries.TabIndex = 5;
 			this.listViewDictionaries.View = System.Windows.Forms.View.Details;
 			this.listViewDictionaries.Click += new System.EventHandler(this.listViewDictionaries_Click);
@@ -369,11 +369,21 @@ namespace Savanna {
 				MessageBox.Show (msgText.msg0026, msgText.msg0002, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 				return;
 			}
-			dStream = File.Open(tFile, FileMode.Open);
-			dReader = new BinaryReader(dStream);
-			dStream.Seek(3382, SeekOrigin.Begin);
-			filesize = dReader.ReadInt64();
-			dStream.Close();
+			try {
+				dStream = File.Open(tFile, FileMode.Open, FileAccess.Read, FileShare.Read);
+				dReader = new BinaryReader(dStream);
+				dStream.Seek(3382, SeekOrigin.Begin);
+				filesize = dReader.ReadInt64();
+			}
+			catch (Exception except) {
+				this.statusBar1.Text = except.Message;
+				return;
+			}
+			finally {
+				if (dStream != null) {
+					dStream.Close();
+				}
+			}
 			
 			// New entries are appended unticked, so they are not loaded until checked.
 			dItem = listViewDictionaries.Items.Add(tFile);
@@ -503,8 +513,11 @@ namespace Savanna {
 			if ((index < 1) || (lvItem == null)) {
 				return;
 			}
-			listViewDictionaries.Items.Remove(lvItem);
-			listViewDictionaries.Items.Insert(index-1, lvItem);
+			// Removing the selected item changes the selection, which sets lvItem again, so the
+			// moved item is held here.
+			ListViewItem moved = lvItem;
+			listViewDictionaries.Items.Remove(moved);
+			listViewDictionaries.Items.Insert(index-1, moved);
 			// The remembered item is cleared, so each further move needs a new click or selection.
 			lvItem = null;
 			listViewDictionaries.Update();
@@ -519,8 +532,9 @@ namespace Savanna {
 			if ((index >= listViewDictionaries.Items.Count-1) || (lvItem == null)) {
 				return;
 			}
-			listViewDictionaries.Items.Remove(lvItem);
-			listViewDictionaries.Items.Insert(index+1, lvItem);
+			ListViewItem moved = lvItem;
+			listViewDictionaries.Items.Remove(moved);
+			listViewDictionaries.Items.Insert(index+1, moved);
 			lvItem = null;
 			listViewDictionaries.Update();
 			listViewDictionaries.Refresh();
