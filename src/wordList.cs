@@ -243,10 +243,10 @@ namespace Savanna
 			statusBarPanel2.Text = "Reading from " + mainForm.numActiveDicts.ToString() + dictWord;
 
 			dict=-1;
-			// dict counts only the checked pool entries, in pool order. It must reach the same
-			// fileBuffer and fileMarker slot that the loader gave each dictionary.
+			// dict counts only the checked pool entries with a file name, in pool order. It must
+			// reach the same fileBuffer and fileMarker slot that the loader gave each dictionary.
 			for (int j=0; j<50; j++) {
-				if (mainForm.dictionaryPoolChecked[j] != 0) {
+				if (mainForm.dictionaryPoolChecked[j] != 0 && mainForm.dictionaryPool[j] != "") {
 					dict++;
 					// Only slots 0 to 8 are used, so at most nine dictionaries are searched.
 					if (dict > 8) break;
@@ -275,6 +275,8 @@ namespace Savanna
 							// sections and dictionaries are not read.
 							if (wordCount >= mainForm.wordListLimit) {
 								statusBarPanel1.Text = wordCount.ToString() + " match(es) found...";
+								mainForm.fillingList = false;
+								parent.Focus();
 								return;
 							}
 							comma = false;
@@ -361,6 +363,7 @@ namespace Savanna
 				string message = msg.msg0016;
 				string mssgBx = msg.msg0002;
 				dStream.Close();
+				firstCall = false;
 				MessageBox.Show(message,mssgBx,buttons,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly);
 				return;
 			}
@@ -373,6 +376,7 @@ namespace Savanna
 				string message = msg.msg0016;
 				string mssgBx = msg.msg0002;
 				dStream.Close();
+				firstCall = false;
 				MessageBox.Show(message,mssgBx,buttons,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.DefaultDesktopOnly);
 				return;
 			}
@@ -406,10 +410,11 @@ namespace Savanna
 			clearWordPool(wordi);
 			n = 0;
 			comma = false;
-			// Same tab-pair entry parsing as loadListFromArray, but with no per-entry length cap
-			// and no match limit.
+			// Same tab-pair entry parsing and per-entry length cap as loadListFromArray, but with
+			// no match limit.
 			for (p1=oldPointer; p1 < newPointer; p1++) {
 				c = (char)oBuffer[p1];
+				if (n > 449) c = '\t';
 				if (c == '\t' && comma == true) {
 					comma = false;
 					// just read a full line into wordi
@@ -569,9 +574,8 @@ namespace Savanna
 			} else {
 				definition = "";
 			}
-			// This keeps the text before the character that precedes the tab, then drops trailing
-			// spaces.
-			word = selectedWord.Substring(0,n-1);
+			// This keeps the text before the tab, then drops trailing spaces.
+			word = selectedWord.Substring(0,n);
 			word = word.TrimEnd(' ');
 
 			mainForm.highlightedWord = word.ToUpper();
@@ -751,9 +755,7 @@ namespace Savanna
 			for (i=0; i<50; i++) {
 				if (mainForm.dictionaryPoolChecked[i] != 0) {
 					dictionaryFileName = mainForm.dictionaryPool[i];
-					// In this overload an empty pool name ends the whole load, where some other
-					// overloads skip it and go on.
-					if (dictionaryFileName == "") return;
+					if (dictionaryFileName == "") continue;
 
 					try {
 						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
@@ -950,7 +952,7 @@ namespace Savanna
 			for (i=0; i<50; i++) {
 				if (mainForm.dictionaryPoolChecked[i] != 0) {
 					dictionaryFileName = mainForm.dictionaryPool[i];
-					if (dictionaryFileName == "") return;
+					if (dictionaryFileName == "") continue;
 
 					try {
 						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
@@ -1049,7 +1051,7 @@ namespace Savanna
 			for (i=0; i<50; i++) {
 				if (mainForm.dictionaryPoolChecked[i] != 0) {
 					dictionaryFileName = mainForm.dictionaryPool[i];
-					if (dictionaryFileName == "") return;
+					if (dictionaryFileName == "") continue;
 
 					try {
 						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
