@@ -315,7 +315,7 @@ namespace Savanna {
 
 			dictionaryFile = mainForm.dictionaryFileName;
 
-			if (fileOpen == false) {
+			if (fileOpen == false || !dStream.CanRead) {
 				dStream = System.IO.File.Open (dictionaryFile, System.IO.FileMode.Open);
 				fileOpen = true;
 			} else {
@@ -396,6 +396,7 @@ namespace Savanna {
 			for (wordPosition = startOfWords; wordPosition < endOfWords; wordPosition++) {
 
 				character  = (char)dFile [wordPosition];
+				if (number > 449) { character = '\t'; }
 
 				if (character == '\t' && tabSeen != false) {
 					tabSeen = false;
@@ -632,6 +633,10 @@ namespace Savanna {
 					} catch (System.IO.IOException) {
 						// A file that cannot be opened is skipped, but its slot number is still
 						// used up.
+						mainForm.fileBuffer [list] = new byte [0];
+						for (count = 2; count < 33; count++) {
+							mainForm.fileMarker [list,count] = 0;
+						}
 						continue;
 					}
 
@@ -663,7 +668,8 @@ namespace Savanna {
 						string caption = MSG.msg0002;
 						dStream.Close();
 						MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
-						// Returning here leaves button3 disabled.
+						// button3 is enabled again before returning.
+						((System.Windows.Forms.Control)xwdParent.button3).Enabled = true;
 						return;
 					}
 
@@ -678,6 +684,7 @@ namespace Savanna {
 						string caption = MSG.msg0002;
 						dStream.Close();
 						MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+						((System.Windows.Forms.Control)xwdParent.button3).Enabled = true;
 						return;
 					}
 
