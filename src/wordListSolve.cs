@@ -353,9 +353,12 @@ namespace Savanna
 
 			this.listBoxList.Items.Clear();
 
+			if (streamOpened && dFileName != mainForm.dictionaryFileName)
+			{	dStream.Close();
+				streamOpened = false;	}
 			dFileName = mainForm.dictionaryFileName;
 
-			// The stream is kept open between calls and rewound, not reopened each time.
+			// The stream is kept open between calls and rewound, and reopened only for another file.
 			if (streamOpened != true)
 			{
 				dStream		= System.IO.File.Open(dFileName, System.IO.FileMode.Open);
@@ -407,6 +410,7 @@ namespace Savanna
 				msg2			= loclmsg.msg0002;
 
 				dStream.Close();
+				streamOpened = false;
 				MessageBox.Show( msg1, msg2, msgButtons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly );
 				return;
 			}
@@ -432,6 +436,7 @@ namespace Savanna
 				msg2			= loclmsg.msg0002;
 
 				dStream.Close();
+				streamOpened = false;
 				MessageBox.Show( msg1, msg2, msgButtons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly );
 				return;
 			}
@@ -472,6 +477,10 @@ namespace Savanna
 			for (i = counter; i < length; i++)
 			{
 				ch = (char)k3[i];
+
+				// If word is too long, end it here:
+				if (k > 449)
+				{	ch = '\t';	}
 
 				if (ch == '\t' && firstTabEncountered != false)
 				{	firstTabEncountered = false;
@@ -657,7 +666,7 @@ namespace Savanna
 			else
 			{	definition = "";	}
 
-			selected2 = selectedWord.Substring(0, x-1);
+			selected2 = selectedWord.Substring(0, x);
 			selected2 = selected2.TrimEnd(' ');
 
 			// The chosen word is stored upper-cased, the same case used for the grid pattern
@@ -732,8 +741,11 @@ namespace Savanna
 					}
 					catch(System.IO.IOException ioexception)
 					{
-						ioexception.GetHashCode();
-						return;
+						MessageBox.Show( ioexception.Message, new MsgText().msg0002, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly );
+						mainForm.fileBuffer[j] = new byte[1];
+						for (int marker = 2; marker < 33; marker++)
+						{	mainForm.fileMarker[j,marker] = 0;	}
+						continue;
 					}
 
 					// Length:
