@@ -16,6 +16,7 @@ namespace Savanna
         bitChar bc = new bitChar(); 
 
         char fieldDelimiter = '\u0009'; 
+        string writeError = null;
 
         public xwdFileIO()
         {
@@ -63,7 +64,7 @@ namespace Savanna
             }
             try
             {
-                FS = System.IO.File.Open(xwdPathFileName, FileMode.Open); 
+                FS = System.IO.File.Open(xwdPathFileName, FileMode.Open, FileAccess.Read); 
             }
             catch(System.IO.IOException e)
             {
@@ -739,7 +740,7 @@ namespace Savanna
             parentForm = parent; 
             try
             {
-                FS = System.IO.File.Open(psnPathFileName, FileMode.Open); 
+                FS = System.IO.File.Open(psnPathFileName, FileMode.Open, FileAccess.Read); 
             }
             catch(System.IO.IOException e)
             {
@@ -965,7 +966,7 @@ namespace Savanna
             {
                 FS = System.IO.File.Open(xwdPathFileName, FileMode.Create); 
             }
-            catch(System.IO.IOException e)
+            catch(System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException)
             {
                 MsgText msgText = new MsgText();
             
@@ -980,6 +981,7 @@ namespace Savanna
                 return 0; 
             }
             br1 = new BinaryWriter(FS); 
+            writeError = null;
 
             str = nine; 
             outputString(str);
@@ -1317,7 +1319,27 @@ namespace Savanna
             // The notes are written last with no delimiter after them; the reader takes everything
             // up to the end of the file.
             outputString(mainForm.XwdNotes[currentPuzzleNum]); 
-            br1.Close(); 
+            try
+            {
+                br1.Close(); 
+            }
+            catch(System.IO.IOException e)
+            {
+                if (writeError == null)
+                    writeError = e.Message;
+            }
+            if (writeError != null)
+            {
+                MsgText msgText = new MsgText();
+
+                System.Windows.Forms.MessageBox.Show(writeError, 
+                    msgText.msg0002, 
+                    System.Windows.Forms.MessageBoxButtons.OK, 
+                    System.Windows.Forms.MessageBoxIcon.Question, 
+                    System.Windows.Forms.MessageBoxDefaultButton.Button1, 
+                    System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
+                return 0; 
+            }
             return 1; 
         }
 
@@ -1385,8 +1407,8 @@ namespace Savanna
         }
         
         /// <summary>
-        /// Writes str.Length bytes of bc.putBitString(str); a null string writes nothing, and write
-        /// IOExceptions are silently dropped.
+        /// Writes str.Length bytes of bc.putBitString(str); a null string writes nothing, and the
+        /// message of the first write IOException is kept in writeError.
         /// </summary>
         void outputString(string str)
         {
@@ -1401,6 +1423,8 @@ namespace Savanna
             }
             catch(System.IO.IOException e)
             {
+                if (writeError == null)
+                    writeError = e.Message;
             }
         }
 
@@ -1444,7 +1468,7 @@ namespace Savanna
             MsgText  msgText = new MsgText(); 
             try
             {
-                FS = System.IO.File.Open(xwdPathFileName, FileMode.Open); 
+                FS = System.IO.File.Open(xwdPathFileName, FileMode.Open, FileAccess.Read); 
             }
             catch(System.IO.IOException e)
             {
@@ -1756,9 +1780,8 @@ namespace Savanna
                     i = currentCount + 1; 
                     currentCount = stripEm(bytes, i); 
                     lineString = stripEm(bytes, i, currentCount);
-                    // The solution letter is indexed with no length check, so an empty field
-                    // throws here.
-                    if (lineString[0] != mainForm.theGrid[x,y,currentPuzzleNum].solutionLetter)
+                    // An empty solution letter field skips the comparison.
+                    if (lineString.Length > 0 && lineString[0] != mainForm.theGrid[x,y,currentPuzzleNum].solutionLetter)
                     {
                         return false;
                     }
