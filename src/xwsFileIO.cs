@@ -16,6 +16,7 @@ namespace Savanna
 		private FileStream fileStreamIn = null;
 		private BinaryWriter writer = null;
 		private BinaryReader reader = null;
+		private string writeError = null;
 		bitChar bc = new bitChar();
 		char FF = '\t';
 
@@ -53,7 +54,7 @@ namespace Savanna
 			}
 			try
 			{
-				fileStreamIn = File.Open(fileNameString, FileMode.Open);
+				fileStreamIn = File.Open(fileNameString, FileMode.Open, FileAccess.Read);
 			}
 			catch(IOException e)
 			{
@@ -302,6 +303,7 @@ namespace Savanna
 			}
 			mainForm.theGrid[0,0,currentPuzzleNum].numOfClues = d1;
 			mainForm.currentNumClues = d1;
+			mainForm.currentPuzzleNum = currentPuzzleNum;
 
 			l = 0;
 
@@ -1012,6 +1014,7 @@ namespace Savanna
 			string s3;
 
 			fileNameString = fName;
+			writeError = null;
 			if((fileNameString == "[*** Untitled]")||(fileNameString == ""))
 			{
 				return (0);
@@ -1021,7 +1024,7 @@ namespace Savanna
 			{
 				fileStreamIn = File.Open(fileNameString, FileMode.Create);
 			}
-			catch(IOException e)
+			catch(Exception e) when (e is IOException || e is UnauthorizedAccessException)
 			{
 				MsgText messages = new MsgText();
 				MessageBox.Show(e.Message, messages.msg0002, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
@@ -1410,7 +1413,23 @@ namespace Savanna
 
 			wrt(mainForm.XwdNotes[currentPuzzleNum]);
 
-			writer.Close();
+			try
+			{
+				writer.Close();
+			}
+			catch(IOException e)
+			{
+				if(writeError == null)
+				{
+					writeError = e.Message;
+				}
+			}
+			if(writeError != null)
+			{
+				MsgText messages3 = new MsgText();
+				MessageBox.Show(writeError, messages3.msg0002, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+				return(0);
+			}
 			return(1);
 		}
 		//wrt helper function
@@ -1425,8 +1444,12 @@ namespace Savanna
 			{
 				writer.BaseStream.Write(b, 0, str.Length);
 			}
-			catch(IOException)
+			catch(IOException e)
 			{
+				if(writeError == null)
+				{
+					writeError = e.Message;
+				}
 			}
 		}
 
@@ -1479,7 +1502,7 @@ namespace Savanna
 			MsgText messages = new MsgText();
 			try
 			{
-				fileStreamIn = File.Open(fileNameString, FileMode.Open);
+				fileStreamIn = File.Open(fileNameString, FileMode.Open, FileAccess.Read);
 			}
 			catch(IOException e)
 			{
