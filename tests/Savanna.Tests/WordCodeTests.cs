@@ -135,4 +135,36 @@ public class WordCodeTests
         wc.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
         Assert.True(repainted);
     }
+
+    [Fact]
+    public void CodeGrid_BlankCodeGivenALetter_AfterALetterWasPickedAndDropped_LeavesOtherCodesAlone()
+    {
+        WordCode wc = open(TestProgram.Start(), true, Path.Combine(TestProgram.WorkDir, "codegrid.SavannaXwCode"), 3, 3);
+        AlphabetCode grid = (AlphabetCode)typeof(WordCode).GetField("alphabetCode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wc);
+        SquareControlAlphabet[,] letters = (SquareControlAlphabet[,])typeof(AlphabetCode).GetField("letterSquares", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
+        MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+        System.Action<string, SquareControlAlphabet> click = (handler, square) =>
+            typeof(AlphabetCode).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { square, left });
+
+        // Codes 2 and 3 are given X and R by typing.
+        click("setSquareItem", grid.squareControls[1, 0]);
+        MethodInfo onKeyPress = typeof(AlphabetCode).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(KeyPressEventArgs) }, null);
+        foreach (char c in "XR")
+            onKeyPress.Invoke(grid, new object[] { grid, new KeyPressEventArgs(c) });
+        // A click on the window ends the typing; letter X is picked and dropped the same way.
+        // Then the blank code 5 takes R, so code 3 goes blank and X stays on code 2 only.
+        System.Action clickWindow = () =>
+            typeof(AlphabetCode).GetMethod("AlphabetCode_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, System.EventArgs.Empty });
+        clickWindow();
+        click("setSquareItem2", letters[10, 1]);
+        clickWindow();
+        click("setSquareItem", grid.squareControls[4, 0]);
+        click("setSquareItem2", letters[4, 1]);
+        TestProgram.Pump();
+
+        Assert.Equal("X", mainForm.letterCode[1, 0].Letter);
+        Assert.Equal(" ", mainForm.letterCode[2, 0].Letter);
+        Assert.Equal("R", mainForm.letterCode[4, 0].Letter);
+        TestProgram.CloseAll();
+    }
 }
