@@ -70,11 +70,10 @@ namespace Savanna
 			// Create the file, overwriting any existing one
 			try
 			{	// Other options are create or open to append to the existing file.
-				// FileMode.Create truncates an existing file. Only IOException is caught, so other
-				// open failures, such as access denied, propagate to the caller.
+				// FileMode.Create truncates an existing file.
 				docStream = File.Open(fileName, FileMode.Create);
 			}
-			catch(IOException e)
+			catch(Exception e)
 			{
 				MessageBoxButtons buttons;
 				string stemp1,stemp2;
@@ -538,7 +537,7 @@ namespace Savanna
 			{	// Other options are create or open to append to the existing file.
 				docStream = File.Open(htmlName, FileMode.Create);
 			}
-			catch(IOException e)
+			catch(Exception e)
 			{
 				
 				MessageBoxButtons buttons;
@@ -853,7 +852,7 @@ namespace Savanna
 			{	// Other options are create or open to append to the existing file.
 				docStream = File.Open(htmlName, FileMode.Create);
 			}
-			catch(IOException e)
+			catch(Exception e)
 			{
 				
 				MessageBoxButtons buttons;
