@@ -276,4 +276,17 @@ public class CrosswordTests
         Raise(xlib, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.PageDown));
         Assert.Equal(3, mainForm.currentClueNum);
     }
+
+    [Fact]
+    public void AWebExportWhoseFileCannotBeCreatedSaysSoAndReturns()
+    {
+        main m = TestProgram.Start();
+        NewCrossword(m, "xwd7", 3, 3);
+        // A folder already holds the page's name, so the page cannot be created there.
+        string html = Path.Combine(TestProgram.WorkDir, "xwd7.Savanna.html");
+        Directory.CreateDirectory(html);
+        int result = 0;
+        Assert.Single(TestProgram.Answering("OK", () => result = new XwdToHtml(Details(m)).openDocXWord(html, "XWD7")));
+        Assert.Equal(-1, result);
+    }
 }
