@@ -1568,7 +1568,9 @@ namespace Savanna
             // The word list window belongs to this puzzle and closes with it.
             wordListForm.Close();
 
+			mainForm.currentPuzzleNum = currentPuzzleNum;
 			copenOnClosingInit();
+			mainForm.currentPuzzleNum = 0;
 		}
 
 		// Move the puzzle to the top of the recent files list.
