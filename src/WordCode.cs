@@ -962,7 +962,9 @@ namespace Savanna
 			wordCodeHelp.Close();
 			mainParent.menuItem45.Enabled = false;
 
+			mainForm.currentPuzzleNum = currentPuzzleNum;
 			copenOnClosingInit();
+			mainForm.currentPuzzleNum = 0;
 		}
 
 		// Move the puzzle to the top of the recent files list.
