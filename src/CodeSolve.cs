@@ -1617,7 +1617,9 @@ namespace Savanna {
 
 				alphabetCode.Close();
 				da.Close();
+				mainForm.currentPuzzleNum = currentPuzzleNum;
 				clearGridData();
+				mainForm.currentPuzzleNum = 0;
 				da.Close();
 			});
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(OnKeyPress);
@@ -2719,7 +2721,9 @@ namespace Savanna {
 
             alphabetCode.Close();
             da.Close();
+            mainForm.currentPuzzleNum = currentPuzzleNum;
             clearGridData();
+            mainForm.currentPuzzleNum = 0;
             da.Close();
         }
 
