@@ -83,4 +83,38 @@ public class WordSearchTests
         ws.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
         Assert.True(repainted);
     }
+
+    [Fact]
+    public void TheDictionaryScanFindsWordsGoingSouthAndNorthEastOnANonSquareGrid()
+    {
+        main m = TestProgram.Start();
+        mainForm.currentMode = mainForm.ModeXwSearch;
+        WordSearch ws = new WordSearch(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 0, 8, 5, 0, 0);
+        ws.MdiParent = m;
+        ws.Show();
+        m.xwSearch = ws;
+        // 8 columns by 5 rows of Q, with CAT going South from (3,1) and North-East from (5,4).
+        for (int c = 0; c < 8; c++)
+            for (int r = 0; r < 5; r++)
+                mainForm.theGrid[c, r, 0].Letter = 'Q';
+        for (int k = 0; k < 3; k++)
+        {
+            mainForm.theGrid[3, 1 + k, 0].Letter = "CAT"[k];
+            mainForm.theGrid[5 + k, 4 - k, 0].Letter = "CAT"[k];
+        }
+        ((Button)ws.Controls.Find("buttonScan", true).Single()).PerformClick();
+        ScanWordList scan = m.MdiChildren.OfType<ScanWordList>().Single(f => f.Visible);
+        StatusBar status = (StatusBar)scan.Controls.Find("statusBar1", true).Single();
+        ((Button)scan.Controls.Find("buttonRescan", true).Single()).PerformClick();
+        // With no typed words the whole grid is scanned against the dictionary on the scan's own
+        // thread, which fills the list as it goes: the test waits without painting.
+        for (int wait = 0; wait < 200 && !status.Text.EndsWith("matched"); wait++)
+            System.Threading.Thread.Sleep(50);
+        string[] found = scan.listBoxScanList.Items.Cast<string>().ToArray();
+        scan.Visible = false;
+
+        Assert.EndsWith("matched", status.Text);
+        Assert.Contains("CAT (2, 4) S ", found);     // rows and columns from 1
+        Assert.Contains("CAT (5, 6) NE ", found);
+    }
 }
