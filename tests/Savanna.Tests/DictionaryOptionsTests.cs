@@ -66,4 +66,24 @@ public class DictionaryOptionsTests
             mainForm.numActiveDicts = 1;
         }
     }
+
+    [Fact]
+    public void AnagramOfAPhraseOfMoreThan32LettersEndsWithNoneFound()
+    {
+        TestProgram.Start();
+        Anagram anagram = new Anagram();
+        anagram.Show();
+        StatusBar status = Find<StatusBar>(anagram, "statusBar1");
+        Find<TextBox>(anagram, "textBoxUserEntry").Text = "the quick brown fox jumps over the lazy dog";
+        Find<Button>(anagram, "buttonAnagram").PerformClick();
+        for (int wait = 0; wait < 200 && !status.Text.Contains("found"); wait++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+        string result = status.Text;
+        anagram.Close();
+
+        Assert.Equal("No anagrams found", result);
+    }
 }
