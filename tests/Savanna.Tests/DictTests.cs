@@ -262,4 +262,15 @@ public class DictTests
         Assert.Null(d.fImport);
         Assert.Equal(0, d.wordCount);
     }
+
+    [Fact]
+    public void ADictionaryOfOneWordOpens()
+    {
+        Dict d = NewDict();
+        Enter(d, "gnu", "an antelope");
+        Click(d, "buttonAdd");
+        Dict r = Open(Write(d, "OneWord.Lex"));
+        Assert.Equal(new[] { "gnu         \tan antelope" }, List(r, 3));
+        Assert.Equal(1, r.wordCount);
+    }
 }
