@@ -273,4 +273,18 @@ public class DictTests
         Assert.Equal(new[] { "gnu         \tan antelope" }, List(r, 3));
         Assert.Equal(1, r.wordCount);
     }
+
+    [Fact]
+    public void ImportFilesALineWithoutDefinitionUnderItsOwnLength()
+    {
+        Dict d = NewDict();
+        string file = Path.Combine(TestProgram.WorkDir, "nodefinition.txt");
+        File.WriteAllText(file, "yak'a long-haired ox\r\nzebra\r\n");
+        d.importFileName = file;
+        d.fileLayout = 1;
+        d.fileContents = "Words and definitions";
+        Call(d, "importText");
+        Assert.Equal(new[] { "yak         \ta long-haired ox" }, List(d, 3));
+        Assert.Equal(new[] { "zebra" }, List(d, 5));
+    }
 }
