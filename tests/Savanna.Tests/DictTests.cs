@@ -287,4 +287,42 @@ public class DictTests
         Assert.Equal(new[] { "yak         \ta long-haired ox" }, List(d, 3));
         Assert.Equal(new[] { "zebra" }, List(d, 5));
     }
+
+    [Fact]
+    public void ACheckedDictionaryThatFailsToLoadLeavesTheLookupToTheOthers()
+    {
+        string bad = Path.Combine(TestProgram.WorkDir, "NotADictionary.Lex");
+        File.WriteAllText(bad, new string('x', 100));
+        string[] pool = (string[])mainForm.dictionaryPool.Clone();
+        int[] poolChecked = (int[])mainForm.dictionaryPoolChecked.Clone();
+        int active = mainForm.numActiveDicts;
+        InitialDictionaryLoad idl = new InitialDictionaryLoad(TestProgram.Start());
+        try
+        {
+            for (int i = 0; i < 50; i++) mainForm.dictionaryPoolChecked[i] = 0;
+            mainForm.dictionaryPoolChecked[0] = mainForm.dictionaryPoolChecked[1] = 1;
+            mainForm.numActiveDicts = 2;
+            mainForm.dictionaryPool[0] = Path.Combine(TestProgram.WorkDir, "miniDict.Lex");
+            mainForm.dictionaryPool[1] = Path.Combine(TestProgram.WorkDir, "minor.Lex");
+            idl.loadMainDictionaryList(TestProgram.Start());
+            mainForm.dictionaryPool[0] = bad;               // fails its header check
+            mainForm.dictionaryPool[1] = Path.Combine(TestProgram.WorkDir, "miniDict.Lex");
+            Assert.Equal(new[] { new MsgText().msg0016 },
+                Answering("OK", () => idl.loadMainDictionaryList(TestProgram.Start())));
+            mainForm.highlightedWord = "F NCH";             // FINCH is in minor.Lex only
+            idl.loadListFromArray(TestProgram.Start());
+            Assert.Empty(List(idl, "listBoxList"));
+            mainForm.highlightedWord = "C T";
+            idl.loadListFromArray(TestProgram.Start());
+            Assert.Equal(List(Open(Path.Combine(TestProgram.WorkDir, "miniDict.Lex")), 3)
+                .Where(w => w.ToUpper()[0] == 'C' && w.ToUpper()[2] == 'T'), List(idl, "listBoxList"));
+        }
+        finally
+        {
+            pool.CopyTo(mainForm.dictionaryPool, 0);
+            poolChecked.CopyTo(mainForm.dictionaryPoolChecked, 0);
+            mainForm.numActiveDicts = active;
+            idl.loadMainDictionaryList(TestProgram.Start());
+        }
+    }
 }
