@@ -245,7 +245,7 @@ namespace Savanna
 			buflen=-1;
 			for (k = 0; k < 50; k++)
 			{
-				if (mainForm.dictionaryPoolChecked[k] != 0)
+				if (mainForm.dictionaryPoolChecked[k] != 0 && mainForm.dictionaryPool[k] != "")
 				{
 					buflen++;
 					// Only nine file buffers (indices 0 to 8) exist, so any further checked
