@@ -86,4 +86,47 @@ public class DictionaryOptionsTests
 
         Assert.Equal("No anagrams found", result);
     }
+
+    [Fact]
+    public void RemovingACheckedDictionaryTakesItsWordsOutOfTheLookup()
+    {
+        main program = TestProgram.Start();
+        Func<string[]> lookUpFinch = () => {
+            mainForm.highlightedWord = "FINCH";
+            wordList list = program.MdiChildren.OfType<wordList>().Last(l => !l.IsDisposed);
+            list.loadListFromArray(program, program.xWord);
+            return Find<ListBox>(list, "listBoxList").Items.Cast<string>().Select(s => s.Split('\t')[0].Trim().ToUpper()).ToArray();
+        };
+        DictOptions options = new DictOptions(program, program.xWord);
+        options.Show();
+        Find<ListView>(options, "listViewDictionaries").Items[1].Checked = true;
+        Find<Button>(options, "buttonClose").PerformClick();
+        for (int wait = 0; wait < 100 && program.statusBar1.Text != "Ready"; wait++)
+            Thread.Sleep(50);
+
+        try
+        {
+            Assert.Equal(new[] { "FINCH" }, lookUpFinch());
+
+            // Removing minor.Lex leaves its pool entry checked but without a name.
+            options = new DictOptions(program, program.xWord);
+            options.Show();
+            ListView dictionaries = Find<ListView>(options, "listViewDictionaries");
+            dictionaries.FocusedItem = dictionaries.Items[1];
+            Find<Button>(options, "buttonRemove").PerformClick();
+            Find<Button>(options, "buttonClose").PerformClick();
+            for (int wait = 0; wait < 100 && program.statusBar1.Text != "Ready"; wait++)
+                Thread.Sleep(50);
+
+            Assert.Equal(1, mainForm.numActiveDicts);
+            Assert.Empty(lookUpFinch());
+        }
+        finally
+        {
+            mainForm.dictionaryPool[1] = ".\\minor.Lex";
+            mainForm.dictionaryPoolChecked[1] = 0;
+            mainForm.numListedDicts = 2;
+            mainForm.numActiveDicts = 1;
+        }
+    }
 }
