@@ -714,8 +714,8 @@ namespace Savanna
 				return;
 			}
 
-			// button3 stays disabled while the buffers are being filled and is turned back on only
-			// when every file has loaded.
+			// button3 stays disabled while the buffers are being filled and is turned back on when
+			// the load ends, also when it stops at a file that is not a dictionary.
 			xwdParent.button3.Enabled = false;
 
 			if (mainForm.numActiveDicts > 9)
@@ -790,6 +790,7 @@ namespace Savanna
 
 						dStream.Close();
 						MessageBox.Show( msg1, msg2, msgButtons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly );
+						xwdParent.button3.Enabled = true;
 
 						return;
 					}
@@ -813,6 +814,7 @@ namespace Savanna
 
 						dStream.Close();
 						MessageBox.Show( msg1, msg2, msgButtons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly );
+						xwdParent.button3.Enabled = true;
 
 						return;
 					}
