@@ -313,6 +313,9 @@ namespace Savanna {
 
 			listBoxList.Items.Clear();
 
+			if (fileOpen && dictionaryFile != mainForm.dictionaryFileName) {
+				dStream.Close();
+			}
 			dictionaryFile = mainForm.dictionaryFileName;
 
 			if (fileOpen == false || !dStream.CanRead) {
