@@ -289,4 +289,35 @@ public class CrosswordTests
         Assert.Single(TestProgram.Answering("OK", () => result = new XwdToHtml(Details(m)).openDocXWord(html, "XWD7")));
         Assert.Equal(-1, result);
     }
+
+    // Makes a file one the user may read but not write, as one from a CD or another user (and
+    // back). Root may write whatever the attribute says, so there the file is made immutable.
+    internal static void SetReadOnly(string path, bool readOnly)
+    {
+        if (Environment.UserName == "root")
+            System.Diagnostics.Process.Start("chattr", (readOnly ? "+i " : "-i ") + path).WaitForExit();
+        else
+            File.SetAttributes(path, readOnly ? FileAttributes.ReadOnly : FileAttributes.Normal);
+    }
+
+    [Fact]
+    public void AReadOnlyCrosswordOpensAndClosesWithoutACrash()
+    {
+        main m = TestProgram.Start();
+        Crossword xw = NewCrossword(m, "readonly", 3, 3);
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");
+        new bitChar().savePuzzle();
+        string path = mainForm.currentPuzzleName;
+        TestProgram.CloseAll();
+        SetReadOnly(path, true);
+        try
+        {
+            ChooseFile(m, "menuItemBuildCrossword", path);            // Build > Crossword
+            Assert.Equal("CAT", Row(0, 3));
+            TypeAcross(m.xWord, m.xWord.squareControls[0, 1], "ORE\r");
+            // Save the changes? Yes: the file cannot be written, and a message says so.
+            Assert.Equal(2, TestProgram.Answering("Yes", () => m.xWord.Close()).Count);
+        }
+        finally { SetReadOnly(path, false); }
+    }
 }

@@ -117,4 +117,23 @@ public class WordSearchTests
         Assert.Contains("CAT (2, 4) S ", found);     // rows and columns from 1
         Assert.Contains("CAT (5, 6) NE ", found);
     }
+
+    [Fact]
+    public void AReadOnlyWordSearchOpensAndClosesWithoutACrash()
+    {
+        main m = TestProgram.Start();
+        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
+        string path = Path.Combine(TestProgram.WorkDir, "readonly.SavannaXwSearch");
+        BuildFillAndSave(m, xlib, path).Close();
+        CrosswordTests.SetReadOnly(path, true);
+        try
+        {
+            xlib.Activate();
+            TestProgram.Pump();
+            CrosswordTests.ChooseFile(m, "menuItemBuildWordSearch", path);    // Build > Word Search
+            Assert.StartsWith("CAT", Row(0));
+            Assert.Empty(TestProgram.Answering("No", () => m.xwSearch.Close()));   // unchanged: nothing to ask
+        }
+        finally { CrosswordTests.SetReadOnly(path, false); }
+    }
 }
