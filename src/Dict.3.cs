@@ -144,7 +144,7 @@ namespace Savanna
 			if (importingLex) saveFileName = importFileName; else saveFileName = fName;
 			try
 			{
-				dictStream = File.Open(saveFileName,FileMode.Open);
+				dictStream = File.Open(saveFileName,FileMode.Open, FileAccess.Read);
 			}
 			catch (IOException e)
 			{

@@ -45,7 +45,7 @@ namespace Savanna {
       docFileName = fName;
       
       try 
-        { docStream = File.Open(docFileName, FileMode.Open); }
+        { docStream = File.Open(docFileName, FileMode.Open, FileAccess.Read); }
 
       catch(IOException e) 
         {      

@@ -335,7 +335,7 @@ namespace Savanna
 			// open the file for use
 			if(streamStatus==false)
 			{
-				dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open);
+				dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 				streamStatus = true;
 			}
 			else
@@ -631,7 +631,7 @@ namespace Savanna
 
 					try
 					{
-						dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open);
+						dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException localException)
 					{
@@ -746,7 +746,7 @@ namespace Savanna
 
 					try
 					{
-						dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open);
+						dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException localException)
 					{
@@ -877,7 +877,7 @@ namespace Savanna
 
 					try
 					{
-						dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open);
+						dStream = System.IO.File.Open(dictFile,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException localException)
 					{

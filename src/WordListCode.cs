@@ -369,7 +369,7 @@ namespace Savanna
 			// on the handle that is still held.
 			if(!fileOpen)
 			{
-				dStream= System.IO.File.Open(dName,System.IO.FileMode.Open);
+				dStream= System.IO.File.Open(dName,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 				fileOpen=true;
 			}
 			else
@@ -780,7 +780,7 @@ namespace Savanna
 					if (buflen>8) {break;}  // buffers in use exceeds maximum in buffer space so quit now
 					try
 					{
-						dStream= System.IO.File.Open(dName,System.IO.FileMode.Open);
+						dStream= System.IO.File.Open(dName,System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch(System.IO.IOException ex)
 					{

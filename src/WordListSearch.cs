@@ -405,7 +405,7 @@ namespace Savanna
 			// is cleared whenever a failed header check closes it.
 			if (dStreamReady == false)
 				{
-					dStream = File.Open(dictFile, FileMode.Open);
+					dStream = File.Open(dictFile, FileMode.Open, FileAccess.Read);
 					dStreamReady = true;
 				}
 			else dStream.Seek(0, SeekOrigin.Begin);
@@ -709,7 +709,7 @@ namespace Savanna
 					if (mainForm.dictionaryPoolChecked[dictIndex] != 0)
 						{
 							dictFile = mainForm.dictionaryPool[dictIndex];
-							try { dStream = File.Open(dictFile, FileMode.Open); }
+							try { dStream = File.Open(dictFile, FileMode.Open, FileAccess.Read); }
 							catch (IOException aaf)
 								{
 									xwdParent.button3.Enabled = true;

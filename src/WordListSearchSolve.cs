@@ -366,7 +366,7 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 			}
 			// The stream stays open between calls, so later calls for the same file only rewind
 			// it instead of opening the file again.
-			dStream = new FileStream(dictionaryFileName,FileMode.Open);
+			dStream = new FileStream(dictionaryFileName,FileMode.Open, FileAccess.Read);
 			dictionaryOpened = true;
 		}
 		else  // we have already opened it so just rewind

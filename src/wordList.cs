@@ -335,7 +335,7 @@ namespace Savanna
 			// read index to find the words of the selected length
 
 			if (!firstCall) {
-				dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
+				dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 				firstCall = true;
 			} else dStream.Seek(0,SeekOrigin.Begin);
 
@@ -653,7 +653,7 @@ namespace Savanna
 					if (dictionaryFileName == "") continue;
 
 					try {
-						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
+						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException oError) {
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
@@ -758,7 +758,7 @@ namespace Savanna
 					if (dictionaryFileName == "") continue;
 
 					try {
-						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
+						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException oError) {
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
@@ -856,7 +856,7 @@ namespace Savanna
 					if (dictionaryFileName == "") continue;
 
 					try {
-						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
+						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException oError) {
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
@@ -955,7 +955,7 @@ namespace Savanna
 					if (dictionaryFileName == "") continue;
 
 					try {
-						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
+						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException oError) {
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
@@ -1054,7 +1054,7 @@ namespace Savanna
 					if (dictionaryFileName == "") continue;
 
 					try {
-						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
+						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException oError) {
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
@@ -1158,7 +1158,7 @@ namespace Savanna
 					Parent.statusBar1.Text = "Loading dictionary " + (k+1).ToString();
 
 					try {
-						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open);
+						dStream = File.Open(dictionaryFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch (IOException oError) {
 						MessageBoxButtons buttons = MessageBoxButtons.OK;

@@ -319,7 +319,7 @@ namespace Savanna {
 			dictionaryFile = mainForm.dictionaryFileName;
 
 			if (fileOpen == false || !dStream.CanRead) {
-				dStream = System.IO.File.Open (dictionaryFile, System.IO.FileMode.Open);
+				dStream = System.IO.File.Open (dictionaryFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 				fileOpen = true;
 			} else {
 				dStream.Seek(0, System.IO.SeekOrigin.Begin);
@@ -632,7 +632,7 @@ namespace Savanna {
 
 					dictionaryFile =  mainForm.dictionaryPool [dictNumber];
 					try {
-						dStream = System.IO.File.Open (dictionaryFile, System.IO.FileMode.Open);
+						dStream = System.IO.File.Open (dictionaryFile, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					} catch (System.IO.IOException) {
 						// A file that cannot be opened is skipped, but its slot number is still
 						// used up.

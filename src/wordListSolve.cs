@@ -361,7 +361,7 @@ namespace Savanna
 			// The stream is kept open between calls and rewound, and reopened only for another file.
 			if (streamOpened != true)
 			{
-				dStream		= System.IO.File.Open(dFileName, System.IO.FileMode.Open);
+				dStream		= System.IO.File.Open(dFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 				streamOpened = true;
 			}
 			else
@@ -737,7 +737,7 @@ namespace Savanna
 
 					try
 					{
-						dStream		= System.IO.File.Open(dFileName, System.IO.FileMode.Open);
+						dStream		= System.IO.File.Open(dFileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 					}
 					catch(System.IO.IOException ioexception)
 					{

@@ -325,4 +325,31 @@ public class DictTests
             idl.loadMainDictionaryList(TestProgram.Start());
         }
     }
+
+    [Fact]
+    public void AReadOnlyDictionaryOpensAndLoadsAtStartUp()
+    {
+        Dict d = NewDict();
+        Enter(d, "gnu", "an antelope");
+        Click(d, "buttonAdd");
+        string path = Write(d, "ReadOnly.Lex");
+        CrosswordTests.SetReadOnly(path, true);
+        string[] pool = (string[])mainForm.dictionaryPool.Clone();
+        InitialDictionaryLoad idl = new InitialDictionaryLoad(TestProgram.Start());
+        try
+        {
+            Assert.Equal(new[] { "gnu         \tan antelope" }, List(Open(path), 3));
+            mainForm.dictionaryPool[0] = path;
+            idl.loadMainDictionaryList(TestProgram.Start());
+            mainForm.highlightedWord = "G U";
+            idl.loadListFromArray(TestProgram.Start());
+            Assert.Equal(new[] { "gnu         \tan antelope" }, List(idl, "listBoxList"));
+        }
+        finally
+        {
+            CrosswordTests.SetReadOnly(path, false);
+            pool.CopyTo(mainForm.dictionaryPool, 0);
+            idl.loadMainDictionaryList(TestProgram.Start());
+        }
+    }
 }
