@@ -209,10 +209,10 @@ namespace Savanna{
 			if(mainForm.numActiveDicts > 9)
 				mainForm.numActiveDicts = 9;
 			letterLoop = -1;
-			// letterLoop numbers only the checked pool entries, so the third checked dictionary
-			// uses row 2 of fileBuffer and fileMarker.
+			// letterLoop numbers only the checked pool entries with a file name, so the third such
+			// dictionary uses row 2 of fileBuffer and fileMarker.
 			for(int dictPos = 0; dictPos < 50 && cnt <= 32; dictPos++){
-				if (mainForm.dictionaryPoolChecked[dictPos] == 0)
+				if (mainForm.dictionaryPoolChecked[dictPos] == 0 || mainForm.dictionaryPool[dictPos] == "")
 					continue;
 				letterLoop++;
 				if (letterLoop > 8)

@@ -233,10 +233,10 @@ namespace Savanna
 			// Pool slots 0 to 49 are tested in order, but at most nine buffers are used.
 			for(int i =0; i< 50; i++)
 			{
-				if(mainForm.dictionaryPoolChecked[i]!=0)
+				if(mainForm.dictionaryPoolChecked[i]!=0 && mainForm.dictionaryPool[i]!="")
 				{
-					// dictionary counts only checked pool entries, so buffer slot n holds the n-th
-					// checked dictionary; this must match the slot order used when the buffers
+					// dictionary counts only checked pool entries with a file name, so buffer slot n
+					// holds the n-th of them; this must match the slot order used when the buffers
 					// were loaded.
 					dictionary += 1;   // load the buffer from this dictionary
 					if(dictionary > 8)

@@ -224,7 +224,7 @@ namespace Savanna
 			buflen=0;
 			for(k=0;k<50;k++)
 			{
-				if (mainForm.dictionaryPoolChecked[k] !=0)
+				if (mainForm.dictionaryPoolChecked[k] !=0 && mainForm.dictionaryPool[k] != "")
 					{
 						buflen=buflen+1;
 					}
