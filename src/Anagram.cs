@@ -236,7 +236,7 @@ namespace Savanna{
 					// The first tab starts collecting and the next one hands the collected bytes
 					// on.
 					if(dictionaryChar == '\t' && copy != false){
-						temp = getTrans(buffer, 0, i);
+						temp = bitCharsToString(buffer, 0, i);
 						if(addWordToBox(temp, sumSquares, cnt)) {
 							found++;
 						}
@@ -277,7 +277,7 @@ namespace Savanna{
 				buffer[i] = (byte)0;
 		}
 
-		private string getTrans(byte[] buffer, int ind, int end){
+		private string bitCharsToString(byte[] buffer, int ind, int end){
 			int i;
 			int k = 0;
 			string str;

@@ -117,7 +117,7 @@ namespace Savanna
 
 		void openDictionary()
 		{
-			openDict1();
+			readDictionary();
 		}
 
 
@@ -126,7 +126,7 @@ namespace Savanna
 		/// on success and -1 if the file cannot be opened or read, or if either header identifier
 		/// does not match.
 		/// </summary>
-		int openDict1()
+		int readDictionary()
 		{
 			int i;
 			int on;
@@ -161,15 +161,15 @@ namespace Savanna
 			Cursor.Current = Cursors.WaitCursor;
 			mainParent.statusBar1.Text = "Loading Dictionary...";
 
-			this.fy = dictStream.Length;
-			fileBytes = new byte[this.fy+1];
+			this.fileLength = dictStream.Length;
+			fileBytes = new byte[this.fileLength+1];
 			dictReader = new BinaryReader(dictStream);
 			// Bytes 0 to 23 of the file must equal this identifier exactly.
 			passwordString = "JmMAB0193827849332922213";
 
 			try
 			{
-				dictReader.BaseStream.Read(fileBytes, 0, (int)fy-1);
+				dictReader.BaseStream.Read(fileBytes, 0, (int)fileLength-1);
 			}
 			catch (IOException e)
 			{
@@ -185,7 +185,7 @@ namespace Savanna
 				return -1;
 			}
 
-			dictString = go(fileBytes, 0, 24);
+			dictString = bitCharsToString(fileBytes, 0, 24);
 
 			if (passwordString != dictString)
 			{
@@ -202,7 +202,7 @@ namespace Savanna
 			}
 			// Bytes 24 to 37 must equal this second identifier.
 			passwordString = "LexMAB50336445";
-			dictString = go(fileBytes, 24, 38);
+			dictString = bitCharsToString(fileBytes, 24, 38);
 
 			if (passwordString != dictString)
 			{
@@ -291,7 +291,7 @@ namespace Savanna
 				if ((n == (char)9) && (charWasTab != false)) // Copy word to dictionary
 				{
 					charWasTab = false;
-					dictString = go(tempString,0,i);
+					dictString = bitCharsToString(tempString,0,i);
 					if (!importingLex)
 					{
 						if(this.addWordToBox(dictString,2,true,false))
@@ -367,7 +367,7 @@ namespace Savanna
 					if ((n == (char)9) && (charWasTab != false)) // Copy word to dictionary
 					{
 						charWasTab = false;
-						dictString = go(tempString,0,on);
+						dictString = bitCharsToString(tempString,0,on);
 						if(this.addWordToBox(dictString,i,true,false))
 						{
 							wordCount++;
@@ -420,14 +420,14 @@ namespace Savanna
 			on = 0;
 			charWasTab = false;
 			// List 32 has no end offset, so it runs to the end of the file.
-			for (k = fileMarker[32]; k < fy; k++)
+			for (k = fileMarker[32]; k < fileLength; k++)
 			{
 				n = (char) fileBytes[k];
 				if (on>449) n = (char) 9; // Unreasonably long word
 				if ((n == (char)9) && (charWasTab != false)) // Copy word to dictionary
 				{
 					charWasTab = false;
-					dictString = go(tempString,0,on);
+					dictString = bitCharsToString(tempString,0,on);
 					if(this.addWordToBox(dictString,32,true,false))
 					{
 						wordCount++;
@@ -459,7 +459,7 @@ namespace Savanna
 					tempString[on] = (byte)n;
 					on++;
 				}
-			}// end for (k = fileMarker[32]; k < fy; k++)
+			}// end for (k = fileMarker[32]; k < fileLength; k++)
 			dictStream.Close();
 			// The lists are laid out on the window's own thread once it has one: under Mono, a
 			// layout that scrolls a shown list from this thread can hang on the display.
@@ -514,7 +514,7 @@ namespace Savanna
 		/// Returns the bytes from p1 up to p2 (p2 itself is left out) as a string, with trailing
 		/// NULs removed. An empty array, or p1 equal to p2, gives "".
 		/// </summary>
-		private string go(byte[] strngArray, int p1, int p2)
+		private string bitCharsToString(byte[] strngArray, int p1, int p2)
 		{
 			int i;
 			int j = 0;
@@ -623,7 +623,7 @@ namespace Savanna
 		}
 
 		/// <summary>
-		/// Writes lists 2 to 32 to saveFileName in the layout openDict1 reads: the two encoded
+		/// Writes lists 2 to 32 to saveFileName in the layout readDictionary reads: the two encoded
 		/// identifiers at 0 and 24, 31 section offsets at 38, the word count at 3382, then from
 		/// 3398 each list in length order, every entry encoded and closed by a raw tab. One pad
 		/// byte ends the file, because every reader stops one byte short of the end.

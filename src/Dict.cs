@@ -169,7 +169,7 @@ private long[] fileMarker = new long[34];
 /// <summary>
 /// Length in bytes of the .Lex file being read.
 /// </summary>
-private long fy;
+private long fileLength;
 
 /// <summary>
 /// The .Lex file opened or saved last; "" makes the next save ask for a name.

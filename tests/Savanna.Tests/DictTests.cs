@@ -70,7 +70,7 @@ public class DictTests
     }
 
     [Fact]
-    public void WrittenDictionaryReadsBackThroughOpenDict1AndInitialDictionaryLoad()
+    public void WrittenDictionaryReadsBackThroughReadDictionaryAndInitialDictionaryLoad()
     {
         Dict d = NewDict();
         Enter(d, "cat", "a small pet");
