@@ -956,7 +956,7 @@ namespace Savanna
 		/// trimSpaces the result equals its Length. On raw text it can be larger, because
 		/// characters that trimSpaces drops for being outside 33 to 122 are counted here.
 		/// </summary>
-		private int aka(string s)
+		private int countLetters(string s)
 		{
 			// Count letters with alpha length
 			int x;
