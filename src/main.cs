@@ -82,7 +82,7 @@ namespace Savanna
       private System.Windows.Forms.MenuItem menuItemSavannaWeb;
       private System.Windows.Forms.MenuItem menuItemLicense;
       private System.Windows.Forms.MenuItem menuItemAffiliate;
-      private mainForm xlib;
+      private mainForm details;
       private System.Windows.Forms.ToolBar toolBar1;
       private System.Windows.Forms.Button buttonNew;
       private System.Windows.Forms.Button button1;
@@ -127,13 +127,13 @@ namespace Savanna
       /// Dictionary window. It is built only after the background dictionary load has finished (see
       /// waitForDicts), so it is null until the constructor gets that far.
       /// </summary>
-      public Dict wordz;
+      public Dict dictionaryWindow;
 
       /// <summary>
-      /// t1 runs the initial dictionary load. progressThread watches t1 and updates the status bar
-      /// until t1 ends.
+      /// dictionaryLoadThread runs the initial dictionary load. progressThread watches it and
+      /// updates the status bar until it ends.
       /// </summary>
-      private System.Threading.Thread t1;
+      private System.Threading.Thread dictionaryLoadThread;
       private System.Threading.Thread progressThread;
 
       HowTo blurb = new HowTo();
@@ -202,7 +202,7 @@ namespace Savanna
          // below. Launching from another directory changes where those files are looked for.
          mainForm.SavannaDirectory = System.Environment.CurrentDirectory;
 
-         xlib = new mainForm(this);
+         details = new mainForm(this);
          
          // Short pause after creating the main library window, before the dictionary counts that
          // window's state may be tied to.
@@ -231,17 +231,17 @@ namespace Savanna
          if (mainForm.numActiveDicts > 9) mainForm.numActiveDicts = 9;
 
          // Loader form is an MDI child kept hidden. Only its load method is used, and it runs on
-         // t1.
+         // dictionaryLoadThread.
          InitialDictionaryLoad idl = new InitialDictionaryLoad(this);
          idl.MdiParent = this;
          idl.Visible = false;
 
          // Dictionary loading runs on a separate thread so the puzzle window can appear while it
          // works. The Build button on the puzzle form is enabled again when dictionaryProgress
-         // sees t1 finish.
-         t1 = new System.Threading.Thread(new System.Threading.ThreadStart(idl.initialDictionaryLoad));
+         // sees dictionaryLoadThread finish.
+         dictionaryLoadThread = new System.Threading.Thread(new System.Threading.ThreadStart(idl.initialDictionaryLoad));
 
-         t1.Start();
+         dictionaryLoadThread.Start();
          
          bitChar bc = new bitChar();
          // Suffix used in the window title when no valid licence is found below.
@@ -261,8 +261,8 @@ namespace Savanna
          // validates.
          mainForm.customerIsAffiliate = false;
 
-         xlib.MdiParent = this;
-         xlib.Show();
+         details.MdiParent = this;
+         details.Show();
 
          // Remember the preferred grid size so that a Preferences change can rebuild a blank grid
          // at this size later.
@@ -315,7 +315,7 @@ namespace Savanna
 
                // A return value of 0 means the file did not open. The constructor returns here,
                // leaving the main window with no puzzle child.
-               if (sxw.openXWord (xlib, fIx, xwdFileName) == 0)
+               if (sxw.openXWord (details, fIx, xwdFileName) == 0)
                {
                   statusBar1.Text = "";
                   return;
@@ -334,7 +334,7 @@ namespace Savanna
                {
                   // Without a password the window opens at once, and Key and Password management
                   // become available for the open puzzle.
-                  Crossword f = new Crossword(xlib, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  Crossword f = new Crossword(details, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                   f.MdiParent = this;
                   f.Show();
                   xWord = f;
@@ -351,7 +351,7 @@ namespace Savanna
                // [0,0] of the current puzzle still holds a non-empty Password.
                if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
                {
-                  Crossword f = new Crossword(xlib, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  Crossword f = new Crossword(details, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                   f.MdiParent = this;
                   f.Show();
                   xWord = f;
@@ -366,7 +366,7 @@ namespace Savanna
             {
                // No file given: a blank editable crossword at the preferred size, with puzzle
                // number 0.
-               xWord = new Crossword (xlib, this, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, mainForm.puzzleLeft, mainForm.puzzleTop);
+               xWord = new Crossword (details, this, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, mainForm.puzzleLeft, mainForm.puzzleTop);
                
                // Build button enabled up front. dictionaryProgress enables it again once loading
                // ends.
@@ -390,7 +390,7 @@ namespace Savanna
 
                statusBar1.Text = "Opening Word Search \"" + bc.justFileName(xwdFileName) + "\"";
 
-               if (sxw.openXwSearch (xlib, fIx, xwdFileName) == 0)
+               if (sxw.openXwSearch (details, fIx, xwdFileName) == 0)
                {
                   statusBar1.Text = "";
                   return;
@@ -404,7 +404,7 @@ namespace Savanna
                }
                else
                {
-                  WordSearch f = new WordSearch(xlib, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  WordSearch f = new WordSearch(details, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                   f.MdiParent = this;
                   f.Show();
                   xwSearch = f;
@@ -420,7 +420,7 @@ namespace Savanna
                
                if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
                {
-                  WordSearch f = new WordSearch(xlib, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  WordSearch f = new WordSearch(details, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                   f.MdiParent = this;
                   f.Show();
                   xwSearch = f;
@@ -433,7 +433,7 @@ namespace Savanna
             }
             else
             {
-               xwSearch = new WordSearch (xlib, this, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, mainForm.puzzleLeft, mainForm.puzzleTop);
+               xwSearch = new WordSearch (details, this, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, mainForm.puzzleLeft, mainForm.puzzleTop);
 
                xwSearch.button3.Enabled = true;
 
@@ -452,7 +452,7 @@ namespace Savanna
                xwdFileName = restartXwdName;
                statusBar1.Text = "Opening Word Code \"" + bc.justFileName(xwdFileName) + "\"";
 
-               if (sxw.openXWord (xlib, fIx, xwdFileName) == 0)
+               if (sxw.openXWord (details, fIx, xwdFileName) == 0)
                {
                   statusBar1.Text = "";
                   return;
@@ -466,7 +466,7 @@ namespace Savanna
                }
                else
                {
-                  WordCode f = new WordCode(xlib, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  WordCode f = new WordCode(details, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                   f.MdiParent = this;
                   f.Show();
                   xwCode = f;
@@ -482,7 +482,7 @@ namespace Savanna
                
                if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
                {
-                  WordCode f = new WordCode(xlib, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  WordCode f = new WordCode(details, this, false, xwdFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                   f.MdiParent = this;
                   f.Show();
                   xwCode = f;
@@ -496,7 +496,7 @@ namespace Savanna
             else
             {
                buttonPuzzleType.Text = "Puzzle Type: Word Code";
-               xwCode = new WordCode (xlib, this, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, mainForm.puzzleLeft, mainForm.puzzleTop);
+               xwCode = new WordCode (details, this, true, "", 0, mainForm.numColsPref, mainForm.numRowsPref, mainForm.puzzleLeft, mainForm.puzzleTop);
 
                xwCode.button3.Enabled = true;
 
@@ -510,11 +510,12 @@ namespace Savanna
          
          blurb.MdiParent = this;
          
-         // Starts the status-bar progress thread, which keeps appending dots while t1 is alive.
+         // Starts the status-bar progress thread, which keeps appending dots while
+         // dictionaryLoadThread is alive.
          startDictionaryProgress();
          
-         // Blocks the UI thread until t1 finishes. The Dict window must not be created while the
-         // dictionaries are still loading.
+         // Blocks the UI thread until dictionaryLoadThread finishes. The Dict window must not be
+         // created while the dictionaries are still loading.
          waitForDicts();
          
          // Licence order: Affiliate.License is tried first, and a valid one marks the customer as
@@ -601,9 +602,9 @@ namespace Savanna
       }
 
       /// <summary>
-      /// Runs on progressThread. It loops for as long as t1 is alive, then enables the Build button
-      /// on whichever puzzle window matches the current mode. That window must already exist when
-      /// the loop ends.
+      /// Runs on progressThread. It loops for as long as dictionaryLoadThread is alive, then enables
+      /// the Build button on whichever puzzle window matches the current mode. That window must
+      /// already exist when the loop ends.
       /// </summary>
       private void dictionaryProgress()
       {
@@ -614,7 +615,7 @@ namespace Savanna
             // One dot a tenth of a second: a tight loop here and in waitForDicts painted the
             // status bar from two threads at once without pause.
             System.Threading.Thread.Sleep(100);
-         } while (t1.IsAlive);
+         } while (dictionaryLoadThread.IsAlive);
 
          if (mainForm.currentMode == mainForm.ModeXWord)
          {
@@ -635,8 +636,9 @@ namespace Savanna
       }
 
       /// <summary>
-      /// Same wait as dictionaryProgress, but on the calling thread. Returns only after t1 has
-      /// finished, then creates the hidden Dict window that the Dictionary Management actions show.
+      /// Same wait as dictionaryProgress, but on the calling thread. Returns only after
+      /// dictionaryLoadThread has finished, then creates the hidden Dict window that the Dictionary
+      /// Management actions show.
       /// </summary>
       private void waitForDicts()
       {
@@ -644,11 +646,11 @@ namespace Savanna
          {
             statusBar1.Text += ".";
             System.Threading.Thread.Sleep(100);
-         } while (t1.IsAlive);
+         } while (dictionaryLoadThread.IsAlive);
 
-         wordz = new Dict(this);
-         wordz.MdiParent = this;
-         wordz.Visible = false;
+         dictionaryWindow = new Dict(this);
+         dictionaryWindow.MdiParent = this;
+         dictionaryWindow.Visible = false;
       }
 
       protected override void Dispose( bool disposing )
@@ -1535,7 +1537,7 @@ namespace Savanna
                   buttonPuzzleType.Text = "Puzzle Type: Crossword";
                   // Blank rebuild at the preferred size recorded at start-up, not the size of the
                   // grid that was just closed.
-                  xWord = new Crossword (xlib, this, true, "", 0, mainForm.currentUserPrefCol, mainForm.currentUserPrefRow, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  xWord = new Crossword (details, this, true, "", 0, mainForm.currentUserPrefCol, mainForm.currentUserPrefRow, mainForm.puzzleLeft, mainForm.puzzleTop);
                   xWord.button3.Enabled = true;
                   xWord.MdiParent = this;
                   xWord.statusBar1.Text = "Simply click on the grid with the mouse and start typing!";
@@ -1546,7 +1548,7 @@ namespace Savanna
                if (mainForm.currentMode == mainForm.ModeXwSearch)
                {
                   buttonPuzzleType.Text = "Puzzle Type: Word Search";
-                  xwSearch = new WordSearch (xlib, this, true, "", 0, mainForm.currentUserPrefCol, mainForm.currentUserPrefRow, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  xwSearch = new WordSearch (details, this, true, "", 0, mainForm.currentUserPrefCol, mainForm.currentUserPrefRow, mainForm.puzzleLeft, mainForm.puzzleTop);
                   xwSearch.button3.Enabled = true;
                   xwSearch.MdiParent = this;
                   xwSearch.statusBar1.Text = "Mouse-clicks=Forward words; Shift+Mouse-clicks=Backward words";
@@ -1557,7 +1559,7 @@ namespace Savanna
                if (mainForm.currentMode == mainForm.ModeXwCode)
                {
                   buttonPuzzleType.Text = "Puzzle Type: Word Code";
-                  xwCode = new WordCode (xlib, this, true, "", 0, mainForm.currentUserPrefCol, mainForm.currentUserPrefRow, mainForm.puzzleLeft, mainForm.puzzleTop);
+                  xwCode = new WordCode (details, this, true, "", 0, mainForm.currentUserPrefCol, mainForm.currentUserPrefRow, mainForm.puzzleLeft, mainForm.puzzleTop);
                   xwCode.button3.Enabled = true;
                   xwCode.MdiParent = this;
                   xwCode.statusBar1.Text = "Simply click on the grid with the mouse and start typing!";
@@ -1600,9 +1602,9 @@ namespace Savanna
                   {
                      new bitChar();
                      System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                     if (sxf.openXWord (xlib, 0, puzzleName) == 0) return;
+                     if (sxf.openXWord (details, 0, puzzleName) == 0) return;
 
-                     Solve f = new Solve(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     Solve f = new Solve(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xwSolve = f;
@@ -1616,9 +1618,9 @@ namespace Savanna
                      xwsFileIO sxs = new xwsFileIO();
                      new bitChar();
                      System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                     if (sxs.openXwSearch (xlib, 0, puzzleName) == 0) return;
+                     if (sxs.openXwSearch (details, 0, puzzleName) == 0) return;
 
-                     WordSearchSolve f = new WordSearchSolve(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     WordSearchSolve f = new WordSearchSolve(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xwSearchSolve = f;
@@ -1631,9 +1633,9 @@ namespace Savanna
                   {
                      new bitChar();
                      System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                     if (sxf.openXWord (xlib, 0, puzzleName) == 0) return;
+                     if (sxf.openXWord (details, 0, puzzleName) == 0) return;
 
-                     CodeSolve f = new CodeSolve(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     CodeSolve f = new CodeSolve(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xwCodeSolve = f;
@@ -1647,7 +1649,7 @@ namespace Savanna
                {
                   new bitChar();
                   System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                  if (sxf.openXWord (xlib, 0, puzzleName) == 0)
+                  if (sxf.openXWord (details, 0, puzzleName) == 0)
                   {
                      statusBar1.Text = "";
                      System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -1661,7 +1663,7 @@ namespace Savanna
                   }
                   else
                   {
-                     Crossword f = new Crossword(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     Crossword f = new Crossword(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xWord = f;
@@ -1674,7 +1676,7 @@ namespace Savanna
 
                   if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
                   {
-                     Crossword f = new Crossword(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     Crossword f = new Crossword(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xWord = f;
@@ -1687,7 +1689,7 @@ namespace Savanna
                   xwsFileIO sxs = new xwsFileIO();
                   new bitChar();
                   System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                  if (sxs.openXwSearch (xlib, 0, puzzleName) == 0)
+                  if (sxs.openXwSearch (details, 0, puzzleName) == 0)
                   {
                      statusBar1.Text = "";
                      System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -1701,7 +1703,7 @@ namespace Savanna
                   }
                   else
                   {
-                     WordSearch f = new WordSearch(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     WordSearch f = new WordSearch(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xwSearch = f;
@@ -1714,7 +1716,7 @@ namespace Savanna
 
                   if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
                   {
-                     WordSearch f = new WordSearch(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     WordSearch f = new WordSearch(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xwSearch = f;
@@ -1726,7 +1728,7 @@ namespace Savanna
                {
                   new bitChar();
                   System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                  if (sxf.openXWord (xlib, 0, puzzleName) == 0)
+                  if (sxf.openXWord (details, 0, puzzleName) == 0)
                   {
                      statusBar1.Text = "";
                      System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -1740,7 +1742,7 @@ namespace Savanna
                   }
                   else
                   {
-                     WordCode f = new WordCode(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     WordCode f = new WordCode(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xwCode = f;
@@ -1753,7 +1755,7 @@ namespace Savanna
 
                   if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
                   {
-                     WordCode f = new WordCode(xlib, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+                     WordCode f = new WordCode(details, this, false, puzzleName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                      f.MdiParent = this;
                      f.Show();
                      xwCode = f;
@@ -1844,7 +1846,7 @@ namespace Savanna
             // DefaultDesktopOnly shows the box on the default desktop, not owned by this window.
             MessageBox.Show(msg,  titleBar, messageButtons, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
          }
-         wordz.Visible = true;
+         dictionaryWindow.Visible = true;
       }
 
       private void menuItemDictOpt_Click(object sender, System.EventArgs e)
@@ -1863,7 +1865,7 @@ namespace Savanna
 
       private void menuItemMainWindow_Click(object sender, System.EventArgs e)
       {
-         xlib.Activate();
+         details.Activate();
       }
 
       private void menuItemAbout_Click(object sender, System.EventArgs e)
@@ -2059,7 +2061,7 @@ namespace Savanna
             bitChar b = new bitChar();
             newFileName = openFileDialog1.FileName;
             statusBar1.Text = "Opening Crossword \"" + b.justFileName(newFileName) + "\"";
-            if (sxf.openXWord (xlib, fileIx, newFileName) == 0)
+            if (sxf.openXWord (details, fileIx, newFileName) == 0)
             {
                statusBar1.Text = "";
                return;
@@ -2072,7 +2074,7 @@ namespace Savanna
             }
             else
             {
-               Crossword f = new Crossword(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+               Crossword f = new Crossword(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                f.MdiParent = this;
                f.Show();
                xWord = f;
@@ -2088,7 +2090,7 @@ namespace Savanna
             
             if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
             {
-               Crossword f = new Crossword(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+               Crossword f = new Crossword(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                f.MdiParent = this;
                f.Show();
                xWord = f;
@@ -2168,11 +2170,11 @@ namespace Savanna
                solvedFile = newFileName;
             }
             
-            if (sxf.openXWord (xlib, fileIx, solvedFile) == 0) return;
+            if (sxf.openXWord (details, fileIx, solvedFile) == 0) return;
             
             // After Yes, newFileName is the progress file, so later saves from the solver go to it
             // and not to the puzzle file.
-            Solve f = new Solve(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+            Solve f = new Solve(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
             f.MdiParent = this;
             f.Show();
             xwSolve = f;
@@ -2250,9 +2252,9 @@ namespace Savanna
                solvedFile = newFileName;
             }
             
-            if (sxf.openXwSearch (xlib, fileIx, solvedFile) == 0) return;
+            if (sxf.openXwSearch (details, fileIx, solvedFile) == 0) return;
             
-            WordSearchSolve f = new WordSearchSolve(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+            WordSearchSolve f = new WordSearchSolve(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
             f.MdiParent = this;
             f.Show();
             xwSearchSolve = f;
@@ -2327,9 +2329,9 @@ namespace Savanna
                solvedFile = newFileName;
             }
 
-            if (sxf.openXWord (xlib, fileIx, solvedFile) == 0) return;
+            if (sxf.openXWord (details, fileIx, solvedFile) == 0) return;
             
-            CodeSolve f = new CodeSolve(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+            CodeSolve f = new CodeSolve(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
             f.MdiParent = this;
             f.Show();
             xwCodeSolve = f;
@@ -2427,13 +2429,13 @@ namespace Savanna
          string htmlTitle = savannaUri.ToUpper();
          // A title entered in the main library window overrides the title derived from the file
          // name.
-         if (xlib.textBoxName.Text != "") htmlTitle = xlib.textBoxName.Text;
+         if (details.textBoxName.Text != "") htmlTitle = details.textBoxName.Text;
          
          savannaUri = mainForm.currentPuzzleName;
          savannaUri = savannaUri.Substring(0, savannaUri.Length-5);
          savannaUri += ".html";
          
-         XwdToHtml hxx = new XwdToHtml(xlib);
+         XwdToHtml hxx = new XwdToHtml(details);
 
          if (mainForm.currentMode == mainForm.ModeXWord)
          {
@@ -2543,9 +2545,9 @@ namespace Savanna
          savannaUri = mainForm.currentPuzzleName;
          savannaUri = savannaUri.Substring(0, savannaUri.Length-5);
          savannaUri += ".htm";
-         if (xlib.textBoxName.Text != "") htmlTitle = xlib.textBoxName.Text;
+         if (details.textBoxName.Text != "") htmlTitle = details.textBoxName.Text;
          
-         XwdToWord h = new XwdToWord(xlib);
+         XwdToWord h = new XwdToWord(details);
          
 
          if (mainForm.currentMode == mainForm.ModeXWord)
@@ -2624,7 +2626,7 @@ namespace Savanna
             if (xwSearch != null)    xwSearch.Close();
             if (xwSearchSolve != null)    xwSearchSolve.Close();
 
-            WordSearch f = new WordSearch (xlib, this, true, "", mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+            WordSearch f = new WordSearch (details, this, true, "", mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
             f.MdiParent = this;
             f.Show();
             xwSearch = f;
@@ -2688,7 +2690,7 @@ namespace Savanna
             if (xwSearch != null)    xwSearch.Close();
             if (xwSearchSolve != null)    xwSearchSolve.Close();
             
-            WordCode f = new WordCode (xlib, this, true, "", mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+            WordCode f = new WordCode (details, this, true, "", mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
             f.MdiParent = this;
             f.Show();
             xwCode = f;
@@ -2753,7 +2755,7 @@ namespace Savanna
             if (xwSearch != null)     xwSearch.Close();
             if (xwSearchSolve != null)    xwSearchSolve.Close();
             
-            Crossword f = new Crossword (xlib, this, true, "", mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+            Crossword f = new Crossword (details, this, true, "", mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
             f.MdiParent = this;
             f.Show();
             xWord = f;
@@ -2873,7 +2875,7 @@ namespace Savanna
 
             MessageBox.Show(msg,  titleBar, messageButtons, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
          }
-         wordz.Visible = true;
+         dictionaryWindow.Visible = true;
       }
 
       private void button5_MouseHover(object sender, System.EventArgs e)
@@ -2958,7 +2960,7 @@ namespace Savanna
             bitChar b = new bitChar();
             newFileName = openFileDialog1.FileName;
             statusBar1.Text = "Opening Word Search \"" + b.justFileName(newFileName) + "\"";
-            if (sxf.openXwSearch (xlib, fileIx, newFileName) == 0)
+            if (sxf.openXwSearch (details, fileIx, newFileName) == 0)
             {
                statusBar1.Text = "";
                return;
@@ -2971,7 +2973,7 @@ namespace Savanna
             }
             else
             {
-               WordSearch f = new WordSearch(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+               WordSearch f = new WordSearch(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                f.MdiParent = this;
                f.Show();
                xwSearch = f;
@@ -2987,7 +2989,7 @@ namespace Savanna
 
             if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
             {
-               WordSearch f = new WordSearch(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+               WordSearch f = new WordSearch(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                f.MdiParent = this;
                f.Show();
                xwSearch = f;
@@ -3036,7 +3038,7 @@ namespace Savanna
             bitChar b = new bitChar();
             newFileName = openFileDialog1.FileName;
             statusBar1.Text = "Opening Word Code \"" + b.justFileName(newFileName) + "\"";
-            if (sxf.openXWord (xlib, fileIx, newFileName) == 0)
+            if (sxf.openXWord (details, fileIx, newFileName) == 0)
             {
                statusBar1.Text = "";
                return;
@@ -3049,7 +3051,7 @@ namespace Savanna
             }
             else
             {
-               WordCode f = new WordCode(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+               WordCode f = new WordCode(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                f.MdiParent = this;
                f.Show();
                xwCode = f;
@@ -3065,7 +3067,7 @@ namespace Savanna
 
             if (mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password != "")
             {
-               WordCode f = new WordCode(xlib, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+               WordCode f = new WordCode(details, this, false, newFileName, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
                f.MdiParent = this;
                f.Show();
                xwCode = f;

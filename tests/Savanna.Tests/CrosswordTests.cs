@@ -78,7 +78,7 @@ public class CrosswordTests
     public void ATypedCrosswordSavedAndReopenedComesBackTheSame()
     {
         main m = TestProgram.Start();
-        mainForm xlib = Details(m);
+        mainForm details = Details(m);
         mainForm.mirrorPref = true;
         Crossword xw = NewCrossword(m, "xwd1", 5, 4);
 
@@ -91,15 +91,15 @@ public class CrosswordTests
         Assert.Equal(1, xw.squareControls[0, 0].ClueNum);
         Assert.Equal(6, xw.squareControls[1, 1].ClueNum);          // 1-5 along the top row, then 6 across
 
-        xlib.Activate();                                           // Details window, Clues tab
+        details.Activate();                                           // Details window, Clues tab
         TestProgram.Pump();
-        xlib.spinClueNum.Value = 1;
-        xlib.textBoxAcrossClue.Text = "Greeting";
-        Raise(xlib.textBoxAcrossClue, "OnKeyUp", new KeyEventArgs(Keys.G));
-        xlib.textBoxName.Text = "My Title";
-        Raise(xlib.textBoxName, "OnLeave", EventArgs.Empty);
-        xlib.notes.Text = "Some notes";
-        Raise(xlib.notes, "OnLeave", EventArgs.Empty);
+        details.spinClueNum.Value = 1;
+        details.textBoxAcrossClue.Text = "Greeting";
+        Raise(details.textBoxAcrossClue, "OnKeyUp", new KeyEventArgs(Keys.G));
+        details.textBoxName.Text = "My Title";
+        Raise(details.textBoxName, "OnLeave", EventArgs.Empty);
+        details.notes.Text = "Some notes";
+        Raise(details.notes, "OnLeave", EventArgs.Empty);
 
         new bitChar().savePuzzle();
         string path = mainForm.currentPuzzleName;
@@ -268,12 +268,12 @@ public class CrosswordTests
     public void CtrlPageDownOnTheDetailsWindowMovesToTheNextClue()
     {
         main m = TestProgram.Start();
-        mainForm xlib = Details(m);
+        mainForm details = Details(m);
         Crossword xw = NewCrossword(m, "xwd6", 3, 3);
         TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");          // 1 across and down, 2 and 3 down
-        xlib.spinClueNum.Value = 2;
+        details.spinClueNum.Value = 2;
         mainForm.currentEntryType = false;
-        Raise(xlib, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.PageDown));
+        Raise(details, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.PageDown));
         Assert.Equal(3, mainForm.currentClueNum);
     }
 

@@ -14,7 +14,7 @@ public class StartupTests
         Assert.Contains(program.MdiChildren, f => f is mainForm && f.Visible);
         Assert.NotNull(program.xWord);
         Assert.True(program.xWord.Visible);
-        Assert.NotNull(program.wordz);
+        Assert.NotNull(program.dictionaryWindow);
         Assert.Equal(1, mainForm.numActiveDicts);
         Assert.True(mainForm.fileBuffer[0].Length > 3398);
         Assert.Equal(3398L, mainForm.fileMarker[0, 2]);

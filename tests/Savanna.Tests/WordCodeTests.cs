@@ -28,8 +28,8 @@ public class WordCodeTests
             if (f != null && !f.IsDisposed) f.Close();
         TestProgram.Pump();
         answerNo.Stop();
-        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
-        WordCode wc = new WordCode(xlib, m, isNew, name, mainForm.currentPuzzleNum, cols, rows, 0, 0);
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
+        WordCode wc = new WordCode(details, m, isNew, name, mainForm.currentPuzzleNum, cols, rows, 0, 0);
         wc.MdiParent = m;
         wc.Show();
         m.xwCode = wc;
@@ -77,10 +77,10 @@ public class WordCodeTests
         TestProgram.Pump();
 
         // Build > Word Code reads the file with the crossword reader, then opens it for editing.
-        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
-        xlib.Activate();                                           // the Details window, as Close leaves it
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
+        details.Activate();                                           // the Details window, as Close leaves it
         TestProgram.Pump();
-        Assert.Equal(1, new xwdFileIO().openXWord(xlib, 0, path));
+        Assert.Equal(1, new xwdFileIO().openXWord(details, 0, path));
         WordCode built = open(m, false, path, mainForm.currentNumCols, mainForm.currentNumRows);
 
         string[] letters = { "C", "A", "T", "O", "W" };

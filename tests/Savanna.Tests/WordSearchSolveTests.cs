@@ -11,7 +11,7 @@ public class WordSearchSolveTests
 {
     // Builds a 10x10 word search in WordSearch with CAT East from (0,0) and DOG West from (9,5),
     // and saves it through bitChar.savePuzzle as the Save button does.
-    static string BuildAndSave(main m, mainForm xlib, string name)
+    static string BuildAndSave(main m, mainForm details, string name)
     {
         string path = Path.Combine(TestProgram.WorkDir, name + ".SavannaXwSearch");
         foreach (string f in new[] { path, Path.ChangeExtension(path, ".SavannaXWSsolve") })
@@ -20,7 +20,7 @@ public class WordSearchSolveTests
         foreach (Form w in new Form[] { m.xWord, m.xwSolve, m.xwCode, m.xwCodeSolve, m.xwSearch, m.xwSearchSolve })
             if (w != null) w.Close();
         TestProgram.Pump();
-        WordSearch ws = new WordSearch(xlib, m, true, path, 0, 10, 10, 0, 0);
+        WordSearch ws = new WordSearch(details, m, true, path, 0, 10, 10, 0, 0);
         ws.MdiParent = m;
         ws.Show();
         m.xwSearch = ws;
@@ -35,12 +35,12 @@ public class WordSearchSolveTests
     }
 
     // Opens a file as main.solveWordSearch does.
-    static WordSearchSolve OpenSolve(main m, mainForm xlib, string file)
+    static WordSearchSolve OpenSolve(main m, mainForm details, string file)
     {
         mainForm.currentMode = mainForm.ModeXwSearch;
         mainForm.solveMode = true;
-        Assert.Equal(1, new xwsFileIO().openXwSearch(xlib, 0, file));
-        WordSearchSolve f = new WordSearchSolve(xlib, m, false, file, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
+        Assert.Equal(1, new xwsFileIO().openXwSearch(details, 0, file));
+        WordSearchSolve f = new WordSearchSolve(details, m, false, file, mainForm.currentPuzzleNum, mainForm.currentNumCols, mainForm.currentNumRows, mainForm.puzzleLeft, mainForm.puzzleTop);
         f.MdiParent = m;
         f.Show();
         m.xwSearchSolve = f;
@@ -65,9 +65,9 @@ public class WordSearchSolveTests
     public void SolveAcceptsTheRightMarkAndRefusesAWrongOne()
     {
         main m = TestProgram.Start();
-        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
-        string path = BuildAndSave(m, xlib, "wss1");
-        WordSearchSolve f = OpenSolve(m, xlib, path);
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
+        string path = BuildAndSave(m, details, "wss1");
+        WordSearchSolve f = OpenSolve(m, details, path);
         SearchWordList list = List(m);
         list.listBoxWordListUnsolved.SelectedItem = "CAT";
 
@@ -93,9 +93,9 @@ public class WordSearchSolveTests
     public void SavedProgressReopensWithTheSolvedWords()
     {
         main m = TestProgram.Start();
-        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
-        string path = BuildAndSave(m, xlib, "wss2");
-        WordSearchSolve f = OpenSolve(m, xlib, path);
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
+        string path = BuildAndSave(m, details, "wss2");
+        WordSearchSolve f = OpenSolve(m, details, path);
         List(m).listBoxWordListUnsolved.SelectedItem = "CAT";
         Click(f, 0, 0);
         f.enterWord();
@@ -105,7 +105,7 @@ public class WordSearchSolveTests
 
         string progress = Path.ChangeExtension(path, ".SavannaXWSsolve");
         Assert.True(File.Exists(progress));
-        f = OpenSolve(m, xlib, progress);
+        f = OpenSolve(m, details, progress);
         SearchWordList list = List(m);
         Assert.Equal(new[] { "CAT" }, Items(list.listBoxWordListSolved));
         Assert.Equal(new[] { "DOG" }, Items(list.listBoxWordListUnsolved));

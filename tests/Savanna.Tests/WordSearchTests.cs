@@ -9,11 +9,11 @@ public class WordSearchTests
 {
     // A 10x10 word search built in WordSearch with CAT East from (0,0) and DOG West from (9,5),
     // filled with random letters by the Fill button, and saved as the Save button does.
-    static WordSearch BuildFillAndSave(main m, mainForm xlib, string path)
+    static WordSearch BuildFillAndSave(main m, mainForm details, string path)
     {
         if (File.Exists(path)) File.Delete(path);
         mainForm.currentMode = mainForm.ModeXwSearch;
-        WordSearch ws = new WordSearch(xlib, m, true, path, 0, 10, 10, 0, 0);
+        WordSearch ws = new WordSearch(details, m, true, path, 0, 10, 10, 0, 0);
         ws.MdiParent = m;
         ws.Show();
         m.xwSearch = ws;
@@ -34,16 +34,16 @@ public class WordSearchTests
     public void ASavedWordSearchReopensWithItsWordsDirectionsAndFilledLetters()
     {
         main m = TestProgram.Start();
-        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
         string path = Path.Combine(TestProgram.WorkDir, "search.SavannaXwSearch");
-        WordSearch ws = BuildFillAndSave(m, xlib, path);
+        WordSearch ws = BuildFillAndSave(m, details, path);
         Assert.StartsWith("CAT", Row(0));
         Assert.EndsWith("GOD", Row(5));
         Assert.DoesNotContain(' ', Row(7));
         string[] filled = Enumerable.Range(0, 10).Select(Row).ToArray();
         ws.Close();
 
-        xlib.Activate();                                                  // the Details window, as Close leaves it
+        details.Activate();                                                  // the Details window, as Close leaves it
         TestProgram.Pump();
         CrosswordTests.ChooseFile(m, "menuItemBuildWordSearch", path);    // Build > Word Search
 
@@ -58,13 +58,13 @@ public class WordSearchTests
     public void TheHtmlExportOfAWordSearchListsItsWordsAndGrid()
     {
         main m = TestProgram.Start();
-        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
         string path = Path.Combine(TestProgram.WorkDir, "export.SavannaXwSearch");
-        WordSearch ws = BuildFillAndSave(m, xlib, path);
+        WordSearch ws = BuildFillAndSave(m, details, path);
         string html = path.Substring(0, path.Length - 5) + ".html";
 
         // Mono cannot hand the written page to a browser, and says so (see README).
-        Assert.Equal(new[] { "Unable to open " + html }, TestProgram.Answering("OK", () => new XwdToHtml(xlib).openDocXwSearch(html, "EXPORT")));
+        Assert.Equal(new[] { "Unable to open " + html }, TestProgram.Answering("OK", () => new XwdToHtml(details).openDocXwSearch(html, "EXPORT")));
         ws.Close();
 
         string text = File.ReadAllText(html, Encoding.GetEncoding("iso-8859-1"));
@@ -122,13 +122,13 @@ public class WordSearchTests
     public void AReadOnlyWordSearchOpensAndClosesWithoutACrash()
     {
         main m = TestProgram.Start();
-        mainForm xlib = m.MdiChildren.OfType<mainForm>().First();
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
         string path = Path.Combine(TestProgram.WorkDir, "readonly.SavannaXwSearch");
-        BuildFillAndSave(m, xlib, path).Close();
+        BuildFillAndSave(m, details, path).Close();
         CrosswordTests.SetReadOnly(path, true);
         try
         {
-            xlib.Activate();
+            details.Activate();
             TestProgram.Pump();
             CrosswordTests.ChooseFile(m, "menuItemBuildWordSearch", path);    // Build > Word Search
             Assert.StartsWith("CAT", Row(0));
