@@ -28,7 +28,7 @@ namespace Savanna {
 		private string currentPuzzleName = "*.SavannaXwSolve";
 		private int currentPuzzleNum;
 		private mainForm parent;
-		private main mainPar;
+		private main mainParent;
 		
 		public  Board board;
 		/// <summary>
@@ -60,7 +60,7 @@ namespace Savanna {
 		private System.Windows.Forms.Button buttonSave;
 		MsgText msgText;
 		public System.Windows.Forms.Button button3;
-		private wordListCodeSolve da;
+		private wordListCodeSolve wordList;
 		public bool gridIsActive = false;
 		public AlphabetCodeSolve alphabetCode;
 
@@ -69,7 +69,7 @@ namespace Savanna {
 
 		private System.Windows.Forms.StatusBar statusBar1;
 		private System.Windows.Forms.TextBox textBoxPuzzleNum;
-		private bitChar cbit = new bitChar();
+		private bitChar bitUtil = new bitChar();
 
 		private ToolTip toolTip1;
 		private bool solveWindowClosing = false;
@@ -105,13 +105,13 @@ namespace Savanna {
 
 			this.parent = parent;
 
-			mainPar = mainparent;
+			mainParent = mainparent;
 
 			// The word-list window is created hidden. It is shown only when a word search is asked
 			// for.
-			da = new wordListCodeSolve(mainparent, this);
-			da.MdiParent = (Form)mainparent;
-			da.Visible = false;
+			wordList = new wordListCodeSolve(mainparent, this);
+			wordList.MdiParent = (Form)mainparent;
+			wordList.Visible = false;
 
 			numCols = NumCols;
 			numRows = NumRows;
@@ -154,7 +154,7 @@ namespace Savanna {
 			// The code alphabet window is created after the grid, because it reads and updates the
 			// square controls.
 			alphabetCode = new AlphabetCodeSolve(this, mainForm.codeGridLeft, mainForm.codeGridTop);
-			alphabetCode.MdiParent = (Form)mainPar;
+			alphabetCode.MdiParent = (Form)mainParent;
 			alphabetCode.Show();
 
 			this.Activate();
@@ -257,8 +257,8 @@ namespace Savanna {
                                 if (gridIsActive)
                                 {
                                     mainForm.highlightedWord = getHighlightedWord();
-                                    da.Visible = true;
-                                    da.Focus();
+                                    wordList.Visible = true;
+                                    wordList.Focus();
 
                                     // The word list is filled on a separate thread so the window
                                     // keeps responding during the search.
@@ -400,7 +400,7 @@ namespace Savanna {
 				}
 			}
 			// The window title is the file name alone, without its path.
-			this.Text = cbit.justFileName(currentPuzzleName);
+			this.Text = bitUtil.justFileName(currentPuzzleName);
 			recordWord();
 
 
@@ -1286,10 +1286,10 @@ namespace Savanna {
 			this.buttonSave.Visible = ((bool)(resources.GetObject("buttonSave.Visible")));
 			this.buttonSave.Click += new System.EventHandler((object sender, System.EventArgs e) => {
 
-                bitChar cbit = new bitChar();
-				cbit.savePuzzle();
+                bitChar bitUtil = new bitChar();
+				bitUtil.savePuzzle();
 				currentPuzzleName = mainForm.currentPuzzleName;
-				this.Text = cbit.justFileName(currentPuzzleName);
+				this.Text = bitUtil.justFileName(currentPuzzleName);
 				statusBar1.Text = "Saved";
             });
 			// 
@@ -1340,8 +1340,8 @@ namespace Savanna {
 				// Search for it -- display results in list
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 				mainForm.highlightedWord = getHighlightedWord();
-				da.Visible = true;
-				da.Focus();
+				wordList.Visible = true;
+				wordList.Focus();
 
 				System.Threading.Thread newThread;
 				newThread = new System.Threading.Thread(
@@ -1521,9 +1521,9 @@ namespace Savanna {
 
                 mainForm.Sopen = false;
 
-                bitChar cbit = new bitChar();
+                bitChar bitUtil = new bitChar();
 
-                string savedPuzzle = cbit.pathNameNoExtension(currentPuzzleName);
+                string savedPuzzle = bitUtil.pathNameNoExtension(currentPuzzleName);
                 savedPuzzle += ".SavannaXWCsolve";
                 if (File.Exists(savedPuzzle) == false) {
 
@@ -1534,7 +1534,7 @@ namespace Savanna {
                 {
                     string s = msgText.msg0058;
 
-                    nativeName = cbit.justFileName(currentPuzzleName);
+                    nativeName = bitUtil.justFileName(currentPuzzleName);
 
 
                     string k = nativeName;
@@ -1547,7 +1547,7 @@ namespace Savanna {
 
                         statusBar1.Text = "Saving Crossword...";
 
-                        savedPuzzle = cbit.pathNameNoExtension(currentPuzzleName);
+                        savedPuzzle = bitUtil.pathNameNoExtension(currentPuzzleName);
                         savedPuzzle += ".SavannaXWCsolve";
 
                         fio.writeXWord(currentPuzzleNum, savedPuzzle);
@@ -1561,8 +1561,8 @@ namespace Savanna {
 
 
 				// Disable puzzle key/pw
-				mainPar.menuItemKey.Enabled = false;
-				mainPar.menuItemPw.Enabled = false;
+				mainParent.menuItemKey.Enabled = false;
+				mainParent.menuItemPw.Enabled = false;
 
 				parent.spinClueNum.Value = 0;
 				parent.spinClueNum.Refresh();
@@ -1616,11 +1616,11 @@ namespace Savanna {
 
 
 				alphabetCode.Close();
-				da.Close();
+				wordList.Close();
 				mainForm.currentPuzzleNum = currentPuzzleNum;
 				clearGridData();
 				mainForm.currentPuzzleNum = 0;
-				da.Close();
+				wordList.Close();
 			});
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(OnKeyPress);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(OnKeyUp);
@@ -1696,7 +1696,7 @@ namespace Savanna {
 
 			this.Enter += new System.EventHandler((object sender, System.EventArgs e) =>{
 
-                mainPar.buttonPuzzleType.Text = "Puzzle Type: Word Code";
+                mainParent.buttonPuzzleType.Text = "Puzzle Type: Word Code";
 
 
 				mainForm.currentMode = mainForm.ModeXwCode;
@@ -2617,11 +2617,11 @@ namespace Savanna {
 
             mainForm.Sopen = false;
 
-            bitChar cbit = new bitChar();
+            bitChar bitUtil = new bitChar();
 
             // The solve file is compared when it exists, and the puzzle file otherwise, to decide
             // whether there are unsaved changes.
-            string savedPuzzle = cbit.pathNameNoExtension(currentPuzzleName);
+            string savedPuzzle = bitUtil.pathNameNoExtension(currentPuzzleName);
             savedPuzzle += ".SavannaXWCsolve";
             if (File.Exists(savedPuzzle) == false)
             {
@@ -2633,7 +2633,7 @@ namespace Savanna {
             {
                 string s = msgText.msg0058;
 
-                nativeName = cbit.justFileName(currentPuzzleName);
+                nativeName = bitUtil.justFileName(currentPuzzleName);
 
 
                 string k = nativeName;
@@ -2646,7 +2646,7 @@ namespace Savanna {
 
                     statusBar1.Text = "Saving Crossword...";
 
-                    savedPuzzle = cbit.pathNameNoExtension(currentPuzzleName);
+                    savedPuzzle = bitUtil.pathNameNoExtension(currentPuzzleName);
                     savedPuzzle += ".SavannaXWCsolve";
 
                     fio.writeXWord(currentPuzzleNum, savedPuzzle);
@@ -2662,8 +2662,8 @@ namespace Savanna {
 
 
             // Disable puzzle key/pw
-            mainPar.menuItemKey.Enabled = false;
-            mainPar.menuItemPw.Enabled = false;
+            mainParent.menuItemKey.Enabled = false;
+            mainParent.menuItemPw.Enabled = false;
 
             parent.spinClueNum.Value = 0;
             parent.spinClueNum.Refresh();
@@ -2720,11 +2720,11 @@ namespace Savanna {
 
 
             alphabetCode.Close();
-            da.Close();
+            wordList.Close();
             mainForm.currentPuzzleNum = currentPuzzleNum;
             clearGridData();
             mainForm.currentPuzzleNum = 0;
-            da.Close();
+            wordList.Close();
         }
 
 
@@ -2963,7 +2963,7 @@ namespace Savanna {
 		{
 			int i, j;
 
-			mainPar.buttonPuzzleType.Text = "Puzzle Type: Word Code";
+			mainParent.buttonPuzzleType.Text = "Puzzle Type: Word Code";
 
 			mainForm.currentMode = mainForm.ModeXwCode;
 
@@ -3069,10 +3069,10 @@ namespace Savanna {
 
 		private void buttonSave_Click(object sender, System.EventArgs e)
 		{
-			bitChar cbit = new bitChar();
-			cbit.savePuzzle();
+			bitChar bitUtil = new bitChar();
+			bitUtil.savePuzzle();
 			currentPuzzleName = mainForm.currentPuzzleName;
-			this.Text = cbit.justFileName(currentPuzzleName);
+			this.Text = bitUtil.justFileName(currentPuzzleName);
 			statusBar1.Text = "Saved";
 		}
 
@@ -3099,8 +3099,8 @@ namespace Savanna {
 			// Search for it -- display results in list
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			mainForm.highlightedWord = getHighlightedWord();
-			da.Visible = true;
-			da.Focus();
+			wordList.Visible = true;
+			wordList.Focus();
 
 			System.Threading.Thread newThread;
 			newThread = new System.Threading.Thread(
@@ -3493,7 +3493,7 @@ namespace Savanna {
 		// Runs on a worker thread to fill the word list window.
 		private void loadWordList()
 		{
-			da.loadListFromArray(mainPar, this);
+			wordList.loadListFromArray(mainParent, this);
         }
 
 	}
