@@ -164,7 +164,7 @@ namespace Savanna
 									this.wordList.Visible = true;
 									// The word list loads on its own thread so the grid stays
 									// responsive while dictionaries are searched.
-									Thread thread = new Thread(new ThreadStart(this.w_start));
+									Thread thread = new Thread(new ThreadStart(this.loadWordList));
 									thread.Start();
 									Cursor.Current = Cursors.Default;
 									return;
@@ -1837,11 +1837,11 @@ namespace Savanna
 			Cursor.Current = Cursors.WaitCursor;
 			mainForm.highlightedWord = this.getHighlightedWord();
 			this.wordList.Visible = true;
-			Thread thread = new Thread(new ThreadStart(this.w_start));
+			Thread thread = new Thread(new ThreadStart(this.loadWordList));
 			thread.Start();
 			Cursor.Current = Cursors.Default;
 		}
-		private void w_start()
+		private void loadWordList()
 		{
 			this.wordList.loadListFromArray(this.mainParent, this);
 		}

@@ -551,7 +551,7 @@ namespace Savanna {
 		}
 
 /*======================================================================================*/
-		private void arl() {
+		private void selectWord() {
 
 			int k;
 			string description = "";
@@ -572,11 +572,11 @@ namespace Savanna {
 
 		/*======================================================================================*/
 		private void listBoxList_DoubleClick(object sender, System.EventArgs e) {
-			arl();
+			selectWord();
 		}
 /*======================================================================================*/
 		private void buttonSelectList_Click(object sender, System.EventArgs e) {
-			arl();
+			selectWord();
 			this.Visible = false;
 		}
 
@@ -590,7 +590,7 @@ namespace Savanna {
 			// With single-click select on, every selection change, including selections made from
 			// code, enters the word into the grid.
 			if (mainForm.singleClickWordSelect) {
-				arl();
+				selectWord();
 			}
 		}
 

@@ -647,7 +647,7 @@ namespace Savanna
 		} // End method toString
 
 		//-----------------------------------------------------------------
-		private void asf()
+		private void selectWord()
 		{
 			int x;
 			string selected2;
@@ -674,12 +674,12 @@ namespace Savanna
 			mainForm.highlightedWord = selected2.ToUpper();
 			parentWordSolve.enterWordIntoGrid(mainForm.highlightedWord, definition);
 
-		} // End method asf
+		} // End method selectWord
 
 		//-----------------------------------------------------------------
 		private void buttonSelect_Click(object sender, System.EventArgs e)
 		{
-			this.asf();
+			this.selectWord();
 			this.Visible = false;
 		}
 
@@ -845,7 +845,7 @@ namespace Savanna
 		{
 			// In single-click mode, any change of selection enters the word straight away.
 			if (mainForm.singleClickWordSelect)
-			{ this.asf();	}
+			{ this.selectWord();	}
 
 		} // End method listBoxList_SelectedIndexChanged
 
@@ -880,7 +880,7 @@ namespace Savanna
 		//-----------------------------------------------------------------
 		private void listBox1_DoubleClick(object sender, System.EventArgs e)
 		{
-			this.asf();
+			this.selectWord();
 		}
 
 		private void wordListSolve_Closing(object sender, System.ComponentModel.CancelEventArgs e)
