@@ -1176,7 +1176,7 @@ namespace Savanna
                 {
                     str = mainForm.theGrid[i,j,mainForm.currentPuzzleNum].ClueNum.ToString();
                     // The clue number is padded to three digits, for example 7 becomes "007".
-                    str = atx(str);
+                    str = fill(str);
                     outputString(str);
 
                     str = "";
@@ -1432,7 +1432,7 @@ namespace Savanna
         /// Pads a number string with leading zeros to three characters; longer strings are left as
         /// they are.
         /// </summary>
-        String atx (string str)
+        String fill (string str)
         {
             string s; 
             if (str.Length < 2)

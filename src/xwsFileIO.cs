@@ -79,7 +79,7 @@ namespace Savanna
 				return(0);
 			}
 			reader.Close();
-			str2 = (rd(bytesIn, 0, 24)); 
+			str2 = (stripEm(bytesIn, 0, 24)); 
 			//check header
 			if(s != str2)
 			{
@@ -90,13 +90,13 @@ namespace Savanna
 			l = 0;
 			n = 42;
 
-			s = rd(bytesIn, 25, 26);
+			s = stripEm(bytesIn, 25, 26);
 			s1 = (byte)s[0];
 			a1 = s1;
 			n = 26;
-			p = rd(bytesIn, n);
-			s = rd(bytesIn,n,p);
-			s = rd(bytesIn, a1+2, a1 + 5);
+			p = stripEm(bytesIn, n);
+			s = stripEm(bytesIn,n,p);
+			s = stripEm(bytesIn, a1+2, a1 + 5);
 			ch1 = s[ 0 ];
 			
 			if((ch1 < '0') || (ch1 > '9'))
@@ -119,7 +119,7 @@ namespace Savanna
 			k = Convert.ToInt32(s, 10);
 			ch1 = (char)k;
 			FF = ch1;
-			s = rd(bytesIn, a1 + 5, a1 + 6);
+			s = stripEm(bytesIn, a1 + 5, a1 + 6);
 			ch1 = s[ 0 ];
 			n1 = (int)ch1;			
 			n = n1;
@@ -129,39 +129,39 @@ namespace Savanna
 				MessageBox.Show(messages.msg0007, messages.msg0002, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 				return (0);
 			}
-			s = rd(bytesIn, n, p);
+			s = stripEm(bytesIn, n, p);
 			n = p;
 			p = n + 59 ;
-			s = rd(bytesIn, n, p);
+			s = stripEm(bytesIn, n, p);
 
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			mainForm.theGrid[0,0,currentPuzzleNum].Key = s;
 				
 			n = p + 1;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			mainForm.tempXwdPassword = s;
 
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			mainForm.theGrid[0,0,currentPuzzleNum].PuzzleAuthor = s;
 
 			n = p + 1;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			mainForm.theGrid[0,0,currentPuzzleNum].PuzzleDesc = s;
 
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			mainForm.theGrid[0,0,currentPuzzleNum].PuzzleTitle = s;
 			
 			n = p + 1;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(s.Length > 0)
 			{
 				ch1 = s[0];
@@ -211,8 +211,8 @@ namespace Savanna
 			mainForm.theGrid[0,0,currentPuzzleNum].numCols = i;
 			
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(s.Length > 0)
 			{
 				ch1 = s[0];
@@ -262,8 +262,8 @@ namespace Savanna
 			mainForm.theGrid[0,0,currentPuzzleNum].numRows = j;
 			
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(s.Length > 0)
 			{
 				ch1 = s[0];
@@ -313,8 +313,8 @@ namespace Savanna
 				for(w = 0; w < i; w++)
 				{
 					n = p + 1;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -354,48 +354,48 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].ClueNum = a1;
 					
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardEast = s;
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardSouthEast = s;
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardSouth = s;
 						
 					n = p + 1;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardSouthWest = s;
 
 					n = p + 1;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardWest = s;
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardNorthWest = s;
 					
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardNorth = s;
 					
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardNorthEast = s;
 					
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 								
 					if(s.Length > 0)
 					{
@@ -436,8 +436,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].ForwardEast = a1;
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -477,8 +477,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].ForwardSouthEast = a1;
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -518,8 +518,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].ForwardSouth = a1;
 					
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -559,8 +559,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].ForwardSouthWest = a1;
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -600,8 +600,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].BackwardWest = a1;
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -641,8 +641,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].BackwardNorthWest = a1;
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -682,8 +682,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].BackwardNorth = a1;
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -723,8 +723,8 @@ namespace Savanna
 					mainForm.theGrid[w,l,mainForm.currentPuzzleNum].BackwardNorthEast = a1;
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -744,8 +744,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -765,8 +765,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -786,8 +786,8 @@ namespace Savanna
 					}
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -807,8 +807,8 @@ namespace Savanna
 					}
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -828,8 +828,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -849,8 +849,8 @@ namespace Savanna
 					}
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -870,8 +870,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -891,8 +891,8 @@ namespace Savanna
 					}
 					
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -912,8 +912,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s != "")
 					{
 						mainForm.theGrid[w,l,mainForm.currentPuzzleNum].Letter = s[0];
@@ -925,7 +925,7 @@ namespace Savanna
 
 				}
 			}
-			s = rd(bytesIn, n + 2, (int)fileLength);
+			s = stripEm(bytesIn, n + 2, (int)fileLength);
 			mainForm.XwdNotes[currentPuzzleNum] = s;
 			mainForm.currentPuzzleNum = currentPuzzleNum;
 			mainForm.currentNumCols = i;
@@ -939,7 +939,7 @@ namespace Savanna
 		/// <param name="bytes">array of file data</param>
 		/// <param name="count">starting position</param>
 		/// <returns>byte offset if found else -1</returns>
-		private int rd(byte[] bytes, int count)
+		private int stripEm(byte[] bytes, int count)
 		{
 			for(int i = count; i < fileLength; i++)
 			{
@@ -959,7 +959,7 @@ namespace Savanna
 			return(-1);
 		}
 		//overload helper function 
-		private string rd(byte[] bytes, int start, int end)
+		private string stripEm(byte[] bytes, int start, int end)
 		{
 			int k;
 			int q = 0;
@@ -1036,10 +1036,10 @@ namespace Savanna
 			}
 			writer = new BinaryWriter(fileStreamIn);
 			s = "JmMAB0193827849332922213";
-			wrt(s);
+			outputString(s);
 			fileLenTop += s.Length;
 			s = "\t";
-			wrt(s);
+			outputString(s);
 			fileLenTop += s.Length + mainForm.SavannaVersion.Length;
 			ba.Initialize();
 			ba[0] = (byte)fileLenTop;
@@ -1062,9 +1062,9 @@ namespace Savanna
 			{
 				s = mainForm.SavannaVersion;
 			}
-			wrt(s);
+			outputString(s);
 			s = "\t";
-			wrt(s);
+			outputString(s);
 
 			Random rnd1 = new Random((int)DateTime.Now.Ticks);
 			i = rnd1.Next(1,3);
@@ -1086,7 +1086,7 @@ namespace Savanna
 
 			key = (char)k;
 			s = k.ToString("000");
-			wrt( s );
+			outputString( s );
 			fileLenTop+=2;
 			int h = fileLenTop+2;
 			ba.Initialize();
@@ -1110,70 +1110,70 @@ namespace Savanna
 				s = s + ch;
 			}
 
-			wrt(s);
+			outputString(s);
 			s3 = new string('\x0',59);
 			if(mainForm.licenseeKey != "")
 			{
 				s3 = mainForm.licenseeKey;
 			}
-			wrt(s3);
+			outputString(s3);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 
 			s = "";
 			s = mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Key;
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 
 			s = mainForm.theGrid[0,0,mainForm.currentPuzzleNum].Password;
-			wrt( s );
+			outputString( s );
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 			s = "";
 
 			s = mainForm.theGrid[0,0,mainForm.currentPuzzleNum].PuzzleAuthor;
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 
 			s = "";
 			s = mainForm.theGrid[0,0,mainForm.currentPuzzleNum].PuzzleDesc;
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = mainForm.theGrid[0,0,mainForm.currentPuzzleNum].PuzzleTitle;
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 
 			s = "";
 			s = mainForm.theGrid[0,0,currentPuzzleNum].numCols.ToString();
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 
 			s = "";
 			s = mainForm.theGrid[0,0,currentPuzzleNum].numRows.ToString();
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 
 			s = "";
 			s = mainForm.theGrid[0,0,currentPuzzleNum].numOfClues.ToString();
-			wrt(s);
+			outputString(s);
 			s = "";
 			s = s + key;
-			wrt(s);
+			outputString(s);
 			i = 0;
 
 			for(; i < mainForm.currentNumRows; i++)
@@ -1183,107 +1183,107 @@ namespace Savanna
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ClueNum.ToString("000");
 
 					s = fill(s);
-					wrt(s);
+					outputString(s);
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordForwardEast;
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordForwardSouthEast;
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordForwardSouth;
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordForwardSouthWest;
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordBackwardWest;
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordBackwardNorthWest;
-					wrt( s );
+					outputString( s );
 					
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordBackwardNorth;
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].WordBackwardNorthEast;
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardEast.ToString("00");
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardSouthEast.ToString("00");
-					wrt( s );
+					outputString( s );
 					
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardSouth.ToString("00");
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardSouthWest.ToString("00");
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardWest.ToString("00");
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardNorthWest.ToString("00");
-					wrt( s );
+					outputString( s );
 				
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardNorth.ToString("00");
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					s = mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardNorthEast.ToString("00");
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardEastSolved)
 					{
 						s = "1";
@@ -1292,11 +1292,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardSouthEastSolved)
 					{
 						s = "1";
@@ -1305,11 +1305,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardSouthSolved)
 					{
 						s = "1";
@@ -1318,11 +1318,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 						
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].ForwardSouthWestSolved)
 					{
 						s = "1";
@@ -1331,11 +1331,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 						
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardWestSolved)
 					{
 						s = "1";
@@ -1344,11 +1344,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardNorthWestSolved)
 					{
 						s = "1";
@@ -1357,11 +1357,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 						
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardNorthSolved)
 					{
 						s = "1";
@@ -1370,11 +1370,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].BackwardNorthEastSolved)
 					{
 						s = "1";
@@ -1383,11 +1383,11 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );
+					outputString( s );
 					
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 					if(mainForm.theGrid[k,i,mainForm.currentPuzzleNum].IsLetter)
 					{
 						s = "1";
@@ -1396,22 +1396,22 @@ namespace Savanna
 					{
 						s = "0";
 					}
-					wrt( s );	
+					outputString( s );	
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 
 					s = "";
 					s = s + mainForm.theGrid[k,i,mainForm.currentPuzzleNum].Letter;
-					wrt( s );
+					outputString( s );
 				
 					s = "";
 					s = s + key;
-					wrt(s);
+					outputString(s);
 				}
 			}
 
-			wrt(mainForm.XwdNotes[currentPuzzleNum]);
+			outputString(mainForm.XwdNotes[currentPuzzleNum]);
 
 			try
 			{
@@ -1432,8 +1432,8 @@ namespace Savanna
 			}
 			return(1);
 		}
-		//wrt helper function
-		private void wrt(string str)
+		//outputString helper function
+		private void outputString(string str)
 		{
 			if(str == null)
 			{
@@ -1531,80 +1531,80 @@ namespace Savanna
 				return(false);
 			}
 			reader.Close();
-			if(s != rd(bytesIn, 0, 24)) 
+			if(s != stripEm(bytesIn, 0, 24)) 
 			{
 				return(false);
 			}
 			s = "";
 			l = 0;
 			p = 43;
-			s = rd(bytesIn, 25, 26);
+			s = stripEm(bytesIn, 25, 26);
 			s1 = (byte)s[0];
 			p += 3;
-			s = rd(bytesIn,p-3, p);
+			s = stripEm(bytesIn,p-3, p);
 			k = Convert.ToInt32(s, 10);
 			ch1 = (char)k;
 			FF = ch1;
 			p = 26;
-			p = rd(bytesIn, p);
+			p = stripEm(bytesIn, p);
 			n = 3187;
 			p = n + 59;
-			s=(rd(bytesIn, n, p));
+			s=(stripEm(bytesIn, n, p));
 
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(mainForm.theGrid[0,0,currentPuzzleNum].Key != s)
 			{
 				return(false);
 			}
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(mainForm.theGrid[0,0,currentPuzzleNum].Password != s)
 			{
 				return(false);
 			}
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(mainForm.theGrid[0,0,currentPuzzleNum].PuzzleAuthor != s)
 			{
 				return(false);
 			}
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(mainForm.theGrid[0,0,currentPuzzleNum].PuzzleDesc != s)
 			{
 				return(false);
 			}
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			if(mainForm.theGrid[0,0,currentPuzzleNum].PuzzleTitle != s)
 			{
 				return(false);
 			}
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			i = Convert.ToInt16(s);
 			if(mainForm.theGrid[0,0,currentPuzzleNum].numCols != i)
 			{
 				return(false);
 			}
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			j = Convert.ToInt16(s);
 			if(mainForm.theGrid[0,0,currentPuzzleNum].numRows != j)
 			{
 				return(false);
 			}
 			n = p + 1 ;
-			p = rd(bytesIn, n);
-			s=(rd(bytesIn, n, p));
+			p = stripEm(bytesIn, n);
+			s=(stripEm(bytesIn, n, p));
 			d1 = Convert.ToInt16(s);
 			if(mainForm.currentNumClues != d1)
 			{
@@ -1616,8 +1616,8 @@ namespace Savanna
 				for(w = 0; w < i; w++)
 				{
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -1652,64 +1652,64 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardEast != s)
 					{
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardSouthEast != s)
 					{
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardSouth != s)
 					{
 						return(false);
 					}
 					n = p + 1;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordForwardSouthWest != s)
 					{
 						return(false);
 					}
 					n = p + 1;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardWest != s)
 					{
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardNorthWest != s)
 					{
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardNorth != s)
 					{
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].WordBackwardNorthEast != s)
 					{
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -1751,8 +1751,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -1794,8 +1794,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -1837,8 +1837,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -1880,8 +1880,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -1923,8 +1923,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -1966,8 +1966,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2009,8 +2009,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2052,8 +2052,8 @@ namespace Savanna
 						return(false);
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2078,8 +2078,8 @@ namespace Savanna
 						}
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2105,8 +2105,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2132,8 +2132,8 @@ namespace Savanna
 					}
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2159,8 +2159,8 @@ namespace Savanna
 					}
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2185,8 +2185,8 @@ namespace Savanna
 						}
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2212,8 +2212,8 @@ namespace Savanna
 					}
 						
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2238,8 +2238,8 @@ namespace Savanna
 						}
 					}
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s.Length > 0)
 					{
 						ch1 = s[0];
@@ -2265,8 +2265,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s == "1")
 					{
 						if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].IsLetter != true)
@@ -2283,8 +2283,8 @@ namespace Savanna
 					}
 
 					n = p + 1 ;
-					p = rd(bytesIn, n);
-					s=(rd(bytesIn, n, p));
+					p = stripEm(bytesIn, n);
+					s=(stripEm(bytesIn, n, p));
 					if(s != "")
 					{
 						if(mainForm.theGrid[w,l,mainForm.currentPuzzleNum].Letter != s[0]) 
