@@ -192,7 +192,7 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 	{
 		int j;
 		int u = 0;
-		int bc = 0;
+		int matchCount = 0;
 		long pos;
 		char ch;
 		bool tabFound = false;// used for identifying tabs
@@ -289,13 +289,13 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 						temp = convertByteToString(lineBuffer,0,j); //string of entire line
 						if(addWordToBox(temp,highlight,hlength))
 						{
-							bc++;
+							matchCount++;
 						}
 						// Stops at wordListLimit matches, even in the middle of a dictionary. The
 						// status text then ends in "..." to show the list was cut short.
-						if(bc >= mainForm.wordListLimit)
+						if(matchCount >= mainForm.wordListLimit)
 						{
-							statusBarPanel1.Text = bc.ToString() + " match(es) found...";
+							statusBarPanel1.Text = matchCount.ToString() + " match(es) found...";
 							return;
 						}
 						tabFound = false;
@@ -316,19 +316,19 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 		}
 
 		mainForm.fillingList = false;
-		temp = bc.ToString("000,000,000");
+		temp = matchCount.ToString("000,000,000");
 		temp2 = temp.TrimStart('0');
 		temp3 = temp2.TrimStart(',');
 		temp2 = temp3.TrimStart('0');
 		temp3 = temp2.TrimStart(',');
 		temp2 = temp3.TrimStart('0');
-		if(bc == 0)
+		if(matchCount == 0)
 		{
 			statusBarPanel1.Text = "No matching words found";
 		}
 		else
 		{
-			statusBarPanel1.Text = bc.ToString() + " match(es) found";
+			statusBarPanel1.Text = matchCount.ToString() + " match(es) found";
 		}
 
 	}//end of loadListFromArray
@@ -338,7 +338,7 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 		long dbOffset = 0;
 		long dbOffsetEnd = 0;
 		long pos = 0;
-		int bc = 0;
+		int matchCount = 0;
 		long dbLength;
 		char ch;
 		bool tabFound = false;// used for identifying tabs
@@ -469,7 +469,7 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 				temp = convertByteToString(lineBuffer,0,j); //string of entire line
 				if(addWordToBox(temp,highlight,hlength))
 				{
-					bc++;
+					matchCount++;
 				}
 				clearBuffer(lineBuffer);
 				j = 0;	
@@ -486,19 +486,19 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 		} // end of for()
 
 		// update the status bar
-		temp = bc.ToString("000,000,000");
+		temp = matchCount.ToString("000,000,000");
 		dIndex = temp.TrimStart('0');
 		dIndex2 = dIndex.TrimStart(',');
 		dIndex=dIndex2.TrimStart('0');
 		dIndex2 = dIndex.TrimStart(',');
 		dIndex=dIndex2.TrimStart('0');
-		if(bc == 0)
+		if(matchCount == 0)
 		{
 			statusBar1.Text = "No matching words found";
 		}
 		else
 		{
-			statusBar1.Text = bc.ToString() + " match(es) found";
+			statusBar1.Text = matchCount.ToString() + " match(es) found";
 		}
 	   mainForm.fillingList = false;
 	}//end of loadListFromFile
