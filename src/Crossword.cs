@@ -1243,7 +1243,7 @@ namespace Savanna
 			this.toolTip.SetToolTip(this.radioButtonMirror, resources.GetString("radioButtonMirror.ToolTip"));
 			this.radioButtonMirror.Visible = ((bool)(resources.GetObject("radioButtonMirror.Visible")));
 			this.radioButtonMirror.MouseHover += new System.EventHandler(this.radioButtonMirror_MouseHover);
-			this.radioButtonMirror.CheckedChanged += new System.EventHandler(this.radioButtonMirror_Leave);
+			this.radioButtonMirror.CheckedChanged += new System.EventHandler(this.radioButtonMirror_CheckedChanged);
 			// 
 			// radioButtonFree
 			// 
@@ -1271,7 +1271,7 @@ namespace Savanna
 			this.toolTip.SetToolTip(this.radioButtonFree, resources.GetString("radioButtonFree.ToolTip"));
 			this.radioButtonFree.Visible = ((bool)(resources.GetObject("radioButtonFree.Visible")));
 			this.radioButtonFree.MouseHover += new System.EventHandler(this.radioButtonFree_MouseHover);
-			this.radioButtonFree.CheckedChanged += new System.EventHandler(this.radioButtonFree_Leave);
+			this.radioButtonFree.CheckedChanged += new System.EventHandler(this.radioButtonFree_CheckedChanged);
 			// 
 			// button1
 			// 
@@ -2922,7 +2922,7 @@ namespace Savanna
 			toolTip.SetToolTip(textBoxPuzzleNum, "The puzzle number.");
 		}
 
-		private void radioButtonMirror_Leave(object sender, System.EventArgs e)
+		private void radioButtonMirror_CheckedChanged(object sender, System.EventArgs e)
 		{
             // Mirror follows the checked button; the choice is also stored in the slot header.
             if (radioButtonMirror.Checked)
@@ -2932,7 +2932,7 @@ namespace Savanna
             }
 		}
 
-		private void radioButtonFree_Leave(object sender, System.EventArgs e)
+		private void radioButtonFree_CheckedChanged(object sender, System.EventArgs e)
 		{
             if (radioButtonFree.Checked)
             {
