@@ -64,7 +64,7 @@ namespace Savanna
 
 			char ch = Parent.delimiter;
 			// Codes 0 to 255 select their item; a higher delimiter code selects none.
-			this.comboBoxASCII.SelectedIndex = ch < 256 ? (int)ch : -1;
+			this.comboBoxASCII.SelectedIndex = ch < 256 ? ch : -1;
 			// This fires the delimiter TextChanged handler, which sets the same combo index again.
 			this.textBoxDelimiter.Text = ch.ToString();
 			textBoxDelimiter.Update();
@@ -137,7 +137,7 @@ namespace Savanna
 				{
 					ch = s1[0];
 				}
-				comboBoxASCII.SelectedIndex = ch < 256 ? (int)ch : -1;
+				comboBoxASCII.SelectedIndex = ch < 256 ? ch : -1;
 			};
 			this.textBoxDelimiter.TextChanged+=delegate {
 				char ch = '\t';
@@ -146,7 +146,7 @@ namespace Savanna
 				{
 					ch = s1[0];
 				}
-				comboBoxASCII.SelectedIndex = ch < 256 ? (int)ch : -1;
+				comboBoxASCII.SelectedIndex = ch < 256 ? ch : -1;
 			};
 			// 
 			// buttonOk

@@ -615,7 +615,7 @@ namespace Savanna {
 				MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 				return;
 		   }
-			((System.Windows.Forms.Control)xwdParent.button3).Enabled = false;
+			xwdParent.button3.Enabled = false;
 			if (mainForm.numActiveDicts > 9) {
 				mainForm.numActiveDicts = 9;
 			}
@@ -672,7 +672,7 @@ namespace Savanna {
 						dStream.Close();
 						MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 						// button3 is enabled again before returning.
-						((System.Windows.Forms.Control)xwdParent.button3).Enabled = true;
+						xwdParent.button3.Enabled = true;
 						return;
 					}
 
@@ -687,7 +687,7 @@ namespace Savanna {
 						string caption = MSG.msg0002;
 						dStream.Close();
 						MessageBox.Show(message, caption, buttons, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
-						((System.Windows.Forms.Control)xwdParent.button3).Enabled = true;
+						xwdParent.button3.Enabled = true;
 						return;
 					}
 
@@ -704,7 +704,7 @@ namespace Savanna {
 				}
 			}
 
-			((System.Windows.Forms.Control)xwdParent.button3).Enabled = true;
+			xwdParent.button3.Enabled = true;
 		}
 
 /*======================================================================================*/
