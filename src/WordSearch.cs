@@ -1235,9 +1235,9 @@ namespace Savanna
                         squareControls[fromCol, fromRow].IsChar = true;
                         squareControls[fromCol, fromRow].Refresh();
                         this.wordType++;
-                        if (this.wordType == 4)
+                        if (this.wordType == SouthWest)
                         {
-                            this.wordType = 1;
+                            this.wordType = East;
                         }
                         this.gridIsActive = true;
                         this.x = fromCol;
@@ -1463,9 +1463,9 @@ namespace Savanna
                         squareControls[fromCol, fromRow].Refresh();
                         this.gridIsActive = true;
                         this.wordType++;
-                        if (this.wordType == 8)
+                        if (this.wordType == NorthEast)
                         {
-                            this.wordType = 5;
+                            this.wordType = West;
                         }
                         this.x = fromCol;
                         this.y = fromRow;
@@ -2711,13 +2711,13 @@ namespace Savanna
                     // keeps the redraw on the current direction, now limited to the chosen length.
                     // Example: East (1) becomes SouthWest (4), and the SouthWest branch draws
                     // East.
-                    if (this.wordType == 5)
+                    if (this.wordType == West)
                     {
-                        this.wordType = 8;
+                        this.wordType = NorthEast;
                     }
-                    else if (this.wordType == 1)
+                    else if (this.wordType == East)
                     {
-                        this.wordType = 4;
+                        this.wordType = SouthWest;
                     }
                     else
                     {
@@ -3073,13 +3073,13 @@ namespace Savanna
             }
             // Same step back as in WordSearch_MouseDown, so the redraw below stays on the current
             // direction.
-            if (this.wordType == 5)
+            if (this.wordType == West)
             {
-                this.wordType = 8;
+                this.wordType = NorthEast;
             }
-            else if (this.wordType == 1)
+            else if (this.wordType == East)
             {
-                this.wordType = 4;
+                this.wordType = SouthWest;
             }
             else
             {
