@@ -1572,7 +1572,7 @@ public class mainForm : System.Windows.Forms.Form
 								mainWindow.xwSolve.unhighlightAll();
 								// -1 highlights the across word and 1 the down word, as in the
 								// down branch below.
-								mainWindow.xwSolve.highlightWord(j,k,-1);
+								mainWindow.xwSolve.highlightWord(j,k,Solve.Across);
 								textBoxAcrossClue.Enabled=true;
 								textBoxAcrossClue.ReadOnly=true;
 
@@ -1592,7 +1592,7 @@ public class mainForm : System.Windows.Forms.Form
 							else
 							{
 								mainWindow.xwCodeSolve.unhighlightAll();
-								mainWindow.xwCodeSolve.highlightWord(j,k,-1);
+								mainWindow.xwCodeSolve.highlightWord(j,k,CodeSolve.Across);
 								textBoxAcrossClue.Enabled=true;
 								textBoxAcrossClue.ReadOnly=true;
 
@@ -1616,7 +1616,7 @@ public class mainForm : System.Windows.Forms.Form
 							if (currentMode==ModeXWord)
 							{
 								mainWindow.xWord.unhighlightAll();
-								mainWindow.xWord.highlightWord(j,k,-1);
+								mainWindow.xWord.highlightWord(j,k,Crossword.Across);
 								textBoxAcrossClue.Enabled=true;
 								textBoxAcrossClue.ReadOnly=false;
 
@@ -1636,7 +1636,7 @@ public class mainForm : System.Windows.Forms.Form
 							else
 							{
 								mainWindow.xwCode.unhighlightAll();
-								mainWindow.xwCode.highlightWord(j,k,-1);
+								mainWindow.xwCode.highlightWord(j,k,WordCode.Across);
 								textBoxAcrossClue.Enabled=true;
 								textBoxAcrossClue.ReadOnly=false;
 
@@ -1662,14 +1662,14 @@ public class mainForm : System.Windows.Forms.Form
 							if (currentMode==ModeXWord)
 							{
 								mainWindow.xwSolve.unhighlightAll();
-								mainWindow.xwSolve.highlightWord(j,k,1);
+								mainWindow.xwSolve.highlightWord(j,k,Solve.Down);
 								textBoxDownClue.Enabled=true;
 								textBoxDownClue.ReadOnly=true;
 							}
 							else
 							{
 								mainWindow.xwCodeSolve.unhighlightAll();
-								mainWindow.xwCodeSolve.highlightWord(j,k,1);
+								mainWindow.xwCodeSolve.highlightWord(j,k,CodeSolve.Down);
 								textBoxDownClue.Enabled=true;
 								textBoxDownClue.ReadOnly=true;
 							}
@@ -1679,14 +1679,14 @@ public class mainForm : System.Windows.Forms.Form
 							if (currentMode==ModeXWord)
 							{
 								mainWindow.xWord.unhighlightAll();
-								mainWindow.xWord.highlightWord(j,k,1);
+								mainWindow.xWord.highlightWord(j,k,Crossword.Down);
 								textBoxDownClue.Enabled=true;
 								textBoxDownClue.ReadOnly=false;
 							}
 							else
 							{
 								mainWindow.xwCode.unhighlightAll();
-								mainWindow.xwCode.highlightWord(j,k,1);
+								mainWindow.xwCode.highlightWord(j,k,WordCode.Down);
 								textBoxDownClue.Enabled=true;
 								textBoxDownClue.ReadOnly=false;
 							}
@@ -1992,7 +1992,7 @@ public class mainForm : System.Windows.Forms.Form
 				if (theGrid[currentCol,currentRow,currentPuzzleNum].IsAcross) 
 				{
 					mainWindow.xwSolve.unhighlightAll();
-					mainWindow.xwSolve.highlightWord(currentCol,currentRow,-1);
+					mainWindow.xwSolve.highlightWord(currentCol,currentRow,Solve.Across);
 				}
 			}
 			else
@@ -2000,7 +2000,7 @@ public class mainForm : System.Windows.Forms.Form
 				if (theGrid[currentCol,currentRow,currentPuzzleNum].IsAcross) 
 				{	 	  
 					mainWindow.xwCodeSolve.unhighlightAll();
-					mainWindow.xwCodeSolve.highlightWord(currentCol,currentRow,-1);
+					mainWindow.xwCodeSolve.highlightWord(currentCol,currentRow,CodeSolve.Across);
 				}
 			}
 		}
@@ -2011,7 +2011,7 @@ public class mainForm : System.Windows.Forms.Form
 				if (theGrid[currentCol,currentRow,currentPuzzleNum].IsAcross) 
 				{	 	  
 					mainWindow.xWord.unhighlightAll();
-					mainWindow.xWord.highlightWord(currentCol,currentRow,-1);
+					mainWindow.xWord.highlightWord(currentCol,currentRow,Crossword.Across);
 				}
 			}
 			else
@@ -2019,7 +2019,7 @@ public class mainForm : System.Windows.Forms.Form
 				if (theGrid[currentCol,currentRow,currentPuzzleNum].IsAcross) 
 				{
 					mainWindow.xwCode.unhighlightAll();
-					mainWindow.xwCode.highlightWord(currentCol,currentRow,-1);
+					mainWindow.xwCode.highlightWord(currentCol,currentRow,WordCode.Across);
 				}
 			}
 		}
@@ -2034,12 +2034,12 @@ public class mainForm : System.Windows.Forms.Form
 				if (currentMode==ModeXWord)
 				{
 					mainWindow.xwSolve.unhighlightAll();
-					mainWindow.xwSolve.highlightWord(currentCol,currentRow,1);
+					mainWindow.xwSolve.highlightWord(currentCol,currentRow,Solve.Down);
 				}
 				else
 				{
 					mainWindow.xwCodeSolve.unhighlightAll();
-					mainWindow.xwCodeSolve.highlightWord(currentCol,currentRow,1);
+					mainWindow.xwCodeSolve.highlightWord(currentCol,currentRow,CodeSolve.Down);
 				}
 			}
 		}
@@ -2050,12 +2050,12 @@ public class mainForm : System.Windows.Forms.Form
 				if (currentMode==ModeXWord)
 				{
 					mainWindow.xWord.unhighlightAll();
-					mainWindow.xWord.highlightWord(currentCol,currentRow,1);
+					mainWindow.xWord.highlightWord(currentCol,currentRow,Crossword.Down);
 				}
 				else
 				{
 					mainWindow.xwCode.unhighlightAll();
-					mainWindow.xwCode.highlightWord(currentCol,currentRow,1);
+					mainWindow.xwCode.highlightWord(currentCol,currentRow,WordCode.Down);
 				}
 			}
 		}
