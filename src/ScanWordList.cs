@@ -885,6 +885,7 @@ namespace Savanna
 													j++;
 												}
 												if (ilocal > mainForm.currentNumCols) {
+													j++;
 													break;
 												}
 											}

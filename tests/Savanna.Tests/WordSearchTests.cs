@@ -89,18 +89,18 @@ public class WordSearchTests
     {
         main m = TestProgram.Start();
         mainForm.currentMode = mainForm.ModeXwSearch;
-        WordSearch ws = new WordSearch(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 0, 8, 5, 0, 0);
+        WordSearch ws = new WordSearch(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 0, 5, 9, 0, 0);
         ws.MdiParent = m;
         ws.Show();
         m.xwSearch = ws;
-        // 8 columns by 5 rows of Q, with CAT going South from (3,1) and North-East from (5,4).
-        for (int c = 0; c < 8; c++)
-            for (int r = 0; r < 5; r++)
+        // 5 columns by 9 rows of Q, with CAT going South from (3,1) and North-East from (0,8).
+        for (int c = 0; c < 5; c++)
+            for (int r = 0; r < 9; r++)
                 mainForm.theGrid[c, r, 0].Letter = 'Q';
         for (int k = 0; k < 3; k++)
         {
             mainForm.theGrid[3, 1 + k, 0].Letter = "CAT"[k];
-            mainForm.theGrid[5 + k, 4 - k, 0].Letter = "CAT"[k];
+            mainForm.theGrid[k, 8 - k, 0].Letter = "CAT"[k];
         }
         ((Button)ws.Controls.Find("buttonScan", true).Single()).PerformClick();
         ScanWordList scan = m.MdiChildren.OfType<ScanWordList>().Single(f => f.Visible);
@@ -115,7 +115,7 @@ public class WordSearchTests
 
         Assert.EndsWith("matched", status.Text);
         Assert.Contains("CAT (2, 4) S ", found);     // rows and columns from 1
-        Assert.Contains("CAT (5, 6) NE ", found);
+        Assert.Contains("CAT (9, 1) NE ", found);
     }
 
     [Fact]
