@@ -538,7 +538,7 @@ namespace Savanna
 		}
 
 		// Leaves a buffer slot empty so list scans of that slot find no words.
-		private void clearDictionarySlot(int slot)
+		internal static void clearDictionarySlot(int slot)
 		{
 			mainForm.fileBuffer[slot] = new byte[0];
 			for(int j = 0; j < mainForm.fileMarker.GetLength(1); j++)

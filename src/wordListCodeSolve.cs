@@ -636,10 +636,7 @@ namespace Savanna {
 					} catch (System.IO.IOException) {
 						// A file that cannot be opened is skipped, but its slot number is still
 						// used up.
-						mainForm.fileBuffer [list] = new byte [0];
-						for (count = 2; count < 33; count++) {
-							mainForm.fileMarker [list,count] = 0;
-						}
+						InitialDictionaryLoad.clearDictionarySlot (list);
 						continue;
 					}
 

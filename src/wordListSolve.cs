@@ -742,9 +742,7 @@ namespace Savanna
 					catch(System.IO.IOException ioexception)
 					{
 						MessageBox.Show( ioexception.Message, new MsgText().msg0002, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly );
-						mainForm.fileBuffer[j] = new byte[1];
-						for (int marker = 2; marker < 33; marker++)
-						{	mainForm.fileMarker[j,marker] = 0;	}
+						InitialDictionaryLoad.clearDictionarySlot(j);
 						continue;
 					}
 
