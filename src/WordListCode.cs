@@ -365,8 +365,8 @@ namespace Savanna
 				fileOpen=false;
 			}
 			dName=mainForm.dictionaryFileName;
-			// The stream stays open between calls for the same file and is only rewound. Opening it again would fail
-			// on the handle that is still held.
+			// The stream stays open between calls for the same file and is only rewound. Opening it
+			// again would fail on the handle that is still held.
 			if(!fileOpen)
 			{
 				dStream= System.IO.File.Open(dName,System.IO.FileMode.Open, System.IO.FileAccess.Read);
