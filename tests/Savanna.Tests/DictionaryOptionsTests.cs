@@ -12,6 +12,9 @@ public class DictionaryOptionsTests
         return (T)form.Controls.Find(name, true).Single();
     }
 
+    // The status bar's text when the last Anagrams call ended.
+    static string lastStatus;
+
     static string[] Anagrams(string letters)
     {
         Anagram anagram = new Anagram();
@@ -27,6 +30,7 @@ public class DictionaryOptionsTests
             Thread.Sleep(50);
         }
         string[] found = Find<ListBox>(anagram, "listBoxAnagrams").Items.Cast<string>().ToArray();
+        lastStatus = status.Text;
         anagram.Close();
         return found;
     }
@@ -71,20 +75,9 @@ public class DictionaryOptionsTests
     public void AnagramOfAPhraseOfMoreThan32LettersEndsWithNoneFound()
     {
         TestProgram.Start();
-        Anagram anagram = new Anagram();
-        anagram.Show();
-        StatusBar status = Find<StatusBar>(anagram, "statusBar1");
-        Find<TextBox>(anagram, "textBoxUserEntry").Text = "the quick brown fox jumps over the lazy dog";
-        Find<Button>(anagram, "buttonAnagram").PerformClick();
-        for (int wait = 0; wait < 200 && !status.Text.Contains("found"); wait++)
-        {
-            Application.DoEvents();
-            Thread.Sleep(50);
-        }
-        string result = status.Text;
-        anagram.Close();
 
-        Assert.Equal("No anagrams found", result);
+        Assert.Empty(Anagrams("the quick brown fox jumps over the lazy dog"));
+        Assert.Equal("No anagrams found", lastStatus);
     }
 
     [Fact]
