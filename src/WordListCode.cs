@@ -654,9 +654,9 @@ namespace Savanna
 			{
 				myHint="";
 			}
-			// Drops the character just before the tab, then trailing spaces, so only the word goes
+			// Keeps the text before the tab, then drops trailing spaces, so only the word goes
 			// into the grid.
-			myWord=selectedWord.Substring(0,xx-1);
+			myWord=selectedWord.Substring(0,xx);
 			myWord = myWord.TrimEnd(new char[]{(char)32});
 			wordLength=myWord.Length;
 			mainForm.highlightedWord=myWord.ToUpper();

@@ -645,14 +645,14 @@ namespace Savanna
 				selectedWord = (string)listBoxList.SelectedItem;
 				if (selectedWord == "" || selectedWord == null) return;
 				// The text after the tab is the clue. The grid word is the text before the tab,
-				// without the last character before it and without trailing spaces.
+				// without trailing spaces.
 				index = selectedWord.IndexOf("\t");
 				if (index < selectedWord.Length)
 					{
 						definition = selectedWord.Substring(index + 1, selectedWord.Length - index - 1);
 					}
 				else definition = "";
-				add  = selectedWord.Substring(0, index - 1);
+				add  = selectedWord.Substring(0, index);
 				add = add.TrimEnd (' ');
 				// highlightedWord is overwritten with the chosen word before it is entered into
 				// the grid.

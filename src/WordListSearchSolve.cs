@@ -731,9 +731,9 @@ public class WordListSearchSolve : System.Windows.Forms.Form
 			// The definition is the text after the first tab.
 			selectedDefinition = selectedWord.Substring(f+1, selectedWord.Length - f - 1);
 		}
-		// The word ends one character before the tab, and trailing spaces are then trimmed. The
+		// The word is the text before the tab, and trailing spaces are then trimmed. The
 		// highlighted word is always stored in upper case to match the mask comparison.
-		dIndex = selectedWord.Substring(0,f-1); // there may be a trailing space
+		dIndex = selectedWord.Substring(0,f); // there may be a trailing space
 		dIndex = dIndex.TrimEnd(' ');
 		f = dIndex.Length;
 		mainForm.highlightedWord = dIndex.ToUpper();

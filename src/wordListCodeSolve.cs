@@ -563,8 +563,8 @@ namespace Savanna {
 			} else {
 				description = "";
 			}
-			// Cuts at k-1, which drops the character just before the tab as well as the tab.
-			selectedWord = selectedWord.Substring (0, k-1);
+			// Cuts at the tab, and drops the tab.
+			selectedWord = selectedWord.Substring (0, k);
 			selectedWord = selectedWord.TrimEnd (' ');
 			mainForm.highlightedWord = selectedWord.ToUpper();
 			XWordParent.enterWordIntoGrid(mainForm.highlightedWord, description);

@@ -112,4 +112,20 @@ public class WordSearchSolveTests
         f.Close();
         TestProgram.Pump();
     }
+
+    [Fact]
+    public void ADictionaryEntryWhoseWordMeetsItsTabIsSelectedWhole()
+    {
+        main m = TestProgram.Start();
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
+        WordSearchSolve f = OpenSolve(m, details, BuildAndSave(m, details, "wss3"));
+        WordListSearchSolve words = m.MdiChildren.OfType<WordListSearchSolve>().Last(l => !l.IsDisposed);
+        ListBox list = (ListBox)words.Controls.Find("listBoxList", true).Single();
+        list.Items.Add("cat\tfeline");      // as an imported "word<TAB>definition" line is stored
+        list.SelectedIndex = list.Items.Count - 1;
+        ((Button)words.Controls.Find("buttonSelect", true).Single()).PerformClick();
+        Assert.Equal("CAT", mainForm.highlightedWord);
+        f.Close();
+        TestProgram.Pump();
+    }
 }
