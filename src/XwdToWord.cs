@@ -1266,11 +1266,11 @@ namespace Savanna
 		{
 			int i;
 
-			byte[] bba = new byte[1];
+			byte[] bba = b;
 			bba[0] = 0;
 			
-			// Null or empty input returns a one-byte array. Callers then write content.Length
-			// bytes, which is 0.
+			// Null or empty input returns the shared buffer holding an empty string. Callers then
+			// write content.Length bytes, which is 0.
 			if (s == null || s == "")
 			{
 				return bba;

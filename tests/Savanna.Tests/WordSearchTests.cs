@@ -74,6 +74,21 @@ public class WordSearchTests
     }
 
     [Fact]
+    public void TheWordExportOfAWordSearchWithAnEmptyWordListIsWrittenToTheEnd()
+    {
+        main m = TestProgram.Start();
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
+        string path = Path.Combine(TestProgram.WorkDir, "wordexport.SavannaXwSearch");
+        WordSearch ws = BuildFillAndSave(m, details, path);
+        string htm = Path.ChangeExtension(path, ".htm");
+        details.List.Text = "";
+        // Without Word on this machine the export says so once the page is written.
+        TestProgram.Answering("OK", () => new XwdToWord(details).openDocXwSearch(htm, "EXPORT"));
+        ws.Close();
+        Assert.EndsWith("</html>\r\n", File.ReadAllText(htm));
+    }
+
+    [Fact]
     public void NumbersRepaintsTheSquaresAtOnce()
     {
         main m = TestProgram.Start();
