@@ -2874,9 +2874,12 @@ namespace Savanna
 				}
 				else
 				{
-					xwdCompiler.spinClueNum.Value = mainForm.currentClueNum;
-					xwdCompiler.spinClueNum.Value ++;
-					xwdCompiler.spinClueNum.Refresh();
+					if (mainForm.currentClueNum < mainForm.currentNumClues)
+					{
+						xwdCompiler.spinClueNum.Value = mainForm.currentClueNum;
+						xwdCompiler.spinClueNum.Value ++;
+						xwdCompiler.spinClueNum.Refresh();
+					}
 					if (mainForm.theGrid[mainForm.currentCol, mainForm.currentRow, mainForm.currentPuzzleNum].IsAcross)
 					{
 						mainForm.currentEntryType = true;
