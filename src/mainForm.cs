@@ -1763,8 +1763,8 @@ public class mainForm : System.Windows.Forms.Form
 
 		textBoxAcrossLetters.Text="";
 		textBoxDownLetters.Text="";
-		// showDetails refills this box from XwdNotes, so only text already copied there by
-		// notes_Leave survives.
+		// showDetails refills this box from XwdNotes, so the notes are kept there first.
+		XwdNotes[currentPuzzleNum]=notes.Text;
 		notes.Text="";
 
 		this.Refresh();
@@ -1926,11 +1926,13 @@ public class mainForm : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// This is the only place where notes text is copied into XwdNotes.
+	/// Notes text is copied into XwdNotes here and when the details are saved. A Leave that comes
+	/// after the window was deactivated finds the box already kept and cleared by saveDetails.
 	/// </summary>
 	private void notes_Leave(object sender, System.EventArgs e)
 	{
-		XwdNotes[currentPuzzleNum]=notes.Text;
+		if (MdiParent.ActiveMdiChild == this)
+			XwdNotes[currentPuzzleNum]=notes.Text;
 	}
 
 	private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -278,6 +278,38 @@ public class CrosswordTests
     }
 
     [Fact]
+    public void PageDownGoingDownOnTheLastClueStaysOnIt()
+    {
+        main m = TestProgram.Start();
+        mainForm details = Details(m);
+        Crossword xw = NewCrossword(m, "xwd7", 3, 3);
+        ((RadioButton)xw.Controls.Find("radioButtonFree", true)[0]).PerformClick();
+        foreach (int[] sq in new[] { new[] { 0, 1 }, new[] { 2, 1 }, new[] { 0, 2 }, new[] { 2, 2 } })
+            Click(xw.squareControls[sq[0], sq[1]], MouseButtons.Right);   // leaves 1 across and 2 down
+        Click(xw.squareControls[1, 0], MouseButtons.Left);
+        mainForm.currentEntryType = false;                            // 2 down
+        Raise(xw, "OnKeyUp", new KeyEventArgs(Keys.PageDown));
+        Assert.Equal(2, mainForm.currentClueNum);
+    }
+
+    [Fact]
+    public void NotesAreKeptWhenThePuzzleWindowIsActivatedBeforeTheNotesBoxIsLeft()
+    {
+        main m = TestProgram.Start();
+        mainForm details = Details(m);
+        Crossword xw = NewCrossword(m, "xwd8", 3, 3);
+        details.Activate();
+        TestProgram.Pump();
+        details.notes.Text = "Some notes";
+        xw.Activate();                                                // Details is deactivated first,
+        TestProgram.Pump();
+        Raise(details.notes, "OnLeave", EventArgs.Empty);             // then the box is left, as under Mono
+        details.Activate();
+        TestProgram.Pump();
+        Assert.Equal("Some notes", details.notes.Text);
+    }
+
+    [Fact]
     public void AWebExportWhoseFileCannotBeCreatedSaysSoAndReturns()
     {
         main m = TestProgram.Start();
