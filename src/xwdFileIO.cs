@@ -1026,8 +1026,9 @@ namespace Savanna
             outputString(str);
 
         Random r = new Random((int) System.DateTime.Now.Ticks); 
-        // Next(1, 3) returns 1 or 2, which chooses between delimiter codes 201 to 212 and 220 to
-        // 248; none of them can be a digit, a letter or a tab.
+        // Next(1, 3) returns 1 or 2, which chooses between delimiter codes 142 to 146 and 148 to
+        // 159; no typed character is written as one of them, so none can be a digit, a letter or
+        // a tab.
         n = r.Next(1, 3); 
         Random r3 = new Random();
         theInt = 3140;
@@ -1036,11 +1037,11 @@ namespace Savanna
 
         if (n == 1)
         {
-            ch = (char) r.Next(201, 213);
+            ch = (char) r.Next(142, 147);
         }
         else
         {
-            ch = (char) r.Next(220, 249);
+            ch = (char) r.Next(148, 160);
         }
 
         str = "";

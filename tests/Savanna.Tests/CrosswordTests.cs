@@ -118,6 +118,23 @@ public class CrosswordTests
     }
 
     [Fact]
+    public void AClueInAccentedLettersComesBackWholeAfterSaveAndReopen()
+    {
+        main m = TestProgram.Start();
+        Crossword xw = NewCrossword(m, "accents", 3, 3);
+        TypeAcross(xw, xw.squareControls[0, 0], "CAT\r");
+        string clue = "Café " + new string(Enumerable.Range(0xC0, 0x40).Select(c => (char)c).ToArray());   // À to ÿ
+        mainForm.theGrid[0, 0, 0].AcrossClue = clue;
+        new bitChar().savePuzzle();
+        string path = mainForm.currentPuzzleName;
+        Assert.Empty(TestProgram.Answering("No", () => xw.Close()));
+
+        ChooseFile(m, "menuItemBuildCrossword", path);            // Build > Crossword
+        Assert.Equal(clue, mainForm.theGrid[0, 0, 0].AcrossClue);
+        Assert.Equal("CAT", mainForm.theGrid[0, 0, 0].AcrossWord);
+    }
+
+    [Fact]
     public void SaveAsFromTheFileMenuWritesThePuzzleUnderTheChosenName()
     {
         main m = TestProgram.Start();
