@@ -2517,7 +2517,7 @@ namespace Savanna
 			if (e.Button == MouseButtons.Right)
 			{
 				// With right-click lookup on and an entry highlighted, the highlighted word is
-				// looked up on a new thread and no block is toggled.
+				// looked up through a new thread and no block is toggled.
 				if (mainForm.rightMouseWordSearch)
 				{
 					if (gridIsActive)
@@ -2995,7 +2995,8 @@ namespace Savanna
 				return;
 			}
 
-			// The word list is filled on a separate thread, and the form returns immediately.
+			// A separate thread hands the filling of the word list back to this window's thread,
+			// and the form returns immediately.
 			Cursor.Current = Cursors.WaitCursor;
 
 			mainForm.highlightedWord = getHighlightedWord();
@@ -3008,17 +3009,21 @@ namespace Savanna
 
 		private void LoadListFromArray()
 		{
-			// Runs on the worker thread started by button3_Click or by the right-click lookup.
-			// Focus returns to this window unless mainForm.mouseDominant is set.
-			Cursor.Current = Cursors.WaitCursor;
-			wordListForm.Activate();
-			wordListForm.loadListFromArray(mainParent, this);
-			Cursor.Current = Cursors.Default;
-			if (!mainForm.mouseDominant)
+			// The worker thread started by button3_Click or by the right-click lookup hands the
+			// work to this window's thread. Focus returns to this window unless
+			// mainForm.mouseDominant is set.
+			Invoke((MethodInvoker)delegate
 			{
-				Activate();
-				Focus();
-			}
+				Cursor.Current = Cursors.WaitCursor;
+				wordListForm.Activate();
+				wordListForm.loadListFromArray(mainParent, this);
+				Cursor.Current = Cursors.Default;
+				if (!mainForm.mouseDominant)
+				{
+					Activate();
+					Focus();
+				}
+			});
 		}
 
 		private Boolean IdentifyWord(string word)

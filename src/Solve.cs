@@ -162,8 +162,8 @@ namespace Savanna
 								{
 									mainForm.highlightedWord = this.getHighlightedWord();
 									this.wordList.Visible = true;
-									// The word list loads on its own thread so the grid stays
-									// responsive while dictionaries are searched.
+									// The word list is loaded through its own thread, which hands
+									// the loading back to this window's thread.
 									Thread thread = new Thread(new ThreadStart(this.loadWordList));
 									thread.Start();
 									Cursor.Current = Cursors.Default;
@@ -1843,7 +1843,7 @@ namespace Savanna
 		}
 		private void loadWordList()
 		{
-			this.wordList.loadListFromArray(this.mainParent, this);
+			this.Invoke((MethodInvoker)delegate { this.wordList.loadListFromArray(this.mainParent, this); });
 		}
 		/// <summary>
 		/// Returns true only when the word already appears elsewhere in the grid and the user

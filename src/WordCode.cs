@@ -2047,7 +2047,8 @@ namespace Savanna
 				return;
 			}
 
-			// The word list is filled on a separate thread, and the form returns immediately.
+			// A separate thread hands the filling of the word list back to this window's thread,
+			// and the form returns immediately.
 			Cursor.Current = Cursors.WaitCursor;
 
 			mainForm.highlightedWord = getHighlightedWord();
@@ -2059,17 +2060,21 @@ namespace Savanna
 
 		private void LoadListFromArray()
 		{
-			// Runs on the worker thread. The list filters the dictionary words by the highlighted
-			// pattern and by the codes already in the squares of the entry.
-			Cursor.Current = Cursors.WaitCursor;
-			wordListForm.Activate();
-			wordListForm.loadListFromArray(mainParent, this, mainForm.mainFromCol, mainForm.mainFromRow);
-			Cursor.Current = Cursors.Default;
-			if (!mainForm.mouseDominant)
+			// The worker thread hands the work to this window's thread. The list filters the
+			// dictionary words by the highlighted pattern and by the codes already in the squares
+			// of the entry.
+			Invoke((MethodInvoker)delegate
 			{
-				Activate();
-				Focus();
-			}
+				Cursor.Current = Cursors.WaitCursor;
+				wordListForm.Activate();
+				wordListForm.loadListFromArray(mainParent, this, mainForm.mainFromCol, mainForm.mainFromRow);
+				Cursor.Current = Cursors.Default;
+				if (!mainForm.mouseDominant)
+				{
+					Activate();
+					Focus();
+				}
+			});
 		}
 
 		private Boolean IdentifyWord(string word)

@@ -2745,8 +2745,8 @@ namespace Savanna
                     }
                     this.myWordListSearch.Visible = true;
                     this.myWordListSearch.Focus();
-                    // The list loads on a new thread that is not joined; the cursor is reset as
-                    // soon as the thread starts.
+                    // The list is loaded through a new thread that is not joined; the cursor is
+                    // reset as soon as the thread starts.
                     Thread thread = new Thread(new ThreadStart(this.loadWordList));
                     thread.Start();
                     Cursor.Current = Cursors.Default;
@@ -3109,11 +3109,12 @@ namespace Savanna
         }
 
         /// <summary>
-        /// Runs on the thread started by the right-click handler and the lookup handler.
+        /// The thread started by the right-click handler and the lookup handler hands the loading
+        /// to this window's thread.
         /// </summary>
         private void loadWordList()
         {
-            this.myWordListSearch.loadListFromArray(this.mainParent, this);
+            this.Invoke((MethodInvoker)delegate { this.myWordListSearch.loadListFromArray(this.mainParent, this); });
         }
 
         /// <summary>

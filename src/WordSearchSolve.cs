@@ -441,7 +441,7 @@ namespace Savanna
 
 		private void loadWordList()
 		{
-			this.wordListSearchSolve.loadListFromArray(this.mainParent, this);
+			this.Invoke((MethodInvoker)delegate { this.wordListSearchSolve.loadListFromArray(this.mainParent, this); });
 		}
 
 		/// <summary>

@@ -184,6 +184,30 @@ public class CrosswordTests
     }
 
     [Fact]
+    public void TheLookupButtonFillsTheWordListOnTheWindowsThread()
+    {
+        main m = TestProgram.Start();
+        Crossword xw = NewCrossword(m, "xwd7", 5, 5);
+        TypeAcross(xw, xw.squareControls[0, 0], "C");
+        wordList list = m.MdiChildren.OfType<wordList>().Last(l => !l.IsDisposed);
+        ListBox box = (ListBox)list.Controls.Find("listBoxList", true)[0];
+        StatusBarPanel status = list.Controls.OfType<StatusBar>().First().Panels[0];
+        // Mono's controls are not thread-safe: the list must change on the windows' thread only.
+        int ui = System.Threading.Thread.CurrentThread.ManagedThreadId;
+        var threads = new List<int>();
+        box.Invalidated += delegate { lock (threads) threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId); };
+
+        xw.Controls.OfType<Button>().Single(b => b.Text == "Lookup").PerformClick();
+        for (int wait = 0; wait < 200 && !status.Text.EndsWith("found"); wait++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(50);
+        }
+        Assert.Contains(box.Items.Cast<string>(), s => s.StartsWith("clock"));
+        lock (threads) Assert.DoesNotContain(threads, t => t != ui);
+    }
+
+    [Fact]
     public void TheSolverRecognisesACorrectFillAndShowsTheKey()
     {
         main m = TestProgram.Start();
