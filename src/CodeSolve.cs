@@ -260,8 +260,8 @@ namespace Savanna {
                                     wordList.Visible = true;
                                     wordList.Focus();
 
-                                    // The word list is filled on a separate thread so the window
-                                    // keeps responding during the search.
+                                    // The word list is loaded through a separate thread, which
+                                    // hands the search back to this window's thread.
                                     System.Threading.Thread newThread;
                                     newThread = new System.Threading.Thread(
                                         new System.Threading.ThreadStart(loadWordList));
@@ -3490,10 +3490,11 @@ namespace Savanna {
 		}
 
 
-		// Runs on a worker thread to fill the word list window.
+		// Runs on a worker thread, which hands the filling of the word list window to this
+		// window's thread.
 		private void loadWordList()
 		{
-			wordList.loadListFromArray(mainParent, this);
+			Invoke((MethodInvoker)delegate { wordList.loadListFromArray(mainParent, this); });
         }
 
 	}
