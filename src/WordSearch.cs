@@ -10,7 +10,7 @@ namespace Savanna
 
     /// <summary>
     /// Editor window for one word-search puzzle. Cell data lives in mainForm.theGrid, indexed [col,
-    /// row, puzzle], and the on-screen squares live in the static squareControls array. Most
+    /// row, puzzle], and the on-screen squares live in this window's squareControls array. Most
     /// methods read and write both. Every grid access goes through mainForm.currentPuzzleNum, so
     /// that global must name this window's puzzle before any of them runs. The Enter, Leave and
     /// Activated handlers set it again each time the window gains or loses focus.
@@ -111,11 +111,10 @@ namespace Savanna
         private bool editing = false;
         public WordSearchHelp wordSearchHelp = new WordSearchHelp();
         /// <summary>
-        /// Static, so every WordSearch window shares this array. It is sized 33 by 33 (0x21). The
-        /// constructor fills indices 0 to 31, createPuzzle reuses those controls, and buildPuzzle
-        /// replaces the ones inside the grid.
+        /// Each window's own squares, sized 33 by 33 (0x21). The constructor fills indices 0 to 31,
+        /// createPuzzle reuses those controls, and buildPuzzle replaces the ones inside the grid.
         /// </summary>
-        public static SquareControlSearch[,] squareControls = new SquareControlSearch[0x21, 0x21];
+        public SquareControlSearch[,] squareControls = new SquareControlSearch[0x21, 0x21];
         /// <summary>
         /// Column and row header labels. createPuzzle and buildPuzzle reallocate them with one slot
         /// more than the grid size, and the last slot stays null.

@@ -94,9 +94,34 @@ public class WordSearchTests
         main m = TestProgram.Start();
         WordSearch ws = BuildFillAndSave(m, m.MdiChildren.OfType<mainForm>().First(), Path.Combine(TestProgram.WorkDir, "numbers.SavannaXwSearch"));
         bool repainted = false;
-        WordSearch.squareControls[9, 9].Invalidated += delegate { repainted = true; };
+        ws.squareControls[9, 9].Invalidated += delegate { repainted = true; };
         ws.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
         Assert.True(repainted);
+    }
+
+    static SquareControlSearch Square(WordSearch ws, int col, int row) =>
+        ws.squaresPanel.Controls.OfType<SquareControlSearch>().Single(s => s.Col == col && s.Row == row);
+
+    [Fact]
+    public void AWordEnteredInTheFirstOfTwoWordSearchesShowsInTheFirst()
+    {
+        main m = TestProgram.Start();
+        mainForm details = m.MdiChildren.OfType<mainForm>().First();
+        mainForm.currentMode = mainForm.ModeXwSearch;
+        WordSearch first = new WordSearch(details, m, true, "", 0, 10, 10, 0, 0);
+        first.MdiParent = m;
+        first.Show();
+        WordSearch second = new WordSearch(details, m, true, "", 1, 12, 8, 300, 0);
+        second.MdiParent = m;
+        second.Show();
+        m.xwSearch = second;
+        first.Activate();
+        TestProgram.Pump();
+        first.highlightActiveSquares(0, 0, WordSearch.Forward, 3);
+        first.enterWordIntoGrid("CAT", "");
+        string seen = Square(first, 0, 0).Letter + Square(second, 0, 0).Letter;
+        TestProgram.Answering("No", () => first.Close());
+        Assert.Equal("C ", seen);
     }
 
     [Fact]
