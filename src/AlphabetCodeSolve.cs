@@ -156,7 +156,7 @@ public class AlphabetCodeSolve : Form
 
     /// <summary>
     /// Puts each code's guessed letter into every square of the puzzle with that code, both in
-    /// CodeSolve.squareControls and in mainForm.theGrid. A square is repainted only when its
+    /// csObject.squareControls and in mainForm.theGrid. A square is repainted only when its
     /// letter changes.
     /// </summary>
     public void updateGrid()
@@ -169,16 +169,16 @@ public class AlphabetCodeSolve : Form
                 {
                     for (int l = 0; l < numCols; l++)
                     {
-                        if (CodeSolve.squareControls[i, j].Code == mainForm.letterCode[l, k].Code)
+                        if (csObject.squareControls[i, j].Code == mainForm.letterCode[l, k].Code)
                         {
                             char guess = mainForm.letterCode[l, k].solutionLetter[0];
                             mainForm.theGrid[i, j, mainForm.currentPuzzleNum].solutionLetter = guess;
                             mainForm.theGrid[i, j, mainForm.currentPuzzleNum].IsLetter = guess != ' ';
-                            CodeSolve.squareControls[i, j].IsLetter = guess != ' ';
-                            if (CodeSolve.squareControls[i, j].solutionLetter != guess)
+                            csObject.squareControls[i, j].IsLetter = guess != ' ';
+                            if (csObject.squareControls[i, j].solutionLetter != guess)
                             {
-                                CodeSolve.squareControls[i, j].solutionLetter = guess;
-                                CodeSolve.squareControls[i, j].Refresh();
+                                csObject.squareControls[i, j].solutionLetter = guess;
+                                csObject.squareControls[i, j].Refresh();
                             }
                         }
                     }

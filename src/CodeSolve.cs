@@ -32,10 +32,9 @@ namespace Savanna {
 		
 		public  Board board;
 		/// <summary>
-		/// Static, so there is one grid of square controls shared by all open solve windows. The
-		/// last window built owns it.
+		/// This window's own grid of square controls.
 		/// </summary>
-		static public SquareControlCode[,] squareControls;
+		public SquareControlCode[,] squareControls;
 		public  int  wordLength;
 		private int  numCols;
 		private int  numRows;

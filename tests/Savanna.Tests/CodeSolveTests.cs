@@ -66,7 +66,8 @@ public class CodeSolveTests
             onKeyPress.Invoke(window, new object[] { new KeyPressEventArgs(key) });
     }
 
-    static char At(int col, int row) { return CodeSolve.squareControls[col, row].solutionLetter; }
+    // The square of the solve window that main holds.
+    static char At(int col, int row) { return Application.OpenForms.OfType<main>().Single().xwCodeSolve.squareControls[col, row].solutionLetter; }
 
     [Fact]
     public void TypedLetterFillsEverySquareWithItsCodeAndTheCodeGrid()
@@ -121,5 +122,25 @@ public class CodeSolveTests
         solve = Solve(Path.ChangeExtension(file, ".SavannaXWCsolve"));
         Assert.Equal("CC", "" + At(0, 0) + At(2, 2));
         Assert.Equal("C", solve.alphabetCode.squareControls[0, 0].Letter);
+    }
+
+    [Fact]
+    public void LetterTypedInTheFirstOfTwoSolveWindowsFillsTheFirst()
+    {
+        string file = SavedPuzzle("Twice");
+        CodeSolve first = Solve(file);
+        main program = (main)first.MdiParent;
+        mainForm details = program.MdiChildren.OfType<mainForm>().First();
+        Assert.Equal(1, new xwdFileIO().openXWord(details, 1, file));
+        CodeSolve second = new CodeSolve(details, program, false, file, 1, 3, 3, 300, 0);
+        second.MdiParent = program;
+        second.Show();
+        first.Activate();
+        TestProgram.Pump();
+        first.highlightActiveSquares(1, 0, CodeSolve.Across);
+        Type(first, "a");
+        char mine = first.squaresPanel.Controls.OfType<SquareControlCode>().Single(s => s.Col == 1 && s.Row == 2).solutionLetter;
+        TestProgram.Answering("No", () => second.Close());
+        Assert.Equal('A', mine);
     }
 }
