@@ -1342,11 +1342,11 @@ public class AlphabetCode : Form
                 {
                     for (int l = 0; l < 13; l++)
                     {
-                        // The cell is re-read from WordCode.squareControls on each of the 26
+                        // The cell is re-read from wcObject.squareControls on each of the 26
                         // passes. A change made by an earlier pass is therefore visible to the
                         // later ones.
-                        mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Code = WordCode.squareControls[j, i].Code;
-                        mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter = WordCode.squareControls[j, i].Letter[0];
+                        mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Code = wcObject.squareControls[j, i].Code;
+                        mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter = wcObject.squareControls[j, i].Letter[0];
                         chk = mainForm.letterCode[l, k].Letter;
                         ch1 = "";
                         ch1 += mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter;
@@ -1369,7 +1369,7 @@ public class AlphabetCode : Form
                             if (ch1 == "")
                             {
                                 mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter = ' ';
-                                WordCode.squareControls[j, i].Letter = " ";
+                                wcObject.squareControls[j, i].Letter = " ";
                                 ch1 = " ";
                             }
                             if (mainForm.letterCode[l, k].Code == "")
@@ -1385,7 +1385,7 @@ public class AlphabetCode : Form
                                 if (ch1Code == "")
                                 {
                                     mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Code = " ";
-                                    WordCode.squareControls[j, i].Code = " ";
+                                    wcObject.squareControls[j, i].Code = " ";
                                     ch1Code = " ";
                                 }
                                 if (chkCode == "")
@@ -1399,7 +1399,7 @@ public class AlphabetCode : Form
                                     // blanked only when the square already shows a blank code.
                                     if (mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter == ' ')
                                     {
-                                        if (WordCode.squareControls[j, i].Code == " ")
+                                        if (wcObject.squareControls[j, i].Code == " ")
                                         {
                                             mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Code = " ";
                                         }
@@ -1407,10 +1407,10 @@ public class AlphabetCode : Form
                                     else
                                     {
                                         mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Code = mainForm.letterCode[l, k].Code;
-                                        WordCode.squareControls[j, i].Code = mainForm.letterCode[l, k].Code;
+                                        wcObject.squareControls[j, i].Code = mainForm.letterCode[l, k].Code;
                                     }
 
-                                    WordCode.squareControls[j, i].Refresh();
+                                    wcObject.squareControls[j, i].Refresh();
                                 }
                                 if (chkCode == ch1Code)
                                 {
@@ -1419,7 +1419,7 @@ public class AlphabetCode : Form
                                     // letter already typed is kept.
                                     if (mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Code == " ")
                                     {
-                                        if (WordCode.squareControls[j, i].Letter == " ")
+                                        if (wcObject.squareControls[j, i].Letter == " ")
                                         {
                                             mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter = ' ';
                                         }
@@ -1427,10 +1427,10 @@ public class AlphabetCode : Form
                                     else if (mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter == ' ')
                                     {
                                         mainForm.theGrid[j, i, mainForm.currentPuzzleNum].Letter = mainForm.letterCode[l, k].Letter[0];
-                                        WordCode.squareControls[j, i].Letter = mainForm.letterCode[l, k].Letter;
+                                        wcObject.squareControls[j, i].Letter = mainForm.letterCode[l, k].Letter;
                                     }
 
-                                    WordCode.squareControls[j, i].Refresh();
+                                    wcObject.squareControls[j, i].Refresh();
                                 }
                             }
                         }
@@ -1619,8 +1619,8 @@ public class AlphabetCode : Form
         {
             for (int i = 0; i < mainForm.currentNumCols; i++)
             {
-                WordCode.squareControls[i, j].Code = " ";
-                WordCode.squareControls[i, j].Refresh();
+                wcObject.squareControls[i, j].Code = " ";
+                wcObject.squareControls[i, j].Refresh();
             }
         }
     }

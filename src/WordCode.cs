@@ -74,10 +74,10 @@ namespace Savanna
 		private System.Windows.Forms.RadioButton radioButtonMirror;
 		private System.Windows.Forms.RadioButton radioButtonFree;
 		/// <summary>
-		/// Indexed [col, row], with one spare column and row that stay null. Static, because the
-		/// Code Grid (AlphabetCode) reaches the puzzle squares only through WordCode.squareControls.
+		/// Indexed [col, row], with one spare column and row that stay null. The Code Grid
+		/// (AlphabetCode) reaches the puzzle squares only through its wcObject's squareControls.
 		/// </summary>
-		public static SquareControlCode[,] squareControls;
+		public SquareControlCode[,] squareControls;
 		private System.Windows.Forms.Button buttonSave;
 		private Boolean Mirror = true;
 		/// <summary>
@@ -179,7 +179,7 @@ namespace Savanna
 			mainForm.currentNumRows = numRows;
 
 			// The Code Grid is created once every square exists and holds a Letter, because it
-			// reads and writes them through WordCode.squareControls.
+			// reads and writes them through this window's squareControls.
 			alphabetCode = new AlphabetCode(this, parent, mainparent, IsNew, mainForm.codeGridLeft, mainForm.codeGridTop);
 			alphabetCode.MdiParent = mainparent;
 			alphabetCode.Show();

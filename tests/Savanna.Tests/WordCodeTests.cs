@@ -88,8 +88,8 @@ public class WordCodeTests
         int[,] cells = { { 0, 0 }, { 1, 0 }, { 2, 0 }, { 0, 1 }, { 0, 2 } };
         for (int k = 0; k < 5; k++)
         {
-            Assert.Equal(letters[k], WordCode.squareControls[cells[k, 0], cells[k, 1]].Letter);
-            Assert.Equal(codes[k], WordCode.squareControls[cells[k, 0], cells[k, 1]].Code);
+            Assert.Equal(letters[k], built.squareControls[cells[k, 0], cells[k, 1]].Letter);
+            Assert.Equal(codes[k], built.squareControls[cells[k, 0], cells[k, 1]].Code);
         }
         Assert.Equal("CAT", mainForm.theGrid[0, 0, 0].AcrossWord);
         Assert.Equal("COW", mainForm.theGrid[0, 0, 0].DownWord);
@@ -116,7 +116,7 @@ public class WordCodeTests
         for (int col = 0; col < 5; col++)
         {
             string letter = "HOUSE".Substring(col, 1);
-            Assert.Equal(letter, WordCode.squareControls[col, 2].Letter);
+            Assert.Equal(letter, wc.squareControls[col, 2].Letter);
             Assert.Equal(letter[0], mainForm.theGrid[col, 2, slot].Letter);
             Assert.Equal(('Z' - letter[0] + 1).ToString(), mainForm.theGrid[col, 2, slot].Code);
         }
@@ -131,9 +131,27 @@ public class WordCodeTests
     {
         WordCode wc = open(TestProgram.Start(), true, Path.Combine(TestProgram.WorkDir, "numbers.SavannaXwCode"), 3, 3);
         bool repainted = false;
-        WordCode.squareControls[2, 2].Invalidated += delegate { repainted = true; };
+        wc.squareControls[2, 2].Invalidated += delegate { repainted = true; };
         wc.Controls.OfType<Button>().Single(b => b.Text == "Numbers").PerformClick();
         Assert.True(repainted);
+    }
+
+    [Fact]
+    public void TypedInTheFirstOfTwoWordCodes_TheLettersShowInTheFirst()
+    {
+        main m = TestProgram.Start();
+        WordCode first = open(m, true, Path.Combine(TestProgram.WorkDir, "first.SavannaXwCode"), 3, 3);
+        WordCode second = new WordCode(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 1, 5, 5, 300, 0);
+        second.MdiParent = m;
+        second.Show();
+        first.Activate();
+        TestProgram.Pump();
+        assignCodes();
+        first.highlightActiveSquares(0, 0, WordCode.Across);
+        type(first, "cat\r");
+        string seen = first.squaresPanel.Controls.OfType<SquareControlCode>().Single(s => s.Col == 0 && s.Row == 0).Letter;
+        TestProgram.Answering("No", () => second.Close());
+        Assert.Equal("C", seen);
     }
 
     [Fact]
