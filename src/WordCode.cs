@@ -173,8 +173,8 @@ namespace Savanna
 				wordCodeHelp.Show();
 			wordListForm.MdiParent = mainparent;
 
-			// The Code Grid updates the squares from a worker thread that walks
-			// mainForm.currentNumCols by currentNumRows, so these must describe this grid.
+			// The Code Grid updates the squares by walking mainForm.currentNumCols by
+			// currentNumRows, so these must describe this grid.
 			mainForm.currentNumCols = numCols;
 			mainForm.currentNumRows = numRows;
 
