@@ -422,17 +422,20 @@ namespace Savanna
 							string temp = "";
 							string selectedWord = "";
 							
-							disableButtons();
-							Text = "Scanning for matches ... (ESC interrupts)";
-							Text = "Scan Puzzle for Matching Words";
+							onWindowThread(delegate(){
+								Text = "Scanning for matches ... (ESC interrupts)";
+								Text = "Scan Puzzle for Matching Words";
 
-							label2.Text = "Matches found:";
-							listBoxScanList.Items.Clear();
-							textBoxWord.Text = "";
+								label2.Text = "Matches found:";
+								listBoxScanList.Items.Clear();
+								textBoxWord.Text = "";
+							});
 							wordCount = 0;
 							for (i = 0; i < listBoxSearchList.Items.Count; i++) {
-								listBoxSearchList.SelectedIndex = i;
-								selectedWord = (string)listBoxSearchList.SelectedItem;
+								onWindowThread(delegate(){
+									listBoxSearchList.SelectedIndex = i;
+									selectedWord = (string)listBoxSearchList.SelectedItem;
+								});
 								// Grid letters are compared in upper case, so typed words are
 								// upper-cased and stripped by trimSpaces first.
 								selectedWord = selectedWord.ToUpper();
@@ -440,7 +443,7 @@ namespace Savanna
 								selectedWord = trimSpaces(selectedWord,helper);
 								for (row = 0; row < mainForm.currentNumRows; row++) {
 									for (col = 0; col < mainForm.currentNumCols; col++) {
-										statusBar1.Text = "Scanning for "+selectedWord;
+										onWindowThread(delegate(){ statusBar1.Text = "Scanning for "+selectedWord; });
 										temp = "";
 										#region East
 										for (j = col; j < mainForm.currentNumCols; j++) {
@@ -605,10 +608,12 @@ namespace Savanna
 									}
 								}
 							}
-							Text = "Scan Puzzle for Matching Words";
-							statusBar1.Text = wordCount + " word(s) found";
-							label2.Text = "Matches found: ("+wordCount+")";
-							enableButtons();
+							onWindowThread(delegate(){
+								Text = "Scan Puzzle for Matching Words";
+								statusBar1.Text = wordCount + " word(s) found";
+								label2.Text = "Matches found: ("+wordCount+")";
+								enableButtons();
+							});
 						}
 						));
 				} else {	// no scan list, so search dictionary instead
@@ -623,19 +628,20 @@ namespace Savanna
 							int i, j,	row, col, ilocal;
 							string temp = "";
 							
-							disableButtons();
-							Text = "Scanning for matches ... (ESC interrupts)";
+							onWindowThread(delegate(){
+								Text = "Scanning for matches ... (ESC interrupts)";
 
-							label2.Text = "Matches found:";
-							listBoxScanList.Items.Clear();
-							textBoxWord.Text = "";
+								label2.Text = "Matches found:";
+								listBoxScanList.Items.Clear();
+								textBoxWord.Text = "";
+							});
 							wordCount = 0;
 							for (row = 0; row < mainForm.currentNumRows; row++) {
 								for (col = 0; col < mainForm.currentNumCols; col++) {
 									#region East
 									i = row+1;
 									ilocal = col+1;
-									statusBar1.Text = "Scanning ("+i+", "+ilocal+") E..";
+									onWindowThread(delegate(){ statusBar1.Text = "Scanning ("+i+", "+ilocal+") E.."; });
 									j = minWordLength;
 									// highlightedWord is shared with findLongWord and cleared
 									// between passes.
@@ -662,7 +668,7 @@ namespace Savanna
 									} while (j < mainForm.currentNumCols - col);
 									#endregion
 									#region SouthEast 
-									statusBar1.Text += " SE..";
+									onWindowThread(delegate(){ statusBar1.Text += " SE.."; });
 									j = minWordLength;
 									temp = mainForm.highlightedWord = "";
 									do 
@@ -698,7 +704,7 @@ namespace Savanna
 									} while (j < mainForm.currentNumCols - col);
 									#endregion
 									#region South
-									statusBar1.Text += " S..";
+									onWindowThread(delegate(){ statusBar1.Text += " S.."; });
 									j = minWordLength;
 									temp = mainForm.highlightedWord = "";
 									do 
@@ -730,7 +736,7 @@ namespace Savanna
 									j = minWordLength;
 									#endregion
 									#region SouthWest
-									statusBar1.Text += " SW..";
+									onWindowThread(delegate(){ statusBar1.Text += " SW.."; });
 									temp = mainForm.highlightedWord = "";
 									do 
 									{
@@ -769,7 +775,7 @@ namespace Savanna
 									#endregion
 									#region West
 									temp = mainForm.highlightedWord = "";
-									statusBar1.Text += " W..";
+									onWindowThread(delegate(){ statusBar1.Text += " W.."; });
 									do 
 									{
 										ilocal = row;
@@ -796,7 +802,7 @@ namespace Savanna
 									#endregion
 									#region NorthWest
 									temp = mainForm.highlightedWord = "";
-									statusBar1.Text += " NW..";
+									onWindowThread(delegate(){ statusBar1.Text += " NW.."; });
 									do 
 									{
 										ilocal = col;
@@ -830,7 +836,7 @@ namespace Savanna
 									#endregion
 									#region North
 									temp = mainForm.highlightedWord = "";
-									statusBar1.Text += " N..";
+									onWindowThread(delegate(){ statusBar1.Text += " N.."; });
 									do 
 									{
 										ilocal = col;
@@ -857,7 +863,7 @@ namespace Savanna
 									#endregion
 									#region NorthEast 
 									temp = mainForm.highlightedWord = "";
-									statusBar1.Text += " NE..";
+									onWindowThread(delegate(){ statusBar1.Text += " NE.."; });
 									do 
 									{
 										ilocal = col;
@@ -895,15 +901,19 @@ namespace Savanna
 									#endregion
 								}
 							}
-							Text = "Scan Puzzle for Matching Words";
-							label2.Text = "Matches found: ("+wordCount+")";
-							statusBar1.Text = wordCount + " word(s) matched";
-							enableButtons();
+							onWindowThread(delegate(){
+								Text = "Scan Puzzle for Matching Words";
+								label2.Text = "Matches found: ("+wordCount+")";
+								statusBar1.Text = wordCount + " word(s) matched";
+								enableButtons();
+							});
 						}
 						));
 				}	
 				#endregion
-			// Only one of the two thread bodies above is ever assigned, and it is started here.
+			// Only one of the two thread bodies above is ever assigned, and it is started here. The
+			// buttons are disabled first, on this thread, so a second click cannot start another.
+			disableButtons();
 			ScanThread.Start();
 			#endregion
 		}
@@ -1032,15 +1042,22 @@ namespace Savanna
 			row = row + 1;
 			word += " ("+row+", "+col+") "+compass;
 			// FindString matches on the start of an item and ignores case.
-			int a = listBoxScanList.FindString(word,-1);
+			int a = 0;
+			onWindowThread(delegate(){ a = listBoxScanList.FindString(word,-1); });
 			if (a == -1) {
-				listBoxScanList.Items.Add(word);
+				onWindowThread(delegate(){ listBoxScanList.Items.Add(word); });
 				wordCount++;
 				return true;
 			}
 			return false;
 		}
 		#endregion
+		// The scan thread changes controls through this, on the window's own thread while it has
+		// a handle; once the window is closed there is none, and the change runs here.
+		private void onWindowThread(MethodInvoker update) {
+			if (InvokeRequired && IsHandleCreated) Invoke(update); else update();
+		}
+
 		#region private void enableButtons()
 		private void enableButtons() {
 			numericUpDownMin.Enabled = true;
@@ -1115,6 +1132,9 @@ namespace Savanna
 					// Waits up to one second for the aborted thread before the buttons are enabled
 					// again.
 					ScanThread.Join(1000);
+					// A change the stopped thread left waiting for this thread is made first, so
+					// that it cannot overwrite the ones below.
+					Application.DoEvents();
 					enableButtons();
 					Text = "Scan Puzzle for Matching Words";
 					if (wordCount > 0) 

@@ -28,6 +28,17 @@ public class WordSearchTests
         return ws;
     }
 
+    // Waits up to ten seconds for the scan's status to end with the given word, handling meanwhile
+    // the window messages through which the scan's thread changes the scan window.
+    static void WaitForScan(StatusBar status, string end)
+    {
+        for (int wait = 0; wait < 1000 && !status.Text.EndsWith(end); wait++)
+        {
+            TestProgram.Pump();
+            System.Threading.Thread.Sleep(10);
+        }
+    }
+
     static string Row(int row) => new string(Enumerable.Range(0, 10).Select(c => mainForm.theGrid[c, row, 0].Letter).ToArray());
 
     [Fact]
@@ -147,15 +158,53 @@ public class WordSearchTests
         StatusBar status = (StatusBar)scan.Controls.Find("statusBar1", true).Single();
         ((Button)scan.Controls.Find("buttonRescan", true).Single()).PerformClick();
         // With no typed words the whole grid is scanned against the dictionary on the scan's own
-        // thread, which fills the list as it goes: the test waits without painting.
-        for (int wait = 0; wait < 200 && !status.Text.EndsWith("matched"); wait++)
-            System.Threading.Thread.Sleep(50);
+        // thread, which fills the list as it goes through the window's thread.
+        WaitForScan(status, "matched");
         string[] found = scan.listBoxScanList.Items.Cast<string>().ToArray();
         scan.Visible = false;
 
         Assert.EndsWith("matched", status.Text);
         Assert.Contains("CAT (2, 4) S ", found);     // rows and columns from 1
         Assert.Contains("CAT (9, 1) NE ", found);
+    }
+
+    [Fact]
+    public void TheTypedWordScanChangesItsWindowOnlyFromTheWindowsThreadAndCannotBeStartedTwice()
+    {
+        main m = TestProgram.Start();
+        mainForm.currentMode = mainForm.ModeXwSearch;
+        WordSearch ws = new WordSearch(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 0, 5, 5, 0, 0);
+        ws.MdiParent = m;
+        ws.Show();
+        m.xwSearch = ws;
+        for (int c = 0; c < 5; c++)
+            for (int r = 0; r < 5; r++)
+                mainForm.theGrid[c, r, 0].Letter = r == 2 ? "QQCAT"[c] : 'Q';    // CAT East from (2,2)
+        ((Button)ws.Controls.Find("buttonScan", true).Single()).PerformClick();
+        ScanWordList scan = m.MdiChildren.OfType<ScanWordList>().Single(f => f.Visible);
+        scan.Controls.Find("textBoxWord", true).Single().Text = "cat";
+        ((Button)scan.Controls.Find("buttonAdd", true).Single()).PerformClick();
+        StatusBar status = (StatusBar)scan.Controls.Find("statusBar1", true).Single();
+        Button rescan = (Button)scan.Controls.Find("buttonRescan", true).Single();
+        System.Threading.Thread windowThread = System.Threading.Thread.CurrentThread;
+        bool changedElsewhere = false;
+        status.TextChanged += delegate { changedElsewhere |= System.Threading.Thread.CurrentThread != windowThread; };
+        bool disabledAtOnce, checking = Control.CheckForIllegalCrossThreadCalls;
+        Control.CheckForIllegalCrossThreadCalls = true;    // a control touched off its thread throws
+        try
+        {
+            rescan.PerformClick();
+            disabledAtOnce = !rescan.Enabled;
+            WaitForScan(status, "found");
+        }
+        finally { Control.CheckForIllegalCrossThreadCalls = checking; }
+        scan.Visible = false;
+
+        Assert.True(disabledAtOnce);
+        Assert.False(changedElsewhere);
+        Assert.Equal("1 word(s) found", status.Text);
+        Assert.Equal(new[] { "CAT (3, 3) E " }, scan.listBoxScanList.Items.Cast<string>());
+        Assert.True(rescan.Enabled);
     }
 
     [Fact]
