@@ -321,9 +321,7 @@ public class CrosswordTests
     [Fact]
     public void PageDownGoingDownOnTheLastClueStaysOnIt()
     {
-        main m = TestProgram.Start();
-        mainForm details = Details(m);
-        Crossword xw = NewCrossword(m, "xwd7", 3, 3);
+        Crossword xw = NewCrossword(TestProgram.Start(), "xwd7", 3, 3);
         ((RadioButton)xw.Controls.Find("radioButtonFree", true)[0]).PerformClick();
         foreach (int[] sq in new[] { new[] { 0, 1 }, new[] { 2, 1 }, new[] { 0, 2 }, new[] { 2, 2 } })
             Click(xw.squareControls[sq[0], sq[1]], MouseButtons.Right);   // leaves 1 across and 2 down

@@ -39,6 +39,25 @@ public class WordSearchTests
         }
     }
 
+    // A new cols x rows word search whose grid holds Q but for the given words, with its Scan window
+    // opened by the Scan List button.
+    static ScanWordList OpenScan(main m, int cols, int rows, params (string word, int col, int row, int dc, int dr)[] words)
+    {
+        mainForm.currentMode = mainForm.ModeXwSearch;
+        WordSearch ws = new WordSearch(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 0, cols, rows, 0, 0);
+        ws.MdiParent = m;
+        ws.Show();
+        m.xwSearch = ws;
+        for (int c = 0; c < cols; c++)
+            for (int r = 0; r < rows; r++)
+                mainForm.theGrid[c, r, 0].Letter = 'Q';
+        foreach (var w in words)
+            for (int k = 0; k < w.word.Length; k++)
+                mainForm.theGrid[w.col + k * w.dc, w.row + k * w.dr, 0].Letter = w.word[k];
+        ((Button)ws.Controls.Find("buttonScan", true).Single()).PerformClick();
+        return m.MdiChildren.OfType<ScanWordList>().Single(f => f.Visible);
+    }
+
     static string Row(int row) => new string(Enumerable.Range(0, 10).Select(c => mainForm.theGrid[c, row, 0].Letter).ToArray());
 
     [Fact]
@@ -138,23 +157,8 @@ public class WordSearchTests
     [Fact]
     public void TheDictionaryScanFindsWordsGoingSouthAndNorthEastOnANonSquareGrid()
     {
-        main m = TestProgram.Start();
-        mainForm.currentMode = mainForm.ModeXwSearch;
-        WordSearch ws = new WordSearch(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 0, 5, 9, 0, 0);
-        ws.MdiParent = m;
-        ws.Show();
-        m.xwSearch = ws;
         // 5 columns by 9 rows of Q, with CAT going South from (3,1) and North-East from (0,8).
-        for (int c = 0; c < 5; c++)
-            for (int r = 0; r < 9; r++)
-                mainForm.theGrid[c, r, 0].Letter = 'Q';
-        for (int k = 0; k < 3; k++)
-        {
-            mainForm.theGrid[3, 1 + k, 0].Letter = "CAT"[k];
-            mainForm.theGrid[k, 8 - k, 0].Letter = "CAT"[k];
-        }
-        ((Button)ws.Controls.Find("buttonScan", true).Single()).PerformClick();
-        ScanWordList scan = m.MdiChildren.OfType<ScanWordList>().Single(f => f.Visible);
+        ScanWordList scan = OpenScan(TestProgram.Start(), 5, 9, ("CAT", 3, 1, 0, 1), ("CAT", 0, 8, 1, -1));
         StatusBar status = (StatusBar)scan.Controls.Find("statusBar1", true).Single();
         ((Button)scan.Controls.Find("buttonRescan", true).Single()).PerformClick();
         // With no typed words the whole grid is scanned against the dictionary on the scan's own
@@ -171,17 +175,7 @@ public class WordSearchTests
     [Fact]
     public void TheTypedWordScanChangesItsWindowOnlyFromTheWindowsThreadAndCannotBeStartedTwice()
     {
-        main m = TestProgram.Start();
-        mainForm.currentMode = mainForm.ModeXwSearch;
-        WordSearch ws = new WordSearch(m.MdiChildren.OfType<mainForm>().First(), m, true, "", 0, 5, 5, 0, 0);
-        ws.MdiParent = m;
-        ws.Show();
-        m.xwSearch = ws;
-        for (int c = 0; c < 5; c++)
-            for (int r = 0; r < 5; r++)
-                mainForm.theGrid[c, r, 0].Letter = r == 2 ? "QQCAT"[c] : 'Q';    // CAT East from (2,2)
-        ((Button)ws.Controls.Find("buttonScan", true).Single()).PerformClick();
-        ScanWordList scan = m.MdiChildren.OfType<ScanWordList>().Single(f => f.Visible);
+        ScanWordList scan = OpenScan(TestProgram.Start(), 5, 5, ("CAT", 2, 2, 1, 0));    // CAT East from (2,2)
         scan.Controls.Find("textBoxWord", true).Single().Text = "cat";
         ((Button)scan.Controls.Find("buttonAdd", true).Single()).PerformClick();
         StatusBar status = (StatusBar)scan.Controls.Find("statusBar1", true).Single();
